@@ -32,7 +32,9 @@ namespace SeldaFen.GitSccLib
 		[Description("When empty")]
 		Empty,
 		[Description("Always")]
-		Always
+		Always,
+		[Description("If a single file is selected")]
+		IfSingleFileSelected
 	}
 
 	// Options for checkin operation
