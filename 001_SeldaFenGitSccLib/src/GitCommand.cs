@@ -313,7 +313,9 @@ namespace SeldaFen.GitSccLib
 			Launcher command = new Launcher();
 			command.WorkingDirectory = m_GitDir;
 			command.AppendArgument("log");
-			command.AppendArgument(sSHA1);
+			// The caller joins its arguments with \" \" (RevisionConstructor: -1\" \"SHA), so the
+			// text goes in quoted but unescaped, as two arguments.
+			command.AppendArgumentNoQuote('"' + sSHA1 + '"');
 			command.Execute();
 			return command.StandardOutput;
 		}

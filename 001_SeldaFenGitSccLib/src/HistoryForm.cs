@@ -532,8 +532,8 @@ namespace SeldaFen.GitSccLib
 
 			// Revision is the first item and starts bold because sIdx starts at 0.
 			mnuSearch.Items.Add("Revision");
-			using (Font f = new Font(Font, FontStyle.Bold))
-				mnuSearch.Items[0].Font = f;
+			// The item keeps the font, so it is not disposed here (the menu measures with it later).
+			mnuSearch.Items[0].Font = new Font(Font, FontStyle.Bold);
 			mnuSearch.Items.Add("Commits");
 			mnuSearch.Items.Add("Authors");
 			mnuSearch.Items.Add("Date");
@@ -635,7 +635,8 @@ namespace SeldaFen.GitSccLib
 
 		private void AddFieldToRichText(string name, string value)
 		{
-			using (Font fbold = new Font(rtbInfo.Font, FontStyle.Bold))
+			// Not disposed: Mono's RichTextBox keeps the font object and draws its text with it later.
+			Font fbold = new Font(rtbInfo.Font, FontStyle.Bold);
 			{
 				rtbInfo.SelectionFont = fbold;
 				rtbInfo.AppendText(name);
@@ -1330,8 +1331,7 @@ namespace SeldaFen.GitSccLib
 			tbSearch.BackColor = SystemColors.Window;
 			for (Int32 i = 0; i < mnuSearch.Items.Count; i++)
 				mnuSearch.Items[i].Font = this.Font;
-			using (Font f = new Font(Font, FontStyle.Bold))
-				e.ClickedItem.Font = f;
+			e.ClickedItem.Font = new Font(Font, FontStyle.Bold);
 			// sIdx is the SubItems index searched: 2 commit, 3 author, 4 date, 5 message. 0 means
 			// revision mode, which has no autocomplete list.
 			if (e.ClickedItem.Text.Equals("Revision"))
