@@ -12,6 +12,7 @@ namespace SeldaFen.GitSccLib.Tests
 	{
 		static Thread thread;
 		static readonly Queue<Action> work = new Queue<Action>();
+		static Exception stepError;
 
 		/// <summary>Runs the action on the UI thread and waits for it; its exception is rethrown.</summary>
 		public static void Run(Action action)
@@ -30,9 +31,14 @@ namespace SeldaFen.GitSccLib.Tests
 					}
 					work.Enqueue(delegate
 					{
+						stepError = null;
 						try { action(); }
 						catch (Exception e) { error = e; }
-						finally { done.Set(); }
+						finally
+						{
+							error = error ?? stepError;
+							done.Set();
+						}
 					});
 					Monitor.Pulse(work);
 				}
@@ -67,16 +73,30 @@ namespace SeldaFen.GitSccLib.Tests
 		{
 			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
 			DateTime deadline = DateTime.Now.AddSeconds(30);
+			bool fired = false;
 			timer.Interval = 50;
 			timer.Tick += delegate
 			{
+				// Mono may deliver one more tick while the step runs a modal form of its own.
+				if (fired)
+					return;
 				foreach (Form form in Application.OpenForms)
 				{
 					T found = form as T;
 					if (found != null && found.Visible && (match == null || match(found)))
 					{
+						fired = true;
 						timer.Dispose();
-						step(found);
+						// A failing step (an assertion) closes every open form and fails Ui.Run,
+						// instead of reaching Mono's modal exception dialog.
+						try { step(found); }
+						catch (Exception e)
+						{
+							if (stepError == null)
+								stepError = e;
+							foreach (Form open in new List<Form>(EnumerateOpen()))
+								open.Close();
+						}
 						return;
 					}
 				}
@@ -106,6 +126,21 @@ namespace SeldaFen.GitSccLib.Tests
 				texts.Add(f.Tag as string ?? "");
 				f.Close();
 			});
+		}
+
+		/// <summary>The control of that name anywhere in the form (designer controls are private fields).</summary>
+		public static T Find<T>(Control root, string name) where T : Control
+		{
+			Control[] found = root.Controls.Find(name, true);
+			if (found.Length == 0)
+				throw new ArgumentException("No control " + name + " in " + root.Name);
+			return (T)found[0];
+		}
+
+		/// <summary>Calls a private event handler of a form, for input that has no public trigger (a key).</summary>
+		public static void Call(object target, string method, params object[] args)
+		{
+			target.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(target, args);
 		}
 
 		static IEnumerable<Form> EnumerateOpen()
