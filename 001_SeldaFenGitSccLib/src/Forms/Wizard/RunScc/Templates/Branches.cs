@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using SeldaFen.GitSccLib;
-using SeldaFen.GitSccLib.Wizard;
 
 namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Templates {
     public partial class Branches : InteriorPage {
