@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 
-using CancelEventArgs = WizardBase.CancelEventArgs;
 
 namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Conflict {
     public partial class BasePage : InteriorPage {

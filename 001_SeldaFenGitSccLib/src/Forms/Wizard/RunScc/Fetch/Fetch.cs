@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using SeldaFen.GitSccLib.Forms.Wizard.RunScc.Source;
 
 namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Fetch
 {

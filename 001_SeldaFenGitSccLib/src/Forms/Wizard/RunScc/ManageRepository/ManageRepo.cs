@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.ComponentModel;
-using SeldaFen.GitSccLib.Forms.Wizard.RunScc.Remote;
 
 namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.ManageRepository
 {

@@ -152,7 +152,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.ManageRepository
                 }
 
             }
-            if (data.OpKind == Operat.UserInfo)
+            if (data.OpKind == Operat.User)
             {
                 ReportProgress(0, "Change user info operation started…");
                 try

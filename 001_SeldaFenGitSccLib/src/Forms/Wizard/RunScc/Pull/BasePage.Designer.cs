@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 
-using CancelEventArgs = WizardBase.CancelEventArgs;
 
 
 namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Pull {

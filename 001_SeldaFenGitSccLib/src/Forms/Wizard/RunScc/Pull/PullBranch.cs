@@ -74,7 +74,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Pull
 		private void btnNext_Click(object sender, EventArgs e)
 		{
 			Data.Branch = txtBranch.Text;
-			Wizard.SetPage(new Pull.Progress(Wizard, null));
+			Wizard.SetPage(new Progress(Wizard, null));
 		}
 
 
