@@ -218,7 +218,7 @@ namespace SeldaFen.GitSccLib
 			if (command.ExitCode != 0)
 			{
 				// Detection relies on git's English error wording in stderr.
-				if (command.StandardError.Contains("have local changes"))
+				if (command.StandardError.Contains("have local changes") || command.StandardError.Contains("Your local changes"))
 				{
 					string message = Launcher.FixCRLF(command.StandardError);
 					throw new GitConflictException(message, command.ExitCode);

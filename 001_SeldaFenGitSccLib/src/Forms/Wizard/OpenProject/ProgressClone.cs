@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 namespace SeldaFen.GitSccLib.Forms.Wizard.OpenProject {
-    public partial class ProgressClone : Wizard.RunScc.Templates.ProgressPage {
+    public partial class ProgressClone : RunScc.Templates.ProgressPage {
         private readonly WizParams data;
 
         public ProgressClone(WizardManager wizard, WizardPage prevPage)

@@ -54,7 +54,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Manage
             // reported as a rename.
             if (data.OpKind == "Create")
             {
-                if (data.Refs == WizParams.RefsKind.Heads)
+                if (data.Refs == SlRefs.Branch)
                 {
                     L.Add("Create a new branch");
 

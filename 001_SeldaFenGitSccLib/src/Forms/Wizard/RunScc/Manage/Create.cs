@@ -58,7 +58,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Manage
             if (Data.Refs == SlRefs.AnnTag)
                 Data.Annot = tbAnnTag.Text;
             Data.OpName = tbName.Text;
-            Wizard.SetPage(new Manage.Parent(this.Wizard, this));
+            Wizard.SetPage(new Parent(this.Wizard, this));
 		}
 
         private void tbName_TextChanged(object sender, EventArgs e)

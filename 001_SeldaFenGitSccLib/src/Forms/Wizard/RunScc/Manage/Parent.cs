@@ -309,7 +309,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Manage
         {
             // The dialog is disposed after use; the text box changes only when the user confirms
             // with OK.
-            using (Forms.RevisionConstructor RevForm = new Forms.RevisionConstructor(Data.Repo.GitDir))
+            using (RevisionConstructor RevForm = new RevisionConstructor(Data.Repo.GitDir))
             {
                 if (RevForm.ShowDialog(this) == DialogResult.OK)
                 {

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using CancelEventArgs = WizardBase.CancelEventArgs;
 
 namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Merge {
     public partial class BasePage : InteriorPage {

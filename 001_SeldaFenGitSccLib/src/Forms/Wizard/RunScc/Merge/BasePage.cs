@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 
-using CancelEventArgs = WizardBase.CancelEventArgs;
 
 
 namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Merge {

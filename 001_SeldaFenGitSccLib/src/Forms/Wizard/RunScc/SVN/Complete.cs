@@ -31,7 +31,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.SVN
 
 			List<string> tasks = new List<string>();
 			// Only Push and Fetch are told apart; every other OpKind is reported as a rebase.
-			if (data.OpKind == Kind.Push)
+			if (data.OpKind == Kind.Dcommit)
 			{
 				tasks.Add("Commit to SVN repository");
 			}

@@ -84,7 +84,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.SVN
 		protected override void DoWork()
 		{
 			// Any kind other than Commit or Fetch runs a rebase.
-			if (data.OpKind == Kind.Commit) { commit();	}
+			if (data.OpKind == Kind.Dcommit) { commit();	}
 			else if (data.OpKind == Kind.Fetch) { fetch(); } 
 			else {rebase();}
 		}

@@ -1,4 +1,3 @@
-using SeldaFen.GitSccLib.Cache;
 using System;
 
 namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.SVN
