@@ -24,6 +24,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Push
 		/// </summary>
 		protected override WizardPage Next(string remote)
 		{
+			((WizParams)Wizard.UserData).Remote = remote;
 			return new Branches(Wizard, this);
 		}
 		

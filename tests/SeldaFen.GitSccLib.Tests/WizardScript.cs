@@ -1,0 +1,219 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using SeldaFen.GitSccLib.Forms.Wizard;
+
+namespace SeldaFen.GitSccLib.Tests
+{
+	/// <summary>
+	/// Drives the wizard that a call opens, step by step: each step waits (on the UI thread, from
+	/// a timer) until the current page of the newest wizard window is of its type and ready, then
+	/// acts on it. Message boxes shown on the way are closed and their texts kept in Boxes. A
+	/// step that does not come within 30 seconds ends the wizard, so the test fails instead of
+	/// hanging.
+	/// </summary>
+	public class WizardScript
+	{
+		class Step
+		{
+			public Predicate<WizardPage> Ready;
+			public Action<WizardPage> Act;
+		}
+
+		readonly Queue<Step> steps = new Queue<Step>();
+		public readonly List<string> Boxes = new List<string>();
+		public readonly List<string> Pages = new List<string>();
+		public bool TimedOut;
+		public Exception Error;
+
+		/// <summary>Waits for a page of type T (by name when T is WizardPage) for which ready holds.</summary>
+		public WizardScript On<T>(string typeName, Predicate<T> ready, Action<T> act) where T : WizardPage
+		{
+			Step s = new Step();
+			s.Ready = delegate(WizardPage p)
+			{
+				T t = p as T;
+				return t != null && (typeName == null || p.GetType().FullName.EndsWith(typeName)) && (ready == null || ready(t));
+			};
+			s.Act = delegate(WizardPage p) { act((T)p); };
+			steps.Enqueue(s);
+			return this;
+		}
+
+		/// <summary>Waits for the page (type name ending, e.g. "Fetch.Fetch"), runs set, then clicks Next once it is enabled.</summary>
+		public WizardScript Next(string page, Action<WizardPage> set)
+		{
+			if (set != null)
+				On<WizardPage>(page, null, set);
+			return On<WizardPage>(page, delegate(WizardPage p) { return Find<Button>(p, "btnNext").Enabled; }, delegate(WizardPage p)
+			{
+				Click(p, "btnNext");
+			});
+		}
+
+		public WizardScript Next(string page)
+		{
+			return Next(page, null);
+		}
+
+		/// <summary>Runs start on the UI thread while the steps drive the wizards it opens.</summary>
+		public T Run<T>(Func<T> start)
+		{
+			T result = default(T);
+			Ui.Run(delegate
+			{
+				Timer timer = new Timer();
+				DateTime deadline = DateTime.Now.AddSeconds(30);
+				timer.Interval = 50;
+				timer.Tick += delegate { Tick(timer, ref deadline); };
+				timer.Start();
+				try
+				{
+					result = start();
+				}
+				finally
+				{
+					timer.Dispose();
+				}
+			});
+			return result;
+		}
+
+		public void Run(Action start)
+		{
+			Run<object>(delegate { start(); return null; });
+		}
+
+		bool busy;
+
+		void Tick(Timer timer, ref DateTime deadline)
+		{
+			if (busy)
+				return;
+			busy = true;
+			try
+			{
+				foreach (Form f in OpenForms())
+				{
+					if (f.Visible && f.GetType().Name == "MessageBoxForm")
+					{
+						// Mono's message box draws its text itself and keeps it in a field.
+						foreach (System.Reflection.FieldInfo field in f.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
+							if (field.FieldType == typeof(string) && field.GetValue(f) != null)
+								Boxes.Add((string)field.GetValue(f));
+						Boxes.Add(f.Text);
+						f.Close();
+						return;
+					}
+				}
+				WizardPage page = CurrentPage();
+				if (page != null && (Pages.Count == 0 || Pages[Pages.Count - 1] != page.GetType().FullName))
+					Pages.Add(page.GetType().FullName);
+				if (steps.Count > 0 && page != null && steps.Peek().Ready(page))
+				{
+					deadline = DateTime.Now.AddSeconds(30);
+					// Posted, so that a modal box the step opens does not stop this timer.
+					Action<WizardPage> act = steps.Dequeue().Act;
+					page.BeginInvoke(new MethodInvoker(delegate
+					{
+						try
+						{
+							act(page);
+						}
+						catch (Exception e)
+						{
+							Error = e;
+							EndAll();
+						}
+					}));
+					return;
+				}
+				if (DateTime.Now > deadline)
+				{
+					TimedOut = true;
+					timer.Stop();
+					EndAll();
+				}
+			}
+			finally
+			{
+				busy = false;
+			}
+		}
+
+		static void EndAll()
+		{
+			foreach (Form f in OpenForms())
+				if (f is WizardManager)
+					((WizardManager)f).End(DialogResult.Cancel);
+				else if (f.Modal)
+					f.Close();
+		}
+
+		public bool Done
+		{
+			get { return steps.Count == 0; }
+		}
+
+		static List<Form> OpenForms()
+		{
+			List<Form> list = new List<Form>();
+			foreach (Form f in Application.OpenForms)
+				list.Add(f);
+			return list;
+		}
+
+		/// <summary>The visible page of the newest visible wizard window.</summary>
+		public static WizardPage CurrentPage()
+		{
+			List<Form> forms = OpenForms();
+			for (int i = forms.Count - 1; i >= 0; i--)
+			{
+				WizardManager w = forms[i] as WizardManager;
+				if (w != null && w.Visible)
+				{
+					foreach (Control c in w.Controls)
+						if (c is WizardPage && c.Visible)
+							return (WizardPage)c;
+				}
+			}
+			return null;
+		}
+
+		/// <summary>Finds a control by its designer name below root.</summary>
+		public static T Find<T>(Control root, string name) where T : Control
+		{
+			foreach (Control c in root.Controls)
+			{
+				if (c.Name == name && c is T)
+					return (T)c;
+				T found = Find<T>(c, name);
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+
+		public static void Click(Control root, string name)
+		{
+			Button b = Find<Button>(root, name);
+			if (b == null || !b.Enabled)
+				throw new InvalidOperationException(name + " is not there or not enabled");
+			b.PerformClick();
+		}
+
+		public static void Check(Control root, string name)
+		{
+			Control c = Find<Control>(root, name);
+			if (c is RadioButton)
+				((RadioButton)c).Checked = true;
+			else
+				((CheckBox)c).Checked = true;
+		}
+
+		public static void SetText(Control root, string name, string text)
+		{
+			Find<Control>(root, name).Text = text;
+		}
+	}
+}
