@@ -23,6 +23,8 @@ namespace SeldaFen.GitSccLib.Tests
 		readonly Queue<Step> steps = new Queue<Step>();
 		public readonly List<string> Boxes = new List<string>();
 		public readonly List<string> Pages = new List<string>();
+		/// <summary>Answers for the next message boxes; a box with no answer left is closed.</summary>
+		public readonly Queue<DialogResult> Answers = new Queue<DialogResult>();
 		public bool TimedOut;
 		public Exception Error;
 
@@ -102,7 +104,10 @@ namespace SeldaFen.GitSccLib.Tests
 							if (field.FieldType == typeof(string) && field.GetValue(f) != null)
 								Boxes.Add((string)field.GetValue(f));
 						Boxes.Add(f.Text);
-						f.Close();
+						if (Answers.Count > 0)
+							f.DialogResult = Answers.Dequeue();
+						else
+							f.Close();
 						return;
 					}
 				}

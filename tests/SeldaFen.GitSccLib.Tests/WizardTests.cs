@@ -222,6 +222,52 @@ namespace SeldaFen.GitSccLib.Tests
 			}
 		}
 
+		[Fact]
+		public void PublishCurrentBranchToNewRemote()
+		{
+			string dest = Path.Combine(bare.Dir, "published.git");
+			string[] result = new string[1];
+			S s = new S()
+				.Next("Publish.Publish")
+				.Next("Publish.PublishName", delegate(WizardPage p)
+				{
+					S.SetText(p, "txtName", "pub");
+					S.SetText(p, "cmbUrl", dest);
+				})
+				.Next("Publish.Progress");
+			Complete(s, false, result).Run(delegate { Forms.Wizard.RunScc.Publish.Wizard.Start(repo.Repo); });
+			Finished(s);
+			Assert.Equal(dest, repo.Git("config", "remote.pub.url"));
+			Assert.Equal("pub", repo.Git("config", "branch." + branch + ".remote"));
+			Assert.Equal(repo.Git("rev-parse", "HEAD"), repo.Git("--git-dir=" + dest, "rev-parse", branch));
+		}
+
+		/// <summary>
+		/// With a detached HEAD the wizard starts on the Current page and publishes every branch;
+		/// a remote of the same name is replaced once the user agrees.
+		/// </summary>
+		[Fact]
+		public void PublishFromDetachedHeadReplacesExistingRemote()
+		{
+			repo.Git("remote", "add", "origin", up.Dir);
+			repo.Git("branch", "feature");
+			repo.Git("checkout", "--detach");
+			string dest = Path.Combine(bare.Dir, "published.git");
+			string[] result = new string[1];
+			S s = new S()
+				.Next("Publish.Current")
+				.Next("Publish.Publish")
+				.Next("Publish.PublishName", delegate(WizardPage p) { S.SetText(p, "cmbUrl", dest); })
+				.Next("Publish.Progress");
+			s.Answers.Enqueue(DialogResult.Yes);
+			Complete(s, false, result).Run(delegate { Forms.Wizard.RunScc.Publish.Wizard.Start(repo.Repo); });
+			Finished(s);
+			Assert.Contains(s.Boxes, delegate(string t) { return t.Contains("already exists. Overwrite?"); });
+			Assert.Equal(dest, repo.Git("config", "remote.origin.url"));
+			Assert.Equal(repo.Git("rev-parse", "feature"), repo.Git("--git-dir=" + dest, "rev-parse", "feature"));
+			Assert.Equal(repo.Git("rev-parse", branch), repo.Git("--git-dir=" + dest, "rev-parse", branch));
+		}
+
 		static void RunManage(TempRepo repo, params Action<S>[] steps)
 		{
 			S s = new S();
