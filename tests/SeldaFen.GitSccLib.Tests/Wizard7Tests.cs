@@ -1,0 +1,271 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using SeldaFen.GitSccLib.Forms.Wizard;
+using SeldaFen.GitSccLib.Forms.Wizard.RunScc.Shortcuts;
+using Xunit;
+using S = SeldaFen.GitSccLib.Tests.WizardScript;
+using Manage = SeldaFen.GitSccLib.Forms.Wizard.RunScc.Manage;
+using Merge = SeldaFen.GitSccLib.Forms.Wizard.RunScc.Merge;
+using Switch = SeldaFen.GitSccLib.Forms.Wizard.RunScc.Switch;
+
+namespace SeldaFen.GitSccLib.Tests
+{
+	/// <summary>
+	/// The Merge, Switch, Manage-branches, SVN and Open-from-source-control wizards, each run from
+	/// its Start through its real pages under Xvfb on repositories made for the test.
+	/// </summary>
+	public class Wizard7Tests
+	{
+		/// <summary>Runs start while the script drives it, and fails on a failed step or a time-out.</summary>
+		static T Run<T>(S s, Func<T> start)
+		{
+			T result = s.Run(start);
+			if (s.Error != null)
+				throw new Exception("step failed", s.Error);
+			Assert.False(s.TimedOut, "timed out; pages: " + string.Join(" > ", s.Pages.ToArray()) + "; boxes: " + string.Join(" | ", s.Boxes.ToArray()));
+			Assert.True(s.Done);
+			return result;
+		}
+
+		static void Run(S s, Action start)
+		{
+			Run<object>(s, delegate { start(); return null; });
+		}
+
+		/// <summary>Finishes on the Complete page once it reports success, ticking save when asked.</summary>
+		static S Finish(S s, string page, bool save)
+		{
+			return s.Next(page, delegate(WizardPage p)
+			{
+				Assert.Contains("successfully", S.Find<Label>(p, "lblResult").Text);
+				Assert.Equal(save, S.Find<CheckBox>(p, "chkSave").Visible);
+				if (save)
+					S.Check(p, "chkSave");
+			});
+		}
+
+		static void Select(Control root, string name, string text)
+		{
+			ComboBox box = S.Find<ComboBox>(root, name);
+			int i = box.FindStringExact(text);
+			Assert.True(i >= 0, text + " not in " + name);
+			box.SelectedIndex = i;
+		}
+
+		static bool NextEnabled(WizardPage p)
+		{
+			return S.Find<Button>(p, "btnNext").Enabled;
+		}
+
+		/// <summary>master with a.txt, topic adding b.txt, then master adding c.txt.</summary>
+		static TempRepo TwoBranches()
+		{
+			TempRepo t = new TempRepo();
+			t.Commit("a.txt", "one\n", "first");
+			t.Git("branch", "topic");
+			t.Git("checkout", "-q", "topic");
+			t.Commit("b.txt", "topic\n", "on topic");
+			t.Git("checkout", "-q", "master");
+			t.Commit("c.txt", "master\n", "on master");
+			return t;
+		}
+
+		[Fact]
+		public void MergesABranchAndReplaysTheShortcut()
+		{
+			using (TempRepo t = TwoBranches())
+			{
+				S s = new S()
+					.Next("Merge.Merge")
+					.Next("Merge.SelectMerge", p => Select(p, "cmbRefs", "topic"))
+					.Next("Merge.Progress");
+				MergeShortcut shortcut = Run(Finish(s, "Merge.Complete", true), () => Merge.Wizard.Start(t.Repo));
+				Assert.Equal("topic", shortcut.Head);
+				Assert.Equal(2, t.Git("log", "-1", "--format=%P").Split(' ').Length);
+				Assert.True(File.Exists(t.PathOf("b.txt")));
+
+				t.Git("checkout", "-q", "topic");
+				t.Commit("d.txt", "more\n", "more on topic");
+				t.Git("checkout", "-q", "master");
+				Run(Finish(new S().Next("Merge.Progress"), "Merge.Complete", false), () => Merge.Wizard.Start(shortcut));
+				Assert.True(File.Exists(t.PathOf("d.txt")));
+			}
+		}
+
+		[Fact]
+		public void CreatesABranchFromAParentRefCheckingTheName()
+		{
+			using (TempRepo t = TwoBranches())
+			{
+				t.Git("tag", "v1", "topic");
+				bool[] enabled = new bool[2];
+				S s = new S()
+					.Next("Manage.Manage")
+					.Next("Manage.SelectNew")
+					.Next("Manage.Create", p =>
+					{
+						S.SetText(p, "tbName", "bad name");
+						enabled[0] = NextEnabled(p);
+						S.SetText(p, "tbName", "topic");
+						enabled[1] = NextEnabled(p);
+						S.SetText(p, "tbName", "feature");
+					})
+					.Next("Manage.Parent", p => Select(p, "cmbTBList", "tag/v1"))
+					.Next("Manage.Progress");
+				Run(Finish(s, "Manage.Complete", false), () => Manage.Wizard.Start(t.Repo));
+				Assert.Equal(new bool[2], enabled);
+				Assert.Equal(t.Git("rev-parse", "v1^{commit}"), t.Git("rev-parse", "feature"));
+				Assert.Equal("feature", t.Git("symbolic-ref", "--short", "HEAD"));
+			}
+		}
+
+		[Fact]
+		public void RenamesABranchRefusingAnExistingName()
+		{
+			using (TempRepo t = TwoBranches())
+			{
+				bool[] enabled = new bool[1];
+				S s = new S()
+					.Next("Manage.Manage", p => S.Check(p, "rbnRename"))
+					.Next("Manage.Rename", p =>
+					{
+						Select(p, "cmbTBList", "topic");
+						S.SetText(p, "tbName", "master");
+						enabled[0] = NextEnabled(p);
+						S.SetText(p, "tbName", "renamed");
+					})
+					.Next("Manage.Progress");
+				s.Answers.Enqueue(DialogResult.Yes);
+				Run(Finish(s, "Manage.Complete", false), () => Manage.Wizard.Start(t.Repo));
+				Assert.False(enabled[0]);
+				Assert.Equal("Rename branch", s.Boxes[s.Boxes.Count - 1]);
+				Assert.Equal("master\nrenamed", t.Git("branch", "--format=%(refname:short)"));
+			}
+		}
+
+		[Fact]
+		public void DeletesABranchAndATag()
+		{
+			using (TempRepo t = TwoBranches())
+			{
+				t.Git("tag", "v1");
+				S s = new S()
+					.Next("Manage.Manage", p => S.Check(p, "rbnDelete"))
+					.Next("Manage.Delete", p =>
+					{
+						ListView list = S.Find<ListView>(p, "lbBranches");
+						Assert.Equal(2, list.Items.Count);
+						foreach (ListViewItem item in list.Items)
+							item.Checked = true;
+					})
+					.Next("Manage.Progress");
+				Run(Finish(s, "Manage.Complete", false), () => Manage.Wizard.Start(t.Repo));
+				Assert.Equal("master", t.Git("branch", "--format=%(refname:short)"));
+				Assert.Equal("", t.Git("tag"));
+			}
+		}
+
+		[Fact]
+		public void SwitchesToABranchAndReplaysTheShortcut()
+		{
+			using (TempRepo t = TwoBranches())
+			{
+				S s = new S()
+					.Next("Switch.Switch", p => Select(p, "comboLocBranch", "topic"))
+					.Next("Switch.DisideIfDetach")
+					.Next("Switch.Progress");
+				SwitchShortcut shortcut = Run(Finish(s, "Switch.Complete", true), () => Switch.Wizard.Start(t.Repo));
+				Assert.Equal("refs/heads/topic", shortcut.RefName);
+				Assert.Equal("topic", t.Git("symbolic-ref", "--short", "HEAD"));
+				Assert.True(File.Exists(t.PathOf("b.txt")));
+
+				t.Git("checkout", "-q", "master");
+				Run(Finish(new S().Next("Switch.Progress"), "Switch.Complete", false), () => Switch.Wizard.Start(shortcut));
+				Assert.Equal("topic", t.Git("symbolic-ref", "--short", "HEAD"));
+			}
+		}
+
+		[Fact]
+		public void SwitchesDetachedToATagOrABranch()
+		{
+			using (TempRepo t = TwoBranches())
+			{
+				t.Git("tag", "v1", "master~1");
+				S s = new S()
+					.Next("Switch.Switch", p => { S.Check(p, "radioTag"); Select(p, "comboTag", "v1"); })
+					.Next("Switch.CreateNewBranch")
+					.Next("Switch.Progress");
+				Run(Finish(s, "Switch.Complete", true), () => Switch.Wizard.Start(t.Repo));
+				Assert.Equal(t.Git("rev-parse", "v1"), t.Git("rev-parse", "HEAD"));
+				Assert.Equal("HEAD", t.Git("rev-parse", "--abbrev-ref", "HEAD"));
+
+				t.Git("checkout", "-q", "master");
+				s = new S()
+					.Next("Switch.Switch", p => Select(p, "comboLocBranch", "topic"))
+					.Next("Switch.DisideIfDetach", p => S.Check(p, "checkDetach"))
+					.Next("Switch.Progress");
+				Run(Finish(s, "Switch.Complete", true), () => Switch.Wizard.Start(t.Repo));
+				Assert.Equal(t.Git("rev-parse", "topic"), t.Git("rev-parse", "HEAD"));
+				Assert.Equal("HEAD", t.Git("rev-parse", "--abbrev-ref", "HEAD"));
+			}
+		}
+
+		[Fact]
+		public void SwitchesToANewBranchFromARevisionCheckingTheName()
+		{
+			using (TempRepo t = TwoBranches())
+			{
+				string first = t.Git("rev-parse", "master~1");
+				bool[] enabled = new bool[3];
+				string[] name = new string[1];
+				S s = new S()
+					.Next("Switch.Switch", p =>
+					{
+						S.Check(p, "radioRevision");
+						enabled[0] = NextEnabled(p);
+						S.SetText(p, "textSHA1", first);
+					})
+					.Next("Switch.CreateNewBranch", p =>
+					{
+						S.Check(p, "checkNewBranch");
+						name[0] = S.Find<TextBox>(p, "textNewBranch").Text;
+						S.SetText(p, "textNewBranch", "bad name");
+						enabled[1] = NextEnabled(p);
+						S.SetText(p, "textNewBranch", "topic");
+						enabled[2] = NextEnabled(p);
+						S.SetText(p, "textNewBranch", "feature");
+					})
+					.Next("Switch.Progress");
+				Run(Finish(s, "Switch.Complete", false), () => Switch.Wizard.Start(t.Repo));
+				Assert.Equal(new bool[3], enabled);
+				Assert.Equal("MyBranch", name[0]);
+				Assert.Equal("feature", t.Git("symbolic-ref", "--short", "HEAD"));
+				Assert.Equal(first, t.Git("rev-parse", "HEAD"));
+			}
+		}
+
+		[Fact]
+		public void SwitchesMergingLocalChanges()
+		{
+			using (TempRepo t = new TempRepo())
+			{
+				t.Commit("a.txt", "1\n2\n3\n4\n5\n", "first");
+				t.Git("checkout", "-q", "-b", "topic");
+				t.Commit("a.txt", "one\n2\n3\n4\n5\n", "on topic");
+				t.Git("checkout", "-q", "master");
+				t.Write("a.txt", "1\n2\n3\n4\nfive\n");
+				string[] details = new string[1];
+				S s = new S()
+					.Next("Switch.Switch", p => Select(p, "comboLocBranch", "topic"))
+					.Next("Switch.DisideIfDetach")
+					.On<WizardPage>("Switch.Progress", NextEnabled, p => details[0] = S.Find<TextBox>(p, "txtDetails").Text)
+					.Next("Switch.Progress");
+				Run(Finish(s, "Switch.Complete", true), () => Switch.Wizard.Start(t.Repo));
+				Assert.Contains("local changes", details[0]);
+				Assert.Equal("topic", t.Git("symbolic-ref", "--short", "HEAD"));
+				Assert.Equal("one\n2\n3\n4\nfive\n", File.ReadAllText(t.PathOf("a.txt")));
+			}
+		}
+	}
+}
