@@ -7,6 +7,7 @@ using Xunit;
 using S = SeldaFen.GitSccLib.Tests.WizardScript;
 using Manage = SeldaFen.GitSccLib.Forms.Wizard.RunScc.Manage;
 using Merge = SeldaFen.GitSccLib.Forms.Wizard.RunScc.Merge;
+using SVN = SeldaFen.GitSccLib.Forms.Wizard.RunScc.SVN;
 using Switch = SeldaFen.GitSccLib.Forms.Wizard.RunScc.Switch;
 
 namespace SeldaFen.GitSccLib.Tests
@@ -265,6 +266,97 @@ namespace SeldaFen.GitSccLib.Tests
 				Assert.Contains("local changes", details[0]);
 				Assert.Equal("topic", t.Git("symbolic-ref", "--short", "HEAD"));
 				Assert.Equal("one\n2\n3\n4\nfive\n", File.ReadAllText(t.PathOf("a.txt")));
+			}
+		}
+			/// <summary>Runs a program (svn, svnadmin) in dir and returns its output; fails on an error.</summary>
+		static string Sh(string dir, string exe, params string[] args)
+		{
+			System.Diagnostics.ProcessStartInfo psi = new System.Diagnostics.ProcessStartInfo(exe, "\"" + string.Join("\" \"", args) + "\"");
+			psi.WorkingDirectory = dir;
+			psi.UseShellExecute = false;
+			psi.RedirectStandardOutput = true;
+			using (System.Diagnostics.Process p = System.Diagnostics.Process.Start(psi))
+			{
+				string output = p.StandardOutput.ReadToEnd();
+				p.WaitForExit();
+				Assert.True(p.ExitCode == 0, exe + " " + string.Join(" ", args) + " failed");
+				return output;
+			}
+		}
+
+		/// <summary>
+		/// A Subversion repository (file:// URL) with one commit, its working copy svn/wc, and t, a
+		/// git-svn clone of it.
+		/// </summary>
+		static string SvnClone(TempRepo t, out string wc)
+		{
+			string url = "file://" + t.PathOf("svn/repo");
+			wc = t.PathOf("svn/wc");
+			Directory.CreateDirectory(t.PathOf("svn"));
+			File.WriteAllText(t.PathOf(".git/info/exclude"), "svn/\n");
+			Sh(t.Dir, "svnadmin", "create", t.PathOf("svn/repo"));
+			Sh(t.Dir, "svn", "checkout", "-q", url, wc);
+			File.WriteAllText(Path.Combine(wc, "a.txt"), "one\n");
+			Sh(wc, "svn", "add", "-q", "a.txt");
+			Sh(wc, "svn", "commit", "-q", "-m", "first");
+			t.Git("svn", "init", url);
+			t.Git("svn", "fetch", "-q");
+			t.Git("reset", "-q", "--hard", "git-svn");
+			return url;
+		}
+
+		static S Svn(string option)
+		{
+			return new S().Next("SVN.SvnManage", p => S.Check(p, option)).Next("SVN.Progress");
+		}
+
+		[Fact]
+		public void FetchesAndRebasesFromSubversion()
+		{
+			using (TempRepo t = new TempRepo())
+			{
+				string wc;
+				SvnClone(t, out wc);
+				File.WriteAllText(Path.Combine(wc, "b.txt"), "two\n");
+				Sh(wc, "svn", "add", "-q", "b.txt");
+				Sh(wc, "svn", "commit", "-q", "-m", "second");
+
+				Run(Finish(Svn("rbnFetch"), "SVN.Complete", false), () => SVN.Wizard.Start(t.Repo));
+				Assert.Equal("second", t.Git("log", "-1", "--format=%s", "git-svn"));
+				Assert.False(File.Exists(t.PathOf("b.txt")));
+
+				Run(Finish(Svn("rbnRebase"), "SVN.Complete", false), () => SVN.Wizard.Start(t.Repo));
+				Assert.Equal(t.Git("rev-parse", "git-svn"), t.Git("rev-parse", "HEAD"));
+				Assert.True(File.Exists(t.PathOf("b.txt")));
+			}
+		}
+
+		[Fact]
+		public void DcommitsToSubversionButNotFromAPlainRepository()
+		{
+			using (TempRepo t = new TempRepo())
+			{
+				string wc;
+				string url = SvnClone(t, out wc);
+				t.Commit("c.txt", "three\n", "from git");
+
+				Run(Finish(Svn("rbnDcommit"), "SVN.Complete", false), () => SVN.Wizard.Start(t.Repo));
+				Assert.Contains("from git", Sh(t.Dir, "svn", "log", "-l", "1", url));
+
+				using (TempRepo plain = new TempRepo())
+				{
+					plain.Commit("a.txt", "one\n", "first");
+					bool[] state = new bool[3];
+					S s = new S().On<WizardPage>("SVN.SvnManage", null, p =>
+					{
+						state[0] = NextEnabled(p);
+						state[1] = S.Find<RadioButton>(p, "rbnFetch").Enabled;
+						state[2] = !S.Find<Label>(p, "lblerrror").Visible;
+						S.Click(p, "btnCancel");
+					});
+					Run(s, () => SVN.Wizard.Start(plain.Repo));
+					Assert.Equal(new bool[3], state);
+				}
 			}
 		}
 	}
