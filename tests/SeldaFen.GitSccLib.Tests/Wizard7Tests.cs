@@ -95,6 +95,82 @@ namespace SeldaFen.GitSccLib.Tests
 		}
 
 		[Fact]
+		public void MergesARevisionChosenInTheRevisionBuilder()
+		{
+			using (TempRepo t = TwoBranches())
+			{
+				t.Git("checkout", "-q", "topic");
+				t.Commit("d.txt", "more\n", "more on topic");
+				t.Git("checkout", "-q", "master");
+				S s = new S()
+					.Next("Merge.Merge", p => S.Check(p, "rbnComm"))
+					.On<WizardPage>("Merge.MergeCommit", null, p =>
+					{
+						Ui.When<RevisionConstructor>(f => S.SetText(f, "textRezRevision", "topic~1"));
+						Ui.When<RevisionConstructor>(f => S.Find<Control>(f, "labRezRevision").Text.StartsWith("found"), f => S.Click(f, "btnOk"));
+						S.Click(p, "btnArbitCom");
+					})
+					.On<WizardPage>("Merge.MergeCommit", p => S.Find<TextBox>(p, "tbArbitCom").Text == "topic~1", p => S.Click(p, "btnNext"))
+					.Next("Merge.Progress");
+				MergeShortcut shortcut = Run(Finish(s, "Merge.Complete", true), () => Merge.Wizard.Start(t.Repo));
+				Assert.Equal("topic~1", shortcut.Head);
+				Assert.True(File.Exists(t.PathOf("b.txt")));
+				Assert.False(File.Exists(t.PathOf("d.txt")));
+			}
+		}
+
+		[Fact]
+		public void ConflictingMergeGoesThroughTheConflictWizard()
+		{
+			MergeToolKind kind = Config.DefaultMergeTool;
+			string tool = Config.ExternalMergeTool, args = Config.ExternalMergeArgs;
+			bool trust = Config.TrustExitCode;
+			try
+			{
+				// The merge tool takes their version.
+				Config.DefaultMergeTool = MergeToolKind.External;
+				Config.ExternalMergeTool = "/bin/cp";
+				Config.ExternalMergeArgs = "%THEIRS% %MERGED%";
+				Config.TrustExitCode = true;
+				using (TempRepo t = TwoBranches())
+				{
+					t.Git("checkout", "-q", "topic");
+					t.Commit("a.txt", "theirs\n", "a on topic");
+					t.Git("checkout", "-q", "master");
+					t.Commit("a.txt", "mine\n", "a on master");
+					string[] tasks = new string[1];
+					S s = new S()
+						.Next("Merge.Merge")
+						.Next("Merge.SelectMerge", p => Select(p, "cmbRefs", "topic"))
+						.Next("Merge.Progress")
+						.On<WizardPage>("Conflict.Conflict", null, p =>
+						{
+							ListView list = S.Find<ListView>(p, "listView");
+							Assert.Equal(t.PathOf("a.txt"), list.Items[0].Text);
+							list.Items[0].Selected = true;
+							S.Click(p, "btnSolve");
+						})
+						.Next("Conflict.Conflict")
+						.Next("Conflict.Message")
+						.Next("Conflict.Progress")
+						.On<WizardPage>("Merge.Complete", null, p => tasks[0] = S.Find<Label>(p, "lblTasks").Text);
+					Run(Finish(s, "Merge.Complete", true), () => Merge.Wizard.Start(t.Repo));
+					Assert.Contains("Resolved conflicts", tasks[0]);
+					Assert.Equal("theirs\n", File.ReadAllText(t.PathOf("a.txt")));
+					Assert.Equal(2, t.Git("log", "-1", "--format=%P").Split(' ').Length);
+					Assert.Equal("", t.Git("status", "--porcelain"));
+				}
+			}
+			finally
+			{
+				Config.DefaultMergeTool = kind;
+				Config.ExternalMergeTool = tool;
+				Config.ExternalMergeArgs = args;
+				Config.TrustExitCode = trust;
+			}
+		}
+
+		[Fact]
 		public void CreatesABranchFromAParentRefCheckingTheName()
 		{
 			using (TempRepo t = TwoBranches())
