@@ -7,6 +7,7 @@ using Xunit;
 using S = SeldaFen.GitSccLib.Tests.WizardScript;
 using Manage = SeldaFen.GitSccLib.Forms.Wizard.RunScc.Manage;
 using Merge = SeldaFen.GitSccLib.Forms.Wizard.RunScc.Merge;
+using OpenProject = SeldaFen.GitSccLib.Forms.Wizard.OpenProject;
 using SVN = SeldaFen.GitSccLib.Forms.Wizard.RunScc.SVN;
 using Switch = SeldaFen.GitSccLib.Forms.Wizard.RunScc.Switch;
 
@@ -18,6 +19,13 @@ namespace SeldaFen.GitSccLib.Tests
 	/// </summary>
 	public class Wizard7Tests
 	{
+		static Wizard7Tests()
+		{
+			// Clone sets up ssh with it; its default lies under the install folder, which a test
+			// run has none of.
+			Config.SshAskPass = "/usr/lib/git-core/git-gui--askpass";
+		}
+
 		/// <summary>Runs start while the script drives it, and fails on a failed step or a time-out.</summary>
 		static T Run<T>(S s, Func<T> start)
 		{
@@ -432,6 +440,107 @@ namespace SeldaFen.GitSccLib.Tests
 					});
 					Run(s, () => SVN.Wizard.Start(plain.Repo));
 					Assert.Equal(new bool[3], state);
+				}
+			}
+		}
+			/// <summary>
+		/// Runs the Open-from-source-control wizard with the source and destination set on its first
+		/// page and the given steps for the branch page, then picks app.sln as the project file.
+		/// </summary>
+		static OpenProject.Wizard.Result Open(S s, Action<WizardPage> branch)
+		{
+			string[] recent = { string.Join("|", Config.RecentRepositories), string.Join("|", Config.RecentPaths) };
+			try
+			{
+				s.Next("OpenProject.ProgressClone")
+					.Next("OpenProject.Switch", branch)
+					.Next("OpenProject.ProgressSwitch")
+					.Next("OpenProject.Select", p =>
+					{
+						Ui.When<LsFilesForm>(f =>
+						{
+							S.Find<ListView>(f, "lvFiles").FindItemWithText("app.sln").Selected = true;
+							S.Click(f, "btnOK");
+						});
+						S.Click(p, "btnFiles");
+					});
+				return Run(Finish(s, "OpenProject.Complete", false), () => OpenProject.Wizard.Start("user", "app"));
+			}
+			finally
+			{
+				Config.RecentRepositories = recent[0].Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
+				Config.RecentPaths = recent[1].Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
+			}
+		}
+
+		[Fact]
+		public void ClonesIntoANewFolderOnANewBranchCheckingTheName()
+		{
+			using (TempRepo t = TwoBranches())
+			using (TempRepo bare = new TempRepo(true))
+			{
+				t.Git("checkout", "-q", "topic");
+				t.Commit("app.sln", "solution\n", "project");
+				t.Git("push", "-q", bare.Dir, "master", "topic");
+				string local = Path.Combine(bare.Dir, "clone");
+				bool[] enabled = new bool[2];
+				S s = new S().Next("OpenProject.OpenProject", p =>
+				{
+					S.SetText(p, "cmbRepository", "file://" + bare.Dir);
+					S.SetText(p, "cmbLocalPath", local);
+				});
+				OpenProject.Wizard.Result r = Open(s, p =>
+				{
+					S.Check(p, "rbnTracBranch");
+					Select(p, "cbTracBranch", "origin/topic");
+					S.SetText(p, "tbName", "master");
+					enabled[0] = NextEnabled(p);
+					S.SetText(p, "tbName", "bad name");
+					enabled[1] = NextEnabled(p);
+					S.SetText(p, "tbName", "Fromtopic");
+				});
+				Assert.Equal(new bool[2], enabled);
+				Assert.Equal(DialogResult.OK, r.DialogResult);
+				Assert.Equal(local, r.local);
+				Assert.Equal("Fromtopic", bare.Git("-C", local, "symbolic-ref", "--short", "HEAD"));
+				Assert.Equal(t.Git("rev-parse", "topic"), bare.Git("-C", local, "rev-parse", "HEAD"));
+			}
+		}
+
+		[Fact]
+		public void OpensALocalRepositoryReplacingAnExistingFolderOnlyWhenAsked()
+		{
+			using (TempRepo t = TwoBranches())
+			{
+				t.Commit("app.sln", "solution\n", "project");
+				string local = TempRepo.NewDir();
+				File.WriteAllText(Path.Combine(local, "old.txt"), "old\n");
+				bool[] enabled = new bool[3];
+				S s = new S()
+					.Next("OpenProject.OpenProject", p =>
+					{
+						S.SetText(p, "cmbRepository", t.Dir);
+						enabled[0] = NextEnabled(p);
+						S.SetText(p, "cmbLocalPath", "relative/path");
+						enabled[1] = NextEnabled(p);
+						S.SetText(p, "cmbLocalPath", local);
+					})
+					.On<WizardPage>("OpenProject.OpenProject", null, p => enabled[2] = File.Exists(Path.Combine(local, "old.txt")))
+					.Next("OpenProject.OpenProject");
+				s.Answers.Enqueue(DialogResult.No);
+				s.Answers.Enqueue(DialogResult.Yes);
+				OpenProject.Wizard.Result r = Open(s, null);
+				try
+				{
+					Assert.Equal(new bool[] { false, false, true }, enabled);
+					Assert.Equal(local, r.local);
+					Assert.False(File.Exists(Path.Combine(local, "old.txt")));
+					Assert.Equal("master", t.Git("-C", local, "symbolic-ref", "--short", "HEAD"));
+					Assert.Equal(t.Git("rev-parse", "HEAD"), t.Git("-C", local, "rev-parse", "HEAD"));
+				}
+				finally
+				{
+					Directory.Delete(local, true);
 				}
 			}
 		}
