@@ -19,6 +19,7 @@ namespace SeldaFen.GitSccLib.Tests
 		readonly TempRepo bare = new TempRepo(true);
 		readonly TempRepo repo = new TempRepo();
 		readonly string branch;
+		MethodInvoker restore;
 
 		static WizardTests()
 		{
@@ -36,6 +37,8 @@ namespace SeldaFen.GitSccLib.Tests
 
 		public void Dispose()
 		{
+			if (restore != null)
+				restore();
 			up.Dispose();
 			bare.Dispose();
 			repo.Dispose();
@@ -220,6 +223,125 @@ namespace SeldaFen.GitSccLib.Tests
 			{
 				other.Dispose();
 			}
+		}
+
+		[Fact]
+		public void PullBranchFromRemoteSavesShortcutThatReplaysAfterReload()
+		{
+			repo.Git("remote", "add", "origin", bare.Dir);
+			UpCommits("two\n");
+			string[] result = new string[1];
+			S s = new S()
+				.Next("Pull.PullSource", delegate(WizardPage p) { S.Check(p, "rbnRemote"); })
+				.Next("Pull.Remotes")
+				.Next("Pull.PullBranch", delegate(WizardPage p) { S.SetText(p, "txtBranch", branch); })
+				.Next("Pull.Progress");
+			// No upstream is configured, so the first page goes on to the choice of source.
+			PullShortcut sc = Complete(s, true, result).Run(delegate { return Forms.Wizard.RunScc.Pull.Wizard.Start(repo.Repo); });
+			Finished(s);
+			Assert.Equal(up.Git("rev-parse", "HEAD"), repo.Git("rev-parse", "HEAD"));
+
+			PullShortcut loaded = (PullShortcut)Reload(sc);
+			Assert.Equal(branch, loaded.Branch);
+			UpCommits("three\n");
+			s = new S().Next("Pull.Progress");
+			Complete(s, false, result).Run(delegate { Forms.Wizard.RunScc.Pull.Wizard.Start(loaded); });
+			Finished(s);
+			Assert.Equal("three", File.ReadAllText(repo.PathOf("a.txt")).Trim());
+		}
+
+		/// <summary>Makes a.txt and b.txt conflict between repo and up (in bare).</summary>
+		void MakeConflict()
+		{
+			up.Commit("b.txt", "base\n", "b");
+			UpCommits("base\n");
+			repo.Git("pull", bare.Dir, branch);
+			up.Commit("b.txt", "theirs b\n", "theirs b");
+			UpCommits("theirs a\n");
+			repo.Commit("b.txt", "mine b\n", "mine b");
+			repo.Commit("a.txt", "mine a\n", "mine a");
+			// Since git 2.27 a pull that cannot fast-forward needs this setting to merge.
+			repo.Git("config", "pull.rebase", "false");
+		}
+
+		/// <summary>
+		/// Resolves the conflicted files with the external merge tool of Config, pointed at cp:
+		/// a.txt takes mine and b.txt theirs; then commits the merge with the proposed message.
+		/// </summary>
+		S ResolveConflicts(S s)
+		{
+			string[] tool = { Config.ExternalMergeTool, Config.ExternalMergeArgs };
+			MergeToolKind kind = Config.DefaultMergeTool;
+			Config.DefaultMergeTool = MergeToolKind.External;
+			Config.ExternalMergeTool = "/bin/cp";
+			restore = delegate
+			{
+				Config.DefaultMergeTool = kind;
+				Config.ExternalMergeTool = tool[0];
+				Config.ExternalMergeArgs = tool[1];
+			};
+			foreach (string side in new string[] { "a.txt:%MINE%", "b.txt:%THEIRS%" })
+			{
+				string[] file = side.Split(':');
+				s.On<WizardPage>("Conflict.Conflict", null, delegate(WizardPage p)
+				{
+					Config.ExternalMergeArgs = "\"" + file[1] + "\" \"%MERGED%\"";
+					ListView list = S.Find<ListView>(p, "listView");
+					list.FindItemWithText(repo.PathOf(file[0])).Selected = true;
+					// The tool's exit code is not trusted: the page asks whether the file is resolved.
+					s.Answers.Enqueue(DialogResult.Yes);
+					S.Click(p, "btnSolve");
+				});
+			}
+			return s.Next("Conflict.Conflict").Next("Conflict.Message").Next("Conflict.Progress");
+		}
+
+		void CheckResolved()
+		{
+			Assert.Equal("mine a", File.ReadAllText(repo.PathOf("a.txt")).Trim());
+			Assert.Equal("theirs b", File.ReadAllText(repo.PathOf("b.txt")).Trim());
+			Assert.Equal("", repo.Git("status", "--porcelain"));
+			Assert.Equal(up.Git("rev-parse", "HEAD"), repo.Git("rev-parse", "HEAD^2"));
+		}
+
+		[Fact]
+		public void PullFromNewRemoteThatConflictsHandsOverToConflictWizard()
+		{
+			MakeConflict();
+			string[] result = new string[1];
+			S s = new S()
+				.Next("Pull.PullSource", delegate(WizardPage p) { S.Check(p, "rbnCreate"); })
+				.Next("Pull.AddRemote", delegate(WizardPage p)
+				{
+					S.SetText(p, "txtName", "origin");
+					S.SetText(p, "cmbUrl", bare.Dir);
+				})
+				.Next("Pull.PullBranch", delegate(WizardPage p) { S.SetText(p, "txtBranch", branch); })
+				.Next("Pull.Progress");
+			ResolveConflicts(s);
+			Complete(s, false, result).Run(delegate { return Forms.Wizard.RunScc.Pull.Wizard.Start(repo.Repo); });
+			Finished(s);
+			Assert.Equal("You have successfully completed the Pull Wizard.", result[0]);
+			CheckResolved();
+		}
+
+		[Fact]
+		public void ConflictWizardResolvesFilesAndCommitsTheMerge()
+		{
+			MakeConflict();
+			Launcher merge = new Launcher();
+			merge.WorkingDirectory = repo.Dir;
+			merge.CheckExitCode = false;
+			merge.AppendArgument("pull", bare.Dir, branch);
+			merge.Execute();
+			Assert.True(repo.Repo.HasConflicts);
+			string[] result = new string[1];
+			S s = ResolveConflicts(new S());
+			bool ok = Complete(s, false, result).Run(delegate { return Forms.Wizard.RunScc.Conflict.Wizard.Start(repo.Repo); });
+			Finished(s);
+			Assert.True(ok);
+			Assert.Equal("You have successfully completed the Conflict Wizard.", result[0]);
+			CheckResolved();
 		}
 
 		[Fact]
