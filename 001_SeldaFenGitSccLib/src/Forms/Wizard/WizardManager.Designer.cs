@@ -43,6 +43,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "Wizard";
+			this.Load += new System.EventHandler(this.WizardManager_Load);
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.WizardManager_FormClosing);
 			this.ResumeLayout(false);
 		}

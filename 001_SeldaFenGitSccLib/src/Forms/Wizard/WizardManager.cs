@@ -49,6 +49,10 @@ namespace SeldaFen.GitSccLib.Forms.Wizard
 			{
 				page.Location = new Point(0, 0);
 				Controls.Add(page);
+				// The pages are laid out for a 6x13 font and take the window's font once, here.
+				page.Scale(new SizeF(CurrentAutoScaleDimensions.Width / page.AutoScaleDimensions.Width,
+					CurrentAutoScaleDimensions.Height / page.AutoScaleDimensions.Height));
+				page.LayoutButtons();
 			}
 			foreach (Control control in Controls)
 			{
@@ -62,6 +66,11 @@ namespace SeldaFen.GitSccLib.Forms.Wizard
 			currentPage = page;
 			// Last, because Init may go on to another page at once.
 			page.Init();
+		}
+
+		private void WizardManager_Load(object sender, EventArgs e)
+		{
+			ClientSize = currentPage.Size;
 		}
 
 		/// <summary>

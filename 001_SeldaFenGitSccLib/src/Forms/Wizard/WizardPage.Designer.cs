@@ -43,8 +43,6 @@ namespace SeldaFen.GitSccLib.Forms.Wizard
 			this.panBody.Name = "panBody";
 			this.panBody.Size = new System.Drawing.Size(497, 300);
 			this.panBody.TabIndex = 0;
-			this.panBody.LocationChanged += new System.EventHandler(this.panBody_Layout);
-			this.panBody.SizeChanged += new System.EventHandler(this.panBody_Layout);
 			// 
 			// panButtons
 			// 
@@ -97,7 +95,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard
 			// WizardPage
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
 			this.Controls.Add(this.panBody);
 			this.Controls.Add(this.panButtons);
 			this.Name = "WizardPage";

@@ -84,10 +84,10 @@ namespace SeldaFen.GitSccLib.Forms.Wizard
 		}
 
 		/// <summary>
-		/// The buttons follow the body panel, whose size each page's designer code sets, and the
-		/// page takes the size of both.
+		/// Puts the buttons below the body panel, whose size each page's designer code sets, and
+		/// gives the page the size of both.
 		/// </summary>
-		private void panBody_Layout(object sender, EventArgs e)
+		internal void LayoutButtons()
 		{
 			panButtons.Top = panBody.Bottom;
 			this.Size = new System.Drawing.Size(panBody.Right, panButtons.Bottom);
