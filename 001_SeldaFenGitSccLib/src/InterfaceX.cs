@@ -282,6 +282,24 @@ namespace SeldaFen.GitSccLib
 		SCC_COMMAND_OPTIONS		// SCC --options (set user-specific options)
 	}
 
+	// Return codes of the SCC functions, passed to the IDE unchanged by the bridge
+	[Obfuscation(Feature = "renaming", ApplyToMembers = false)]
+	public enum SccRtn : int
+	{
+		SCC_OK = 0,
+		SCC_I_ADV_SUPPORT = 1,
+		SCC_I_OPERATIONCANCELED = 2,
+		SCC_I_FILEDIFFERS = 6,
+		SCC_E_INITIALIZEFAILED = -1,
+		SCC_E_UNKNOWNPROJECT = -2,
+		SCC_E_FILENOTCONTROLLED = -11,
+		SCC_E_OPNOTSUPPORTED = -14,
+		SCC_E_NONSPECIFICERROR = -15,
+		SCC_E_PROJSYNTAXERR = -23,
+		SCC_E_INVALIDFILEPATH = -24,
+		SCC_E_FILENOTEXIST = -28
+	}
+
 	// SCCGetProjDirStatus return values
 	[Flags, Obfuscation(Feature = "renaming", ApplyToMembers = false)]
 	public enum SccDirStatus : int

@@ -1,0 +1,185 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace SeldaFen.GitSccLib
+{
+	/// <summary>
+	/// The options dialog: Config's settings in a property grid. Each change goes through Config's
+	/// setter, which saves it at once; OK and Cancel only tell the caller how the dialog ended.
+	/// </summary>
+	public class OptionsForm : Form
+	{
+		private PropertyGrid grid;
+		private Button btnOK;
+		private Button btnCancel;
+
+		public OptionsForm()
+		{
+			grid = new PropertyGrid();
+			grid.Dock = DockStyle.Fill;
+			grid.ToolbarVisible = false;
+			grid.SelectedObject = new ConfigProperties();
+
+			btnOK = new Button();
+			btnOK.Text = "OK";
+			btnOK.DialogResult = DialogResult.OK;
+			btnCancel = new Button();
+			btnCancel.Text = "Cancel";
+			btnCancel.DialogResult = DialogResult.Cancel;
+
+			FlowLayoutPanel buttons = new FlowLayoutPanel();
+			buttons.Dock = DockStyle.Bottom;
+			buttons.FlowDirection = FlowDirection.RightToLeft;
+			buttons.Height = 34;
+			buttons.Controls.Add(btnCancel);
+			buttons.Controls.Add(btnOK);
+
+			Controls.Add(grid);
+			Controls.Add(buttons);
+			AcceptButton = btnOK;
+			CancelButton = btnCancel;
+			ClientSize = new Size(480, 520);
+			MinimizeBox = false;
+			ShowInTaskbar = false;
+			StartPosition = FormStartPosition.CenterParent;
+			Text = Config.ProductName + " Options";
+		}
+
+		public PropertyGrid Grid
+		{
+			get { return grid; }
+		}
+	}
+
+	/// <summary>
+	/// Shows the public static properties of Config to a property grid as if they were the
+	/// properties of one object, with the attributes Config puts on them.
+	/// </summary>
+	public class ConfigProperties : ICustomTypeDescriptor
+	{
+		public PropertyDescriptorCollection GetProperties(Attribute[] attributes)
+		{
+			List<PropertyDescriptor> list = new List<PropertyDescriptor>();
+			foreach (PropertyInfo property in typeof(Config).GetProperties(BindingFlags.Public | BindingFlags.Static))
+			{
+				PropertyDescriptor descriptor = new StaticPropertyDescriptor(property);
+				if (attributes == null || descriptor.Attributes.Contains(attributes))
+					list.Add(descriptor);
+			}
+			return new PropertyDescriptorCollection(list.ToArray());
+		}
+
+		public PropertyDescriptorCollection GetProperties()
+		{
+			return GetProperties(null);
+		}
+
+		public object GetPropertyOwner(PropertyDescriptor pd)
+		{
+			return this;
+		}
+
+		public AttributeCollection GetAttributes()
+		{
+			return AttributeCollection.Empty;
+		}
+
+		public string GetClassName()
+		{
+			return typeof(Config).Name;
+		}
+
+		public string GetComponentName()
+		{
+			return null;
+		}
+
+		public TypeConverter GetConverter()
+		{
+			return new TypeConverter();
+		}
+
+		public EventDescriptor GetDefaultEvent()
+		{
+			return null;
+		}
+
+		public PropertyDescriptor GetDefaultProperty()
+		{
+			return null;
+		}
+
+		public object GetEditor(Type editorBaseType)
+		{
+			return null;
+		}
+
+		public EventDescriptorCollection GetEvents(Attribute[] attributes)
+		{
+			return EventDescriptorCollection.Empty;
+		}
+
+		public EventDescriptorCollection GetEvents()
+		{
+			return EventDescriptorCollection.Empty;
+		}
+	}
+
+	/// <summary>
+	/// A static property seen as an instance one: the component is ignored.
+	/// </summary>
+	public class StaticPropertyDescriptor : PropertyDescriptor
+	{
+		private readonly PropertyInfo property;
+
+		public StaticPropertyDescriptor(PropertyInfo property)
+			: base(property.Name, Attribute.GetCustomAttributes(property, true))
+		{
+			this.property = property;
+		}
+
+		public override Type ComponentType
+		{
+			get { return typeof(ConfigProperties); }
+		}
+
+		public override bool IsReadOnly
+		{
+			get { return !property.CanWrite || ReadOnlyAttribute.Yes.Equals(Attributes[typeof(ReadOnlyAttribute)]); }
+		}
+
+		public override Type PropertyType
+		{
+			get { return property.PropertyType; }
+		}
+
+		public override object GetValue(object component)
+		{
+			return property.GetValue(null, null);
+		}
+
+		public override void SetValue(object component, object value)
+		{
+			property.SetValue(null, value, null);
+			OnValueChanged(component, EventArgs.Empty);
+		}
+
+		public override bool CanResetValue(object component)
+		{
+			return false;
+		}
+
+		public override void ResetValue(object component)
+		{
+		}
+
+		public override bool ShouldSerializeValue(object component)
+		{
+			return false;
+		}
+	}
+}
