@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -103,7 +104,10 @@ namespace SeldaFen.GitSccLib.Tests
 				foreach (Control c in f.Controls)
 					if (c is Label || c.GetType().Name.Contains("Label"))
 						texts.Add(c.Text);
-				texts.Add(f.Tag as string ?? "");
+				// Mono's MessageBoxForm draws its text itself: it keeps it in a private field.
+				FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+				if (text != null)
+					texts.Add((string)text.GetValue(f));
 				f.Close();
 			});
 		}
