@@ -156,8 +156,11 @@ namespace SeldaFen.GitSccLib
 				string text = GitCommand.Diff(DiffTarget.FilesAndTree, null, files, repo.WorkTree);
 				if ((flags & DiffOptions.SCC_DIFF_QUICK_DIFF) != 0)
 					return text.Length > 0 ? SccRtn.SCC_I_FILEDIFFERS : SccRtn.SCC_OK;
-				// The visual dir diff waits on DiffForm
-				return SccRtn.SCC_E_OPNOTSUPPORTED;
+				using (DiffForm form = new DiffForm(text, "HEAD:" + dirName + " - " + dirName))
+				{
+					form.ShowDialog(owner);
+				}
+				return SccRtn.SCC_OK;
 			}
 			catch (Exception e)
 			{

@@ -141,6 +141,32 @@ namespace SeldaFen.GitSccLib.Tests
 		}
 
 		[Fact]
+		public void DirDiffDialogShowsTheChanges()
+		{
+			GitSCC scc = NewSession();
+			using (TempRepo r = new TempRepo())
+			{
+				r.Commit("sub/x.txt", "x\n", "first");
+				r.Write("sub/x.txt", "x, edited\n");
+				string text = null;
+				SccRtn rtn = 0;
+				Ui.Run(delegate
+				{
+					Ui.When<DiffForm>(delegate(DiffForm f)
+					{
+						foreach (Control c in f.Controls)
+							if (c is TextBox)
+								text = c.Text;
+						f.Close();
+					});
+					rtn = scc.SccDirDiff(null, r.PathOf("sub"), 0, null);
+				});
+				Assert.Equal(SccRtn.SCC_OK, rtn);
+				Assert.Contains("+x, edited", text);
+			}
+		}
+
+		[Fact]
 		public void PropertiesDialogShowsTheIndexEntry()
 		{
 			GitSCC scc = NewSession();
