@@ -316,6 +316,32 @@ namespace SeldaFen.GitSccLib.Tests
 		}
 
 		[Fact]
+		public void FrontendRefusesAFolderOutsideARepository()
+		{
+			string dir = TempRepo.NewDir();
+			List<string> texts = new List<string>();
+			try
+			{
+				Ui.Run(delegate
+				{
+					Ui.When<FrontendForm>(delegate(FrontendForm f)
+					{
+						f.RepositoryPath = dir;
+						Ui.CloseMessageBox(texts);
+						FindButton(f, "Git GUI").PerformClick();
+						f.Close();
+					});
+					GitSCC.Frontend(null, null);
+				});
+			}
+			finally
+			{
+				Directory.Delete(dir, true);
+			}
+			Assert.Contains("Unable to open repository.", texts);
+		}
+
+		[Fact]
 		public void ErrorPathsReturnTheirCodes()
 		{
 			GitSCC scc = NewSession();
