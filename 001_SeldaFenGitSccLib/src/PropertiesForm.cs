@@ -57,7 +57,16 @@ namespace SeldaFen.GitSccLib
 
 			Add("File", fileName);
 			Add("Work tree", repo.WorkTree);
-			Add("Current branch", GitCommand.GetCurrentBranch(repo.WorkTree));
+			string branch;
+			try
+			{
+				branch = GitCommand.GetCurrentBranch(repo.WorkTree);
+			}
+			catch (GitException)
+			{
+				branch = "(detached HEAD)";
+			}
+			Add("Current branch", branch);
 			Add("Status", status.ToString());
 			Add("Mode", item == null ? "" : item.Mode ?? "");
 			Add("SHA-1", item == null ? "" : item.Sha1 ?? "");

@@ -208,7 +208,14 @@ namespace SeldaFen.GitSccLib.Tests
 					Ui.When<OptionsForm>(delegate(OptionsForm f)
 					{
 						shown = TypeDescriptor.GetProperties(f.Grid.SelectedObject, new Attribute[] { BrowsableAttribute.Yes });
-						shown["TrustExitCode"].SetValue(f.Grid.SelectedObject, !old);
+						// The grid lists the setting by its display name under its category.
+						GridItem root = f.Grid.SelectedGridItem;
+						while (root.Parent != null)
+							root = root.Parent;
+						foreach (GridItem category in root.GridItems)
+							foreach (GridItem item in category.GridItems)
+								if (item.Label == "Trust Exit Code" && category.Label == "Merge Tool")
+									item.PropertyDescriptor.SetValue(f.Grid.SelectedObject, !old);
 						FindButton(f, "OK").PerformClick();
 					});
 					ok = scc.SccGetCommandOptions(null, SccCommand.SCC_COMMAND_OPTIONS, ref options);
@@ -219,8 +226,6 @@ namespace SeldaFen.GitSccLib.Tests
 				Assert.Equal(SccRtn.SCC_I_OPERATIONCANCELED, cancel);
 				Assert.Null(options);
 				Assert.Equal(!old ? 1 : 0, Registry.GetValue(Config.UserKey + @"\GIT", "TrustExitCode", null));
-				Assert.Equal("Trust Exit Code", shown["TrustExitCode"].DisplayName);
-				Assert.Equal("Merge Tool", shown["TrustExitCode"].Category);
 				Assert.IsType<EnumTypeConverter>(shown["DefaultMergeTool"].Converter);
 				Assert.Null(shown["RecentPaths"]);
 			}
