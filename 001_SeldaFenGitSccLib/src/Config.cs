@@ -716,6 +716,22 @@ namespace SeldaFen.GitSccLib
 			}
 		}
 
+		/// <summary>
+		/// The shortcuts the front end keeps, as it writes them; read each time.
+		/// </summary>
+		[Browsable(false)]
+		public static byte[] Shortcuts
+		{
+			get
+			{
+				return GetBinary("DIALOG", "Shortcuts", new byte[0]);
+			}
+			set
+			{
+				SetBinary("DIALOG", "Shortcuts", value);
+			}
+		}
+
 		[Browsable(false)]
 		public static string[] RecentPaths
 		{

@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using SeldaFen.GitSccLib.Forms.Wizard.RunScc;
+using SeldaFen.GitSccLib.Forms.Wizard.RunScc.Shortcuts;
 
 namespace SeldaFen.GitSccLib
 {
@@ -14,6 +17,10 @@ namespace SeldaFen.GitSccLib
 		private ComboBox cmbPath;
 		private Button btnBrowse;
 		private FlowLayoutPanel pnlButtons;
+		private ListView lvShortcuts;
+		private TextBox txtInfo;
+		private Button btnRun;
+		private List<GitShortcut> shortcuts = new List<GitShortcut>();
 
 		public FrontendForm()
 		{
@@ -40,16 +47,63 @@ namespace SeldaFen.GitSccLib
 			pnlButtons = new FlowLayoutPanel();
 			pnlButtons.Location = new Point(9, 62);
 			pnlButtons.Size = new Size(422, 120);
-			pnlButtons.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+			pnlButtons.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
 
 			AddButton("Git GUI", new EventHandler(btnGui_Click));
 			AddButton("Options", new EventHandler(btnOptions_Click));
+			AddButton("Fetch", new EventHandler(btnFetch_Click));
+			AddButton("Pull", new EventHandler(btnPull_Click));
+			AddButton("Push", new EventHandler(btnPush_Click));
+			AddButton("Publish", new EventHandler(btnPublish_Click));
+			AddButton("Manage repository", new EventHandler(btnManageRepository_Click));
+			AddButton("Resolve conflicts", new EventHandler(btnConflict_Click));
 
+			Label lblShortcuts = new Label();
+			lblShortcuts.Text = "Saved shortcuts:";
+			lblShortcuts.AutoSize = true;
+			lblShortcuts.Location = new Point(9, 188);
+			lblShortcuts.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+
+			lvShortcuts = new ListView();
+			lvShortcuts.View = View.Details;
+			lvShortcuts.FullRowSelect = true;
+			lvShortcuts.HideSelection = false;
+			lvShortcuts.MultiSelect = false;
+			lvShortcuts.Columns.Add("Name", 130);
+			lvShortcuts.Columns.Add("Description", 270);
+			lvShortcuts.Location = new Point(12, 206);
+			lvShortcuts.Size = new Size(416, 96);
+			lvShortcuts.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+			lvShortcuts.SelectedIndexChanged += new EventHandler(lvShortcuts_SelectedIndexChanged);
+			lvShortcuts.DoubleClick += new EventHandler(btnRun_Click);
+
+			txtInfo = new TextBox();
+			txtInfo.Multiline = true;
+			txtInfo.ReadOnly = true;
+			txtInfo.Location = new Point(12, 308);
+			txtInfo.Size = new Size(320, 58);
+			txtInfo.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+
+			btnRun = new Button();
+			btnRun.Text = "Run shortcut";
+			btnRun.Enabled = false;
+			btnRun.Location = new Point(338, 308);
+			btnRun.Size = new Size(90, 28);
+			btnRun.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+			btnRun.Click += new EventHandler(btnRun_Click);
+
+			LoadShortcuts();
+
+			// Set before the anchored controls are added, which keep their distances to the edges.
+			ClientSize = new Size(440, 376);
 			Controls.Add(lblPath);
 			Controls.Add(cmbPath);
 			Controls.Add(btnBrowse);
 			Controls.Add(pnlButtons);
-			ClientSize = new Size(440, 190);
+			Controls.Add(lblShortcuts);
+			Controls.Add(lvShortcuts);
+			Controls.Add(txtInfo);
+			Controls.Add(btnRun);
 			MinimizeBox = false;
 			MaximizeBox = false;
 			ShowInTaskbar = false;
@@ -117,6 +171,127 @@ namespace SeldaFen.GitSccLib
 		private void btnOptions_Click(object sender, EventArgs e)
 		{
 			GitSCC.ShowOptions(this);
+		}
+
+		private void btnFetch_Click(object sender, EventArgs e)
+		{
+			Repository repo = GetRepository();
+			if (repo != null)
+				AddShortcut(Forms.Wizard.RunScc.Fetch.Wizard.Start(repo));
+		}
+
+		private void btnPull_Click(object sender, EventArgs e)
+		{
+			Repository repo = GetRepository();
+			if (repo != null)
+				AddShortcut(Forms.Wizard.RunScc.Pull.Wizard.Start(repo));
+		}
+
+		private void btnPush_Click(object sender, EventArgs e)
+		{
+			Repository repo = GetRepository();
+			if (repo != null)
+				AddShortcut(Forms.Wizard.RunScc.Push.Wizard.Start(repo));
+		}
+
+		private void btnPublish_Click(object sender, EventArgs e)
+		{
+			Repository repo = GetRepository();
+			if (repo != null)
+				Forms.Wizard.RunScc.Publish.Wizard.Start(repo);
+		}
+
+		private void btnManageRepository_Click(object sender, EventArgs e)
+		{
+			Repository repo = GetRepository();
+			if (repo != null)
+				Forms.Wizard.RunScc.ManageRepository.Wizard.Start(repo);
+		}
+
+		private void btnConflict_Click(object sender, EventArgs e)
+		{
+			Repository repo = GetRepository();
+			if (repo != null)
+				Forms.Wizard.RunScc.Conflict.Wizard.Start(repo);
+		}
+
+		/// <summary>
+		/// Keeps the shortcut a wizard returned (null when the user saved none) and stores the
+		/// list in the user's settings.
+		/// </summary>
+		private void AddShortcut(GitShortcut shortcut)
+		{
+			if (shortcut == null)
+				return;
+			shortcuts.Add(shortcut);
+			ShowShortcut(shortcut);
+			MemoryStream stream = new MemoryStream();
+			BinaryWriter writer = new BinaryWriter(stream);
+			writer.Write(shortcuts.Count);
+			foreach (GitShortcut item in shortcuts)
+			{
+				// Each one on its own, so that one that cannot be read back does not stop the others.
+				MemoryStream one = new MemoryStream();
+				item.Write(new BinaryWriter(one));
+				writer.Write((int)one.Length);
+				writer.Write(one.ToArray());
+			}
+			Config.Shortcuts = stream.ToArray();
+		}
+
+		/// <summary>
+		/// Reads the stored shortcuts; one whose repository is gone is left out.
+		/// </summary>
+		private void LoadShortcuts()
+		{
+			byte[] data = Config.Shortcuts;
+			if (data.Length == 0)
+				return;
+			BinaryReader reader = new BinaryReader(new MemoryStream(data));
+			int count = reader.ReadInt32();
+			for (int i = 0; i < count; i++)
+			{
+				byte[] one = reader.ReadBytes(reader.ReadInt32());
+				try
+				{
+					GitShortcut shortcut = GitShortcut.Read(new BinaryReader(new MemoryStream(one)));
+					shortcuts.Add(shortcut);
+					ShowShortcut(shortcut);
+				}
+				catch (Exception e)
+				{
+					Log.Error("Shortcut not loaded: " + e.Message);
+				}
+			}
+		}
+
+		private void ShowShortcut(GitShortcut shortcut)
+		{
+			ListViewItem item = lvShortcuts.Items.Add(shortcut.Name);
+			item.SubItems.Add(shortcut.Description);
+			item.Tag = shortcut;
+		}
+
+		private void lvShortcuts_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			btnRun.Enabled = lvShortcuts.SelectedItems.Count != 0;
+			txtInfo.Text = lvShortcuts.SelectedItems.Count != 0 ? ((GitShortcut)lvShortcuts.SelectedItems[0].Tag).Info() : "";
+		}
+
+		/// <summary>
+		/// Replays the chosen shortcut by the Start of its own wizard.
+		/// </summary>
+		private void btnRun_Click(object sender, EventArgs e)
+		{
+			if (lvShortcuts.SelectedItems.Count == 0)
+				return;
+			GitShortcut shortcut = (GitShortcut)lvShortcuts.SelectedItems[0].Tag;
+			if (shortcut is FetchShortcut)
+				Forms.Wizard.RunScc.Fetch.Wizard.Start((FetchShortcut)shortcut);
+			else if (shortcut is PullShortcut)
+				Forms.Wizard.RunScc.Pull.Wizard.Start((PullShortcut)shortcut);
+			else if (shortcut is PushShortcut)
+				Forms.Wizard.RunScc.Push.Wizard.Start((PushShortcut)shortcut);
 		}
 	}
 }

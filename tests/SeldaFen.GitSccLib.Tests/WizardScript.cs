@@ -18,6 +18,8 @@ namespace SeldaFen.GitSccLib.Tests
 		{
 			public Predicate<WizardPage> Ready;
 			public Action<WizardPage> Act;
+			public Predicate<Form> FormReady;
+			public Action<Form> FormAct;
 		}
 
 		readonly Queue<Step> steps = new Queue<Step>();
@@ -38,6 +40,16 @@ namespace SeldaFen.GitSccLib.Tests
 				return t != null && (typeName == null || p.GetType().FullName.EndsWith(typeName)) && (ready == null || ready(t));
 			};
 			s.Act = delegate(WizardPage p) { act((T)p); };
+			steps.Enqueue(s);
+			return this;
+		}
+
+		/// <summary>Waits for a visible form (other than a wizard) for which ready holds.</summary>
+		public WizardScript OnForm(Predicate<Form> ready, Action<Form> act)
+		{
+			Step s = new Step();
+			s.FormReady = ready;
+			s.FormAct = act;
 			steps.Enqueue(s);
 			return this;
 		}
@@ -114,23 +126,26 @@ namespace SeldaFen.GitSccLib.Tests
 				WizardPage page = CurrentPage();
 				if (page != null && (Pages.Count == 0 || Pages[Pages.Count - 1] != page.GetType().FullName))
 					Pages.Add(page.GetType().FullName);
-				if (steps.Count > 0 && page != null && steps.Peek().Ready(page))
+				if (steps.Count > 0 && steps.Peek().FormReady != null)
+				{
+					foreach (Form f in OpenForms())
+					{
+						if (f.Visible && !(f is WizardManager) && steps.Peek().FormReady(f))
+						{
+							deadline = DateTime.Now.AddSeconds(30);
+							Action<Form> formAct = steps.Dequeue().FormAct;
+							Form form = f;
+							Post(f, delegate { formAct(form); });
+							return;
+						}
+					}
+				}
+				else if (steps.Count > 0 && page != null && steps.Peek().Ready(page))
 				{
 					deadline = DateTime.Now.AddSeconds(30);
 					// Posted, so that a modal box the step opens does not stop this timer.
 					Action<WizardPage> act = steps.Dequeue().Act;
-					page.BeginInvoke(new MethodInvoker(delegate
-					{
-						try
-						{
-							act(page);
-						}
-						catch (Exception e)
-						{
-							Error = e;
-							EndAll();
-						}
-					}));
+					Post(page, delegate { act(page); });
 					return;
 				}
 				if (DateTime.Now > deadline)
@@ -146,13 +161,32 @@ namespace SeldaFen.GitSccLib.Tests
 			}
 		}
 
+		/// <summary>
+		/// Runs the step later, so that a modal window it opens does not stop this timer.
+		/// </summary>
+		void Post(Control control, MethodInvoker step)
+		{
+			control.BeginInvoke(new MethodInvoker(delegate
+			{
+				try
+				{
+					step();
+				}
+				catch (Exception e)
+				{
+					Error = e;
+					EndAll();
+				}
+			}));
+		}
+
 		static void EndAll()
 		{
 			foreach (Form f in OpenForms())
 				if (f is WizardManager)
 					((WizardManager)f).End(DialogResult.Cancel);
 				else if (f.Modal)
-					f.Close();
+					f.DialogResult = DialogResult.Cancel;
 		}
 
 		public bool Done

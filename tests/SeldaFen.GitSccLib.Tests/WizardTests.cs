@@ -390,6 +390,79 @@ namespace SeldaFen.GitSccLib.Tests
 			Assert.Equal(repo.Git("rev-parse", branch), repo.Git("--git-dir=" + dest, "rev-parse", branch));
 		}
 
+		static ListView ShortcutList(Form f)
+		{
+			foreach (Control c in f.Controls)
+				if (c is ListView)
+					return (ListView)c;
+			return null;
+		}
+
+		static void ClickButton(Form f, string text)
+		{
+			foreach (Control c in f.Controls)
+				foreach (Control b in c.Controls)
+					if (b is Button && b.Text == text)
+						((Button)b).PerformClick();
+			foreach (Control b in f.Controls)
+				if (b is Button && b.Text == text)
+					((Button)b).PerformClick();
+		}
+
+		/// <summary>
+		/// The front end's Fetch button runs the wizard on the chosen folder; the shortcut it
+		/// saves is listed again by a new front end (read back from the settings) and replays.
+		/// </summary>
+		[Fact]
+		public void FrontendKeepsShortcutOfItsWizardButtonAndReplaysItAfterRestart()
+		{
+			repo.Git("remote", "add", "origin", bare.Dir);
+			byte[] old = Config.Shortcuts;
+			Config.Shortcuts = new byte[0];
+			try
+			{
+				UpCommits("two\n");
+				string[] result = new string[1];
+				S s = new S().OnForm(delegate(Form f) { return f is FrontendForm; }, delegate(Form f)
+				{
+					((FrontendForm)f).RepositoryPath = repo.Dir;
+					ClickButton(f, "Fetch");
+				})
+					.Next("Fetch.Fetch")
+					.Next("Fetch.Progress");
+				Complete(s, true, result)
+					.OnForm(delegate(Form f) { return f is FrontendForm && ShortcutList(f).Items.Count == 1; }, delegate(Form f) { f.Close(); });
+				s.Run(delegate { using (FrontendForm f = new FrontendForm()) f.ShowDialog(); });
+				Finished(s);
+				Assert.Equal(up.Git("rev-parse", "HEAD"), repo.Git("rev-parse", "origin/" + branch));
+
+				UpCommits("three\n");
+				string[] listed = new string[3];
+				s = new S().OnForm(delegate(Form f) { return f is FrontendForm; }, delegate(Form f)
+				{
+					ListViewItem item = ShortcutList(f).Items[0];
+					listed[0] = item.Text;
+					listed[1] = item.SubItems[1].Text;
+					item.Selected = true;
+					foreach (Control c in f.Controls)
+						if (c is TextBox)
+							listed[2] = c.Text;
+					ClickButton(f, "Run shortcut");
+				})
+					.Next("Fetch.Progress");
+				Complete(s, false, result)
+					.OnForm(delegate(Form f) { return f is FrontendForm; }, delegate(Form f) { f.Close(); });
+				s.Run(delegate { using (FrontendForm f = new FrontendForm()) f.ShowDialog(); });
+				Finished(s);
+				Assert.Equal(new string[] { "Fetch changes", "Fetch changes from default remote", "Repository: " + repo.Dir + Environment.NewLine + "Remote: " + Environment.NewLine + "Refspec: " }, listed);
+				Assert.Equal(up.Git("rev-parse", "HEAD"), repo.Git("rev-parse", "origin/" + branch));
+			}
+			finally
+			{
+				Config.Shortcuts = old;
+			}
+		}
+
 		static void RunManage(TempRepo repo, params Action<S>[] steps)
 		{
 			S s = new S();
