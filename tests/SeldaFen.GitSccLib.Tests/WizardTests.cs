@@ -264,6 +264,16 @@ namespace SeldaFen.GitSccLib.Tests
 			repo.Git("config", "pull.rebase", "false");
 		}
 
+		/// <summary>Pulls outside the library, leaving the conflicts in the work tree.</summary>
+		void PullIntoConflict()
+		{
+			Launcher merge = new Launcher();
+			merge.WorkingDirectory = repo.Dir;
+			merge.CheckExitCode = false;
+			merge.AppendArgument("pull", bare.Dir, branch);
+			merge.Execute();
+		}
+
 		/// <summary>
 		/// Resolves the conflicted files with the external merge tool of Config, pointed at cp:
 		/// a.txt takes mine and b.txt theirs; then commits the merge with the proposed message.
@@ -329,11 +339,7 @@ namespace SeldaFen.GitSccLib.Tests
 		public void ConflictWizardResolvesFilesAndCommitsTheMerge()
 		{
 			MakeConflict();
-			Launcher merge = new Launcher();
-			merge.WorkingDirectory = repo.Dir;
-			merge.CheckExitCode = false;
-			merge.AppendArgument("pull", bare.Dir, branch);
-			merge.Execute();
+			PullIntoConflict();
 			Assert.True(repo.Repo.HasConflicts);
 			string[] result = new string[1];
 			S s = ResolveConflicts(new S());
@@ -342,6 +348,24 @@ namespace SeldaFen.GitSccLib.Tests
 			Assert.True(ok);
 			Assert.Equal("You have successfully completed the Conflict Wizard.", result[0]);
 			CheckResolved();
+		}
+
+		/// <summary>
+		/// The window's close box goes through the page's Cancel, which asks before leaving the
+		/// conflicts unresolved.
+		/// </summary>
+		[Fact]
+		public void ClosingConflictWizardAsksAndLeavesConflicts()
+		{
+			MakeConflict();
+			PullIntoConflict();
+			S s = new S()
+				.On<WizardPage>("Conflict.Conflict", null, delegate(WizardPage p) { p.FindForm().Close(); })
+				.OnForm(delegate(Form f) { return f is Forms.Question; }, delegate(Form f) { f.DialogResult = DialogResult.Yes; });
+			bool ok = s.Run(delegate { return Forms.Wizard.RunScc.Conflict.Wizard.Start(repo.Repo); });
+			Finished(s);
+			Assert.False(ok);
+			Assert.True(repo.Repo.HasConflicts);
 		}
 
 		[Fact]
