@@ -3,6 +3,10 @@ using System;
 class CWindowWrapper : System.Windows.Forms.IWin32Window
 {
     private IntPtr m_hWnd;
+    public unsafe CWindowWrapper(HWND__* hWnd)
+    {
+        m_hWnd = new IntPtr(hWnd);
+    }
     public IntPtr Handle
     {
         get { return m_hWnd; }

@@ -1,0 +1,61 @@
+// Stand-in for the Windows SDK and MSVC C runtime types that Module1 names: outside code, declared
+// as plain value types (opaque where Module1 only points at them).
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+/// <summary>The runtime's 4-byte slot holding a GCHandle.</summary>
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+[NativeCppClass]
+internal struct NativeHandle
+{
+}
+
+[NativeCppClass]
+internal struct HWND__
+{
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+[NativeCppClass]
+internal struct HKEY__
+{
+}
+
+[NativeCppClass]
+internal struct _iobuf
+{
+}
+
+[NativeCppClass]
+internal struct tm
+{
+}
+
+[NativeCppClass]
+internal struct _EXCEPTION_POINTERS
+{
+}
+
+[NativeCppClass]
+internal struct _SECURITY_ATTRIBUTES
+{
+}
+
+[NativeCppClass]
+internal struct _SHELLEXECUTEINFOA
+{
+}
+
+[NativeCppClass]
+internal struct _OVERLAPPED
+{
+}
+
+[NativeCppClass]
+internal struct _s__ThrowInfo
+{
+}
+
+internal enum __enative_startup_state
+{
+}
