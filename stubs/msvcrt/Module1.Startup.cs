@@ -1,10 +1,7 @@
 // Stand-in for the C++/CLI runtime's module start-up members (the msvcm start-up code the
 // compiler links into every mixed-mode DLL): outside code. Module1 reads these fields and methods
-// but none of them is in the tree; no bridge reaches them. This assembly has no native part, so
-// there is nothing native to start or tear down; the managed state object and the app-domain exit
-// list work as the runtime's do.
-using System.Collections.Generic;
-using System.Runtime.InteropServices;
+// but none of them is in the tree; no bridge reaches them, so each is a plain default that lets the
+// bridge build. This assembly has no native part to start or tear down.
 
 internal partial class Module1
 {
@@ -29,8 +26,6 @@ internal partial class Module1
 	internal static unsafe delegate*<void>* nl;
 	internal static unsafe delegate*<void>* nm;
 	internal static uint nk;
-
-	static readonly List<System.IntPtr> appDomainExitList = new List<System.IntPtr>();
 
 	// Has per-process (managed) initialization: none here.
 	internal static bool ue()
@@ -64,60 +59,30 @@ internal partial class Module1
 	{
 	}
 
-	// Stores the managed state object in ManagedStateHandle.
-	internal static unsafe void wj(object value)
+	// The managed state object, app-domain and process exit lists: nothing is kept here.
+	internal static void wj(object value)
 	{
-		Module1.ManagedStateHandle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
 	}
 
-	// The managed state object, or null.
-	internal static unsafe object wk()
+	internal static object wk()
 	{
-		if (Module1.ManagedStateHandle == null)
-		{
-			return null;
-		}
-		return GCHandle.FromIntPtr(new System.IntPtr(Module1.ManagedStateHandle)).Target;
+		return null;
 	}
 
-	// Releases the managed state object.
-	internal static unsafe void wl()
+	internal static void wl()
 	{
-		if (Module1.ManagedStateHandle != null)
-		{
-			GCHandle.FromIntPtr(new System.IntPtr(Module1.ManagedStateHandle)).Free();
-			Module1.ManagedStateHandle = null;
-		}
 	}
 
-	// Registers a function to run when the app domain exits; 0 on success.
 	internal static unsafe int _atexit_m_appdomain(delegate*<void> pf)
 	{
-		lock (appDomainExitList)
-		{
-			appDomainExitList.Add((System.IntPtr)pf);
-		}
 		return 0;
 	}
 
-	// Runs the app-domain exit list, last registered first.
-	internal static unsafe void _app_exit_callback()
+	internal static void _app_exit_callback()
 	{
-		System.IntPtr[] list;
-		lock (appDomainExitList)
-		{
-			list = appDomainExitList.ToArray();
-			appDomainExitList.Clear();
-		}
-		for (int i = list.Length - 1; i >= 0; i--)
-		{
-			((delegate*<void>)list[i])();
-		}
 	}
 
-	// Runs the process exit list: the functions here go through the app-domain list.
 	internal static void _exit_callback()
 	{
-		_app_exit_callback();
 	}
 }
