@@ -46,7 +46,7 @@ namespace SeldaFen.GitSccLib
 
 			pnlButtons = new FlowLayoutPanel();
 			pnlButtons.Location = new Point(9, 62);
-			pnlButtons.Size = new Size(422, 120);
+			pnlButtons.Size = new Size(422, 170);
 			pnlButtons.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
 
 			AddButton("Git GUI", new EventHandler(btnGui_Click));
@@ -57,11 +57,16 @@ namespace SeldaFen.GitSccLib
 			AddButton("Publish", new EventHandler(btnPublish_Click));
 			AddButton("Manage repository", new EventHandler(btnManageRepository_Click));
 			AddButton("Resolve conflicts", new EventHandler(btnConflict_Click));
+			AddButton("Merge", new EventHandler(btnMerge_Click));
+			AddButton("Switch", new EventHandler(btnSwitch_Click));
+			AddButton("Manage branches", new EventHandler(btnManage_Click));
+			AddButton("SVN", new EventHandler(btnSvn_Click));
+			AddButton("Open from source control", new EventHandler(btnOpenProject_Click));
 
 			Label lblShortcuts = new Label();
 			lblShortcuts.Text = "Saved shortcuts:";
 			lblShortcuts.AutoSize = true;
-			lblShortcuts.Location = new Point(9, 188);
+			lblShortcuts.Location = new Point(9, 238);
 			lblShortcuts.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
 
 			lvShortcuts = new ListView();
@@ -71,7 +76,7 @@ namespace SeldaFen.GitSccLib
 			lvShortcuts.MultiSelect = false;
 			lvShortcuts.Columns.Add("Name", 130);
 			lvShortcuts.Columns.Add("Description", 270);
-			lvShortcuts.Location = new Point(12, 206);
+			lvShortcuts.Location = new Point(12, 256);
 			lvShortcuts.Size = new Size(416, 96);
 			lvShortcuts.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			lvShortcuts.SelectedIndexChanged += new EventHandler(lvShortcuts_SelectedIndexChanged);
@@ -80,14 +85,14 @@ namespace SeldaFen.GitSccLib
 			txtInfo = new TextBox();
 			txtInfo.Multiline = true;
 			txtInfo.ReadOnly = true;
-			txtInfo.Location = new Point(12, 308);
+			txtInfo.Location = new Point(12, 358);
 			txtInfo.Size = new Size(320, 58);
 			txtInfo.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 
 			btnRun = new Button();
 			btnRun.Text = "Run shortcut";
 			btnRun.Enabled = false;
-			btnRun.Location = new Point(338, 308);
+			btnRun.Location = new Point(338, 358);
 			btnRun.Size = new Size(90, 28);
 			btnRun.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 			btnRun.Click += new EventHandler(btnRun_Click);
@@ -95,7 +100,7 @@ namespace SeldaFen.GitSccLib
 			LoadShortcuts();
 
 			// Set before the anchored controls are added, which keep their distances to the edges.
-			ClientSize = new Size(440, 376);
+			ClientSize = new Size(440, 426);
 			Controls.Add(lblPath);
 			Controls.Add(cmbPath);
 			Controls.Add(btnBrowse);
@@ -215,6 +220,45 @@ namespace SeldaFen.GitSccLib
 				Forms.Wizard.RunScc.Conflict.Wizard.Start(repo);
 		}
 
+		private void btnMerge_Click(object sender, EventArgs e)
+		{
+			Repository repo = GetRepository();
+			if (repo != null)
+				AddShortcut(Forms.Wizard.RunScc.Merge.Wizard.Start(repo));
+		}
+
+		private void btnSwitch_Click(object sender, EventArgs e)
+		{
+			Repository repo = GetRepository();
+			if (repo != null)
+				AddShortcut(Forms.Wizard.RunScc.Switch.Wizard.Start(repo));
+		}
+
+		private void btnManage_Click(object sender, EventArgs e)
+		{
+			Repository repo = GetRepository();
+			if (repo != null)
+				Forms.Wizard.RunScc.Manage.Wizard.Start(repo);
+		}
+
+		private void btnSvn_Click(object sender, EventArgs e)
+		{
+			Repository repo = GetRepository();
+			if (repo != null)
+				Forms.Wizard.RunScc.SVN.Wizard.Start(repo);
+		}
+
+		/// <summary>
+		/// Clones a repository into a folder of the user's choice; the project folder it reports
+		/// becomes the repository folder here.
+		/// </summary>
+		private void btnOpenProject_Click(object sender, EventArgs e)
+		{
+			Forms.Wizard.OpenProject.Wizard.Result result = Forms.Wizard.OpenProject.Wizard.Start(Environment.UserName, "");
+			if (result.DialogResult == DialogResult.OK)
+				cmbPath.Text = result.local;
+		}
+
 		/// <summary>
 		/// Keeps the shortcut a wizard returned (null when the user saved none) and stores the
 		/// list in the user's settings.
@@ -292,6 +336,10 @@ namespace SeldaFen.GitSccLib
 				Forms.Wizard.RunScc.Pull.Wizard.Start((PullShortcut)shortcut);
 			else if (shortcut is PushShortcut)
 				Forms.Wizard.RunScc.Push.Wizard.Start((PushShortcut)shortcut);
+			else if (shortcut is MergeShortcut)
+				Forms.Wizard.RunScc.Merge.Wizard.Start((MergeShortcut)shortcut);
+			else if (shortcut is SwitchShortcut)
+				Forms.Wizard.RunScc.Switch.Wizard.Start((SwitchShortcut)shortcut);
 		}
 	}
 }

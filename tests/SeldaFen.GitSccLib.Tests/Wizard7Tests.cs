@@ -444,10 +444,12 @@ namespace SeldaFen.GitSccLib.Tests
 			}
 		}
 			/// <summary>
-		/// Runs the Open-from-source-control wizard with the source and destination set on its first
-		/// page and the given steps for the branch page, then picks app.sln as the project file.
+		/// Runs the Open-from-source-control wizard (from its Start, or from the front end's button
+		/// when local is given) with the source and destination set on its first page and the given
+		/// steps for the branch page, then picks app.sln as the project file; returns the project
+		/// folder it reports.
 		/// </summary>
-		static OpenProject.Wizard.Result Open(S s, Action<WizardPage> branch)
+		static string Open(S s, Action<WizardPage> branch, string local)
 		{
 			string[] recent = { string.Join("|", Config.RecentRepositories), string.Join("|", Config.RecentPaths) };
 			try
@@ -464,7 +466,17 @@ namespace SeldaFen.GitSccLib.Tests
 						});
 						S.Click(p, "btnFiles");
 					});
-				return Run(Finish(s, "OpenProject.Complete", false), () => OpenProject.Wizard.Start("user", "app"));
+				Finish(s, "OpenProject.Complete", false);
+				if (local == null)
+				{
+					OpenProject.Wizard.Result r = Run(s, () => OpenProject.Wizard.Start("user", "app"));
+					Assert.Equal(DialogResult.OK, r.DialogResult);
+					return r.local;
+				}
+				// The front end takes the project folder as its repository folder.
+				s.OnForm(f => f is FrontendForm && ((FrontendForm)f).RepositoryPath == local, f => f.Close());
+				Run(s, () => { using (FrontendForm f = new FrontendForm()) f.ShowDialog(); });
+				return local;
 			}
 			finally
 			{
@@ -489,7 +501,7 @@ namespace SeldaFen.GitSccLib.Tests
 					S.SetText(p, "cmbRepository", "file://" + bare.Dir);
 					S.SetText(p, "cmbLocalPath", local);
 				});
-				OpenProject.Wizard.Result r = Open(s, p =>
+				string path = Open(s, p =>
 				{
 					S.Check(p, "rbnTracBranch");
 					Select(p, "cbTracBranch", "origin/topic");
@@ -498,17 +510,16 @@ namespace SeldaFen.GitSccLib.Tests
 					S.SetText(p, "tbName", "bad name");
 					enabled[1] = NextEnabled(p);
 					S.SetText(p, "tbName", "Fromtopic");
-				});
+				}, null);
 				Assert.Equal(new bool[2], enabled);
-				Assert.Equal(DialogResult.OK, r.DialogResult);
-				Assert.Equal(local, r.local);
+				Assert.Equal(local, path);
 				Assert.Equal("Fromtopic", bare.Git("-C", local, "symbolic-ref", "--short", "HEAD"));
 				Assert.Equal(t.Git("rev-parse", "topic"), bare.Git("-C", local, "rev-parse", "HEAD"));
 			}
 		}
 
 		[Fact]
-		public void OpensALocalRepositoryReplacingAnExistingFolderOnlyWhenAsked()
+		public void FrontendOpensALocalRepositoryReplacingAnExistingFolderOnlyWhenAsked()
 		{
 			using (TempRepo t = TwoBranches())
 			{
@@ -517,6 +528,7 @@ namespace SeldaFen.GitSccLib.Tests
 				File.WriteAllText(Path.Combine(local, "old.txt"), "old\n");
 				bool[] enabled = new bool[3];
 				S s = new S()
+					.OnForm(f => f is FrontendForm, f => Press(f, "Open from source control"))
 					.Next("OpenProject.OpenProject", p =>
 					{
 						S.SetText(p, "cmbRepository", t.Dir);
@@ -529,11 +541,10 @@ namespace SeldaFen.GitSccLib.Tests
 					.Next("OpenProject.OpenProject");
 				s.Answers.Enqueue(DialogResult.No);
 				s.Answers.Enqueue(DialogResult.Yes);
-				OpenProject.Wizard.Result r = Open(s, null);
+				Open(s, null, local);
 				try
 				{
 					Assert.Equal(new bool[] { false, false, true }, enabled);
-					Assert.Equal(local, r.local);
 					Assert.False(File.Exists(Path.Combine(local, "old.txt")));
 					Assert.Equal("master", t.Git("-C", local, "symbolic-ref", "--short", "HEAD"));
 					Assert.Equal(t.Git("rev-parse", "HEAD"), t.Git("-C", local, "rev-parse", "HEAD"));
@@ -542,6 +553,64 @@ namespace SeldaFen.GitSccLib.Tests
 				{
 					Directory.Delete(local, true);
 				}
+			}
+		}
+			/// <summary>Clicks the front end's button of this text (on the form or in its panel).</summary>
+		static void Press(Control root, string text)
+		{
+			foreach (Control b in root.Controls)
+				if (b is Button && b.Text == text)
+					((Button)b).PerformClick();
+				else
+					Press(b, text);
+		}
+
+		[Fact]
+		public void FrontendMergeAndSwitchButtonsListTheirShortcutsThatReplay()
+		{
+			byte[] old = Config.Shortcuts;
+			Config.Shortcuts = new byte[0];
+			try
+			{
+				using (TempRepo t = TwoBranches())
+				{
+					ListView list = null;
+					S s = new S()
+						.OnForm(f => f is FrontendForm, f =>
+						{
+							((FrontendForm)f).RepositoryPath = t.Dir;
+							Press(f, "Merge");
+						})
+						.Next("Merge.Merge")
+						.Next("Merge.SelectMerge", p => Select(p, "cmbRefs", "topic"))
+						.Next("Merge.Progress");
+					Finish(s, "Merge.Complete", true)
+						.OnForm(f => f is FrontendForm, f => Press(f, "Switch"))
+						.Next("Switch.Switch", p => Select(p, "comboLocBranch", "topic"))
+						.Next("Switch.DisideIfDetach")
+						.Next("Switch.Progress");
+					Finish(s, "Switch.Complete", true)
+						.OnForm(f => f is FrontendForm, f =>
+						{
+							foreach (Control c in f.Controls)
+								if (c is ListView)
+									list = (ListView)c;
+							Assert.Equal(2, list.Items.Count);
+							t.Git("checkout", "-q", "master");
+							list.Items[1].Selected = true;
+							Press(f, "Run shortcut");
+						});
+					Finish(s.Next("Switch.Progress"), "Switch.Complete", false)
+						.OnForm(f => f is FrontendForm, f => f.Close());
+					Run(s, () => { using (FrontendForm f = new FrontendForm()) f.ShowDialog(); });
+					Assert.Equal(new string[] { "Merge branch", "Switch branch" }, new string[] { list.Items[0].Text, list.Items[1].Text });
+					Assert.Equal(2, t.Git("log", "-1", "--format=%P", "master").Split(' ').Length);
+					Assert.Equal("topic", t.Git("symbolic-ref", "--short", "HEAD"));
+				}
+			}
+			finally
+			{
+				Config.Shortcuts = old;
 			}
 		}
 	}
