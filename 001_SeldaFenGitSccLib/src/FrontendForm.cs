@@ -61,7 +61,7 @@ namespace SeldaFen.GitSccLib
 			AddButton("Switch", new EventHandler(btnSwitch_Click));
 			AddButton("Manage branches", new EventHandler(btnManage_Click));
 			AddButton("SVN", new EventHandler(btnSvn_Click));
-			AddButton("Open from source control", new EventHandler(btnOpenProject_Click));
+			AddButton("Open from source control", new EventHandler(btnOpenProject_Click)).Width = 266;
 
 			Label lblShortcuts = new Label();
 			lblShortcuts.Text = "Saved shortcuts:";

@@ -569,6 +569,7 @@ namespace SeldaFen.GitSccLib.Tests
 		public void FrontendMergeAndSwitchButtonsListTheirShortcutsThatReplay()
 		{
 			byte[] old = Config.Shortcuts;
+			string[] recent = Config.RecentPaths;
 			Config.Shortcuts = new byte[0];
 			try
 			{
@@ -611,6 +612,7 @@ namespace SeldaFen.GitSccLib.Tests
 			finally
 			{
 				Config.Shortcuts = old;
+				Config.RecentPaths = recent;
 			}
 		}
 	}
