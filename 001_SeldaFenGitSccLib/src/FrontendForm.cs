@@ -46,9 +46,10 @@ namespace SeldaFen.GitSccLib
 
 			pnlButtons = new FlowLayoutPanel();
 			pnlButtons.Location = new Point(9, 62);
-			pnlButtons.Size = new Size(422, 170);
+			pnlButtons.Size = new Size(422, 204);
 			pnlButtons.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
 
+			AddButton("History", new EventHandler(btnHistory_Click));
 			AddButton("Git GUI", new EventHandler(btnGui_Click));
 			AddButton("Options", new EventHandler(btnOptions_Click));
 			AddButton("Fetch", new EventHandler(btnFetch_Click));
@@ -66,7 +67,7 @@ namespace SeldaFen.GitSccLib
 			Label lblShortcuts = new Label();
 			lblShortcuts.Text = "Saved shortcuts:";
 			lblShortcuts.AutoSize = true;
-			lblShortcuts.Location = new Point(9, 238);
+			lblShortcuts.Location = new Point(9, 272);
 			lblShortcuts.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
 
 			lvShortcuts = new ListView();
@@ -76,7 +77,7 @@ namespace SeldaFen.GitSccLib
 			lvShortcuts.MultiSelect = false;
 			lvShortcuts.Columns.Add("Name", 130);
 			lvShortcuts.Columns.Add("Description", 270);
-			lvShortcuts.Location = new Point(12, 256);
+			lvShortcuts.Location = new Point(12, 290);
 			lvShortcuts.Size = new Size(416, 96);
 			lvShortcuts.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			lvShortcuts.SelectedIndexChanged += new EventHandler(lvShortcuts_SelectedIndexChanged);
@@ -85,14 +86,14 @@ namespace SeldaFen.GitSccLib
 			txtInfo = new TextBox();
 			txtInfo.Multiline = true;
 			txtInfo.ReadOnly = true;
-			txtInfo.Location = new Point(12, 358);
+			txtInfo.Location = new Point(12, 392);
 			txtInfo.Size = new Size(320, 58);
 			txtInfo.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 
 			btnRun = new Button();
 			btnRun.Text = "Run shortcut";
 			btnRun.Enabled = false;
-			btnRun.Location = new Point(338, 358);
+			btnRun.Location = new Point(338, 392);
 			btnRun.Size = new Size(90, 28);
 			btnRun.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 			btnRun.Click += new EventHandler(btnRun_Click);
@@ -100,7 +101,7 @@ namespace SeldaFen.GitSccLib
 			LoadShortcuts();
 
 			// Set before the anchored controls are added, which keep their distances to the edges.
-			ClientSize = new Size(440, 426);
+			ClientSize = new Size(440, 460);
 			Controls.Add(lblPath);
 			Controls.Add(cmbPath);
 			Controls.Add(btnBrowse);
@@ -159,6 +160,17 @@ namespace SeldaFen.GitSccLib
 				dialog.SelectedPath = cmbPath.Text;
 				if (dialog.ShowDialog(this) == DialogResult.OK)
 					cmbPath.Text = dialog.SelectedPath;
+			}
+		}
+
+		private void btnHistory_Click(object sender, EventArgs e)
+		{
+			Repository repo = GetRepository();
+			if (repo == null)
+				return;
+			using (HistoryForm form = new HistoryForm(repo))
+			{
+				form.ShowDialog(this);
 			}
 		}
 

@@ -132,8 +132,11 @@ namespace SeldaFen.GitSccLib
 					}
 					return SccRtn.SCC_OK;
 				}
-				// The visual diff waits on DiffComplexForm
-				return SccRtn.SCC_E_OPNOTSUPPORTED;
+				using (DiffComplexForm form = new DiffComplexForm(fileName, repo))
+				{
+					form.ShowDialog(owner);
+				}
+				return SccRtn.SCC_OK;
 			}
 			catch (Exception e)
 			{

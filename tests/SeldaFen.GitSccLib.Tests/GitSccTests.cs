@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
@@ -137,6 +138,47 @@ namespace SeldaFen.GitSccLib.Tests
 				Assert.Equal(SccRtn.SCC_I_FILEDIFFERS, scc.SccDirDiff(null, r.PathOf("sub"), Quick, null));
 				Assert.Equal(SccRtn.SCC_OK, scc.SccDirDiff(null, r.PathOf("other"), Quick, null));
 				Assert.Equal(SccRtn.SCC_I_FILEDIFFERS, scc.SccDirDiff(null, r.Dir, Quick, null));
+			}
+		}
+
+		[Fact]
+		public void DiffDialogShowsTheFileDiff()
+		{
+			GitSCC scc = NewSession();
+			DiffToolKind kind = Config.DefaultDiffTool;
+			using (TempRepo r = new TempRepo())
+			{
+				string a = r.Commit("a.txt", "a\n", "first");
+				r.Write("a.txt", "a, edited\n");
+				string text = null;
+				SccRtn rtn = 0;
+				try
+				{
+					// The built-in unified diff, shown in a DiffForm.
+					Config.DefaultDiffTool = DiffToolKind.Simple;
+					Ui.Run(delegate
+					{
+						Ui.When<DiffComplexForm>(delegate(DiffComplexForm f)
+						{
+							Ui.When<DiffForm>(delegate(DiffForm d)
+							{
+								foreach (Control c in d.Controls)
+									if (c is TextBox)
+										text = c.Text;
+								d.Close();
+							});
+							FindButton(f, "Go").PerformClick();
+							FindButton(f, "Cancel").PerformClick();
+						});
+						rtn = scc.SccDiff(null, a, 0, null);
+					});
+				}
+				finally
+				{
+					Config.DefaultDiffTool = kind;
+				}
+				Assert.Equal(SccRtn.SCC_OK, rtn);
+				Assert.Contains("+a, edited", text);
 			}
 		}
 
@@ -321,6 +363,43 @@ namespace SeldaFen.GitSccLib.Tests
 		}
 
 		[Fact]
+		public void FrontendOpensHistoryForTheChosenFolder()
+		{
+			string[] recent = Config.RecentPaths;
+			using (TempRepo r = new TempRepo())
+			{
+				r.Commit("a.txt", "a\n", "first");
+				string shown = null, history = null;
+				try
+				{
+					Config.RecentPaths = new string[] { r.Dir };
+					Ui.Run(delegate
+					{
+						Ui.When<FrontendForm>(delegate(FrontendForm f)
+						{
+							shown = f.RepositoryPath;
+							Ui.When<HistoryForm>(delegate(HistoryForm h)
+							{
+								Repository repo = (Repository)typeof(HistoryForm).GetField("Repo", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(h);
+								history = repo.WorkTree;
+								h.Close();
+							});
+							FindButton(f, "History").PerformClick();
+							f.Close();
+						});
+						GitSCC.Frontend(null, null);
+					});
+				}
+				finally
+				{
+					Config.RecentPaths = recent;
+				}
+				Assert.Equal(r.Dir, shown);
+				Assert.Equal(r.Dir, history);
+			}
+		}
+
+		[Fact]
 		public void FrontendRefusesAFolderOutsideARepository()
 		{
 			string dir = TempRepo.NewDir();
@@ -333,7 +412,7 @@ namespace SeldaFen.GitSccLib.Tests
 					{
 						f.RepositoryPath = dir;
 						Ui.CloseMessageBox(texts);
-						FindButton(f, "Git GUI").PerformClick();
+						FindButton(f, "History").PerformClick();
 						f.Close();
 					});
 					GitSCC.Frontend(null, null);
