@@ -46,7 +46,7 @@ namespace SeldaFen.GitSccLib
 
 			pnlButtons = new FlowLayoutPanel();
 			pnlButtons.Location = new Point(9, 62);
-			pnlButtons.Size = new Size(422, 204);
+			pnlButtons.Size = new Size(422, 170);
 			pnlButtons.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
 
 			AddButton("History", new EventHandler(btnHistory_Click));
@@ -67,7 +67,7 @@ namespace SeldaFen.GitSccLib
 			Label lblShortcuts = new Label();
 			lblShortcuts.Text = "Saved shortcuts:";
 			lblShortcuts.AutoSize = true;
-			lblShortcuts.Location = new Point(9, 272);
+			lblShortcuts.Location = new Point(9, 238);
 			lblShortcuts.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
 
 			lvShortcuts = new ListView();
@@ -77,7 +77,7 @@ namespace SeldaFen.GitSccLib
 			lvShortcuts.MultiSelect = false;
 			lvShortcuts.Columns.Add("Name", 130);
 			lvShortcuts.Columns.Add("Description", 270);
-			lvShortcuts.Location = new Point(12, 290);
+			lvShortcuts.Location = new Point(12, 256);
 			lvShortcuts.Size = new Size(416, 96);
 			lvShortcuts.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			lvShortcuts.SelectedIndexChanged += new EventHandler(lvShortcuts_SelectedIndexChanged);
@@ -86,14 +86,14 @@ namespace SeldaFen.GitSccLib
 			txtInfo = new TextBox();
 			txtInfo.Multiline = true;
 			txtInfo.ReadOnly = true;
-			txtInfo.Location = new Point(12, 392);
+			txtInfo.Location = new Point(12, 358);
 			txtInfo.Size = new Size(320, 58);
 			txtInfo.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 
 			btnRun = new Button();
 			btnRun.Text = "Run shortcut";
 			btnRun.Enabled = false;
-			btnRun.Location = new Point(338, 392);
+			btnRun.Location = new Point(338, 358);
 			btnRun.Size = new Size(90, 28);
 			btnRun.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 			btnRun.Click += new EventHandler(btnRun_Click);
@@ -101,7 +101,7 @@ namespace SeldaFen.GitSccLib
 			LoadShortcuts();
 
 			// Set before the anchored controls are added, which keep their distances to the edges.
-			ClientSize = new Size(440, 460);
+			ClientSize = new Size(440, 426);
 			Controls.Add(lblPath);
 			Controls.Add(cmbPath);
 			Controls.Add(btnBrowse);
