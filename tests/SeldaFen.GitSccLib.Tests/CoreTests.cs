@@ -231,6 +231,7 @@ namespace SeldaFen.GitSccLib.Tests
 		public void KeepsSettings()
 		{
 			string saved = Config.DefaultComment;
+			string[] paths = Config.RecentPaths;
 			try
 			{
 				Config.DefaultComment = "";
@@ -246,6 +247,7 @@ namespace SeldaFen.GitSccLib.Tests
 			{
 				Config.DefaultComment = saved;
 				Config.DefaultMergeTool = MergeToolKind.BuiltIn;
+				Config.RecentPaths = paths;
 			}
 		}
 	}
