@@ -93,40 +93,14 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Shortcuts
 		}
 	}
 
+	/// <summary>
+	/// The arguments of the two delegates in GenerateGitShortcutsDel.cs; nothing raises them.
+	/// </summary>
 	public class ProgressEventArgs : EventArgs
 	{
-		private int _percent;
-		private string _state;
-
-		public ProgressEventArgs(int percent, string state)
-		{
-			_percent = percent;
-			_state = state;
-		}
-
-		public int Percent
-		{
-			get { return _percent; }
-		}
-
-		public string State
-		{
-			get { return _state; }
-		}
 	}
 
 	public class DetailsEventArgs : EventArgs
 	{
-		private string _details;
-
-		public DetailsEventArgs(string details)
-		{
-			_details = details;
-		}
-
-		public string Details
-		{
-			get { return _details; }
-		}
 	}
 }
