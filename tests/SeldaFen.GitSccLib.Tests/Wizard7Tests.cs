@@ -446,8 +446,8 @@ namespace SeldaFen.GitSccLib.Tests
 			/// <summary>
 		/// Runs the Open-from-source-control wizard (from its Start, or from the front end's button
 		/// when local is given) with the source and destination set on its first page and the given
-		/// steps for the branch page, then picks app.sln as the project file; returns the project
-		/// folder it reports.
+		/// steps for the branch page, then picks app.sln (at the root or in a folder) as the project
+		/// file; returns the project folder it reports.
 		/// </summary>
 		static string Open(S s, Action<WizardPage> branch, string local)
 		{
@@ -461,7 +461,8 @@ namespace SeldaFen.GitSccLib.Tests
 					{
 						Ui.When<LsFilesForm>(f =>
 						{
-							S.Find<ListView>(f, "lvFiles").FindItemWithText("app.sln").Selected = true;
+							foreach (ListViewItem i in S.Find<ListView>(f, "lvFiles").Items)
+								i.Selected = i.Text.EndsWith("app.sln");
 							S.Click(f, "btnOK");
 						});
 						S.Click(p, "btnFiles");
@@ -492,7 +493,7 @@ namespace SeldaFen.GitSccLib.Tests
 			using (TempRepo bare = new TempRepo(true))
 			{
 				t.Git("checkout", "-q", "topic");
-				t.Commit("app.sln", "solution\n", "project");
+				t.Commit("sub/app.sln", "solution\n", "project");
 				t.Git("push", "-q", bare.Dir, "master", "topic");
 				string local = Path.Combine(bare.Dir, "clone");
 				bool[] enabled = new bool[2];
@@ -512,7 +513,8 @@ namespace SeldaFen.GitSccLib.Tests
 					S.SetText(p, "tbName", "Fromtopic");
 				}, null);
 				Assert.Equal(new bool[2], enabled);
-				Assert.Equal(local, path);
+				Assert.Equal(Path.Combine(local, "sub"), path);
+				Assert.Equal("", bare.Git("-C", local, "status", "--porcelain"));
 				Assert.Equal("Fromtopic", bare.Git("-C", local, "symbolic-ref", "--short", "HEAD"));
 				Assert.Equal(t.Git("rev-parse", "topic"), bare.Git("-C", local, "rev-parse", "HEAD"));
 			}

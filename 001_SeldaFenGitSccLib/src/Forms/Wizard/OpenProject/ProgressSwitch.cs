@@ -59,7 +59,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.OpenProject
 				}
 				ReportDetails("Cleaning up the working copy …");
 				// The reset always runs, even when no branch was switched.
-				GitCommand.Reset(false, data.Local);
+				GitCommand.Reset(true, data.Local);
 				data.Success = true;
 				ReportDetails(" Ok." + Environment.NewLine);
 				ReportProgress(100, "Switching branch operation operation completed successfully.");

@@ -21,11 +21,10 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.OpenProject {
         }
 
         /// <summary>
-        /// Folder chosen in tbFiles joined with the project name; this is created on Next and
-        /// becomes Data.Local.
+        /// Folder chosen in tbFiles; this is created on Next and becomes Data.Local.
         /// </summary>
         private string localPath {
-            get { return Path.Combine(tbFiles.Text, Data.ProjName); }
+            get { return tbFiles.Text; }
         }
 
         public override void Init()
@@ -69,8 +68,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.OpenProject {
                     return;
                 // Keeps only the folder of the picked file; the file name itself is dropped.
                 tbFiles.Text = Path.GetDirectoryName(form.SelectedFile);
-                // ProjName becomes the chosen folder relative to the clone root, so localPath
-                // joins the folder with a relative path.
+                // ProjName becomes the chosen folder relative to the clone root.
                 Data.ProjName = Tools.GetRelativePath(tbFiles.Text, Data.Local);
             }
         }
