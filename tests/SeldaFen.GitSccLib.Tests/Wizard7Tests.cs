@@ -167,6 +167,20 @@ namespace SeldaFen.GitSccLib.Tests
 					Assert.Equal("theirs\n", File.ReadAllText(t.PathOf("a.txt")));
 					Assert.Equal(2, t.Git("log", "-1", "--format=%P").Split(' ').Length);
 					Assert.Equal("", t.Git("status", "--porcelain"));
+
+					// Switching with a conflicting local change embeds the Conflict wizard.
+					t.Git("branch", "-f", "topic", "master~1");
+					t.Write("a.txt", "local\n");
+					s = new S()
+						.Next("Switch.Switch", p => Select(p, "comboLocBranch", "topic"))
+						.Next("Switch.DisideIfDetach")
+						.Next("Switch.Progress")
+						.On<WizardPage>("Conflict.Conflict", null, p => { S.Find<ListView>(p, "listView").Items[0].Selected = true; S.Click(p, "btnSolve"); })
+						.Next("Conflict.Conflict")
+						.On<WizardPage>("Switch.Complete", null, p => tasks[0] = S.Find<Label>(p, "lblTasks").Text);
+					Run(Finish(s, "Switch.Complete", true), () => Switch.Wizard.Start(t.Repo));
+					Assert.Contains("Resolved conflicts", tasks[0]);
+					Assert.Equal("topic", t.Git("symbolic-ref", "--short", "HEAD"));
 				}
 			}
 			finally

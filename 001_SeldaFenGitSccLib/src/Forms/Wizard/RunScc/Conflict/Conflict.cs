@@ -149,7 +149,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Conflict
 		private void btnNext_Click(object sender, EventArgs e)
 		{
 			// A merge still incomplete after all files are solved goes on to the Message page;
-			// otherwise control returns to the caller's next page, passing Success back to the
+			// otherwise control returns to the caller's next page, reporting success to the
 			// parent data.
 			if (Data.Repo.IsIncompleteMerge)
 			{
@@ -165,7 +165,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Conflict
 				if (Data.ParentData is IResult)
 				{
 					IResult data = (IResult)Data.ParentData;
-					data.Success = Data.Success;
+					data.Success = true;
 				}
 				Wizard.UserData = Data.ParentData;
 				Wizard.SetPage(Data.NextPage);
