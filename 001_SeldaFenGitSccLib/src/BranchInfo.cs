@@ -9,7 +9,8 @@ namespace SeldaFen.GitSccLib
     {
         /// <summary>
         /// Placeholder name that appears in branch output in place of a branch name when HEAD is
-        /// detached.
+        /// detached; newer git writes "(HEAD detached at ...)" or "(HEAD detached from ...)",
+        /// which is read as the same placeholder.
         /// </summary>
         private const string NoBranch = "(no branch)";
 
@@ -30,11 +31,11 @@ namespace SeldaFen.GitSccLib
                 data = data.Substring(2);
             }
 
-            if (data.StartsWith(NoBranch)) {
+            if (data.StartsWith(NoBranch) || data.StartsWith("(HEAD detached ")) {
                 Name = NoBranch;
-                // Skips the placeholder and the single separator after it. The next
+                // Skips the placeholder up to its ")" and the single separator after it. The next
                 // space-delimited word is the sha1, and the remainder is the comment.
-                data = data.Substring(NoBranch.Length + 1);
+                data = data.Substring(data.IndexOf(')') + 2);
                 int index = data.IndexOf(' ');
                 if (index == -1) {
                     throw new GitException("Invalid branch list item format.");

@@ -198,7 +198,9 @@ namespace SeldaFen.GitSccLib.Tests
 			using (TempRepo t = TwoBranches())
 			{
 				t.Git("tag", "v1", "topic");
+				t.Git("checkout", "-q", "--detach");
 				bool[] enabled = new bool[2];
+				string[] current = new string[1];
 				S s = new S()
 					.Next("Manage.Manage")
 					.Next("Manage.SelectNew")
@@ -210,10 +212,15 @@ namespace SeldaFen.GitSccLib.Tests
 						enabled[1] = NextEnabled(p);
 						S.SetText(p, "tbName", "feature");
 					})
-					.Next("Manage.Parent", p => Select(p, "cmbTBList", "tag/v1"))
+					.Next("Manage.Parent", p =>
+					{
+						current[0] = S.Find<ComboBox>(p, "cmbTBList").Text;
+						Select(p, "cmbTBList", "tag/v1");
+					})
 					.Next("Manage.Progress");
 				Run(Finish(s, "Manage.Complete", false), () => Manage.Wizard.Start(t.Repo));
 				Assert.Equal(new bool[2], enabled);
+				Assert.Equal("", current[0]);
 				Assert.Equal(t.Git("rev-parse", "v1^{commit}"), t.Git("rev-parse", "feature"));
 				Assert.Equal("feature", t.Git("symbolic-ref", "--short", "HEAD"));
 			}
@@ -224,11 +231,14 @@ namespace SeldaFen.GitSccLib.Tests
 		{
 			using (TempRepo t = TwoBranches())
 			{
+				t.Git("checkout", "-q", "--detach");
 				bool[] enabled = new bool[1];
+				string[] current = new string[1];
 				S s = new S()
 					.Next("Manage.Manage", p => S.Check(p, "rbnRename"))
 					.Next("Manage.Rename", p =>
 					{
+						current[0] = S.Find<ComboBox>(p, "cmbTBList").Text;
 						Select(p, "cmbTBList", "topic");
 						S.SetText(p, "tbName", "master");
 						enabled[0] = NextEnabled(p);
@@ -238,8 +248,9 @@ namespace SeldaFen.GitSccLib.Tests
 				s.Answers.Enqueue(DialogResult.Yes);
 				Run(Finish(s, "Manage.Complete", false), () => Manage.Wizard.Start(t.Repo));
 				Assert.False(enabled[0]);
+				Assert.Equal("", current[0]);
 				Assert.Equal("Rename branch", s.Boxes[s.Boxes.Count - 1]);
-				Assert.Equal("master\nrenamed", t.Git("branch", "--format=%(refname:short)"));
+				Assert.Equal("master\nrenamed", t.Git("for-each-ref", "--format=%(refname:short)", "refs/heads"));
 			}
 		}
 

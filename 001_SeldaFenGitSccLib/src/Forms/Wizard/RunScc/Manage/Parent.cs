@@ -66,6 +66,9 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Manage
                 BranchInfo[] branches = GitCommand.GetBranchList(Data.Repo.GitDir, false);
                 foreach (BranchInfo one in branches)
                 {
+                    // git refuses "(no branch)" as a branch name, so it is left out.
+                    if (one.Name == "(no branch)")
+                        continue;
                     if (one.IsCurrent)
                     {
                         cmbTBList.Items.Add(one.Name + " (is current)");

@@ -163,6 +163,9 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Manage
             try {
                 brList = GitCommand.GetBranchList(Data.Repo.GitDir, false);
                 foreach (BranchInfo item in brList) {
+                    // git refuses "(no branch)" as a branch name, so it is left out.
+                    if (item.Name == "(no branch)")
+                        continue;
                     if (item.IsCurrent) {
                         // The marker suffix is part of the item text; btnNext_Click strips it
                         // before using the name.
