@@ -518,6 +518,7 @@ namespace SeldaFen.GitSccLib
 			string tempDir = Tools.GetTempDirName();
 			try
 			{
+				Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(tempDir, destination)));
 				Launcher command = new Launcher();
 				command.WorkingDirectory = path;
 				command.AppendLongArgument("work-tree", tempDir);
@@ -980,7 +981,7 @@ namespace SeldaFen.GitSccLib
 			command.WorkingDirectory = path;
 			command.CheckExitCode = false;   // needed in order to properly process git exit 1 in case of CONFLICT
 			SetSshEnv(command);
-			command.AppendArgument("pull");
+			command.AppendArgument("pull", "--no-rebase");
 			if (!String.IsNullOrEmpty(remote))
 			{
 				command.AppendArgument(remote);

@@ -181,6 +181,7 @@ namespace SeldaFen.GitSccLib.Tests
 				.Next("Push.Remotes")
 				.On<WizardPage>("Push.Branches", delegate(WizardPage p) { return S.Find<ListView>(p, "lbBranches").Items.Count == 2; }, delegate(WizardPage p)
 				{
+					Assert.False(S.Find<Button>(p, "btnNext").Enabled);
 					foreach (ListViewItem item in S.Find<ListView>(p, "lbBranches").Items)
 						item.Checked = true;
 				})
@@ -260,8 +261,6 @@ namespace SeldaFen.GitSccLib.Tests
 			UpCommits("theirs a\n");
 			repo.Commit("b.txt", "mine b\n", "mine b");
 			repo.Commit("a.txt", "mine a\n", "mine a");
-			// Since git 2.27 a pull that cannot fast-forward needs this setting to merge.
-			repo.Git("config", "pull.rebase", "false");
 		}
 
 		/// <summary>Pulls outside the library, leaving the conflicts in the work tree.</summary>
@@ -270,7 +269,7 @@ namespace SeldaFen.GitSccLib.Tests
 			Launcher merge = new Launcher();
 			merge.WorkingDirectory = repo.Dir;
 			merge.CheckExitCode = false;
-			merge.AppendArgument("pull", bare.Dir, branch);
+			merge.AppendArgument("pull", "--no-rebase", bare.Dir, branch);
 			merge.Execute();
 		}
 
@@ -515,11 +514,13 @@ namespace SeldaFen.GitSccLib.Tests
 			{
 				s.Next("ManageRepository.AddRemote", delegate(WizardPage p)
 				{
-					S.SetText(p, "cmbUrl", up.Dir);
+					S.SetText(p, "cmbUrl", Path.Combine(up.Dir, "missing"));
 					S.SetText(p, "txtName", "other");
-				}).Next("ManageRepository.Progress");
+				}).Next("ManageRepository.AddRemote", delegate(WizardPage p) { S.SetText(p, "cmbUrl", up.Dir); })
+					.Next("ManageRepository.Progress");
 			});
 			Assert.Equal(up.Dir, repo.Git("config", "remote.other.url"));
+			Assert.Contains(up.Dir, Config.RecentRepositories);
 
 			RunManage(repo, Remotes("rbnRename"), delegate(S s)
 			{

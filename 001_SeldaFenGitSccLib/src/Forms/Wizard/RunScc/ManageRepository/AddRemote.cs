@@ -7,7 +7,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.ManageRepository
 {
     /// <summary>
     /// Wizard page collecting a new remote's name and URL. The URL list is filled from the
-    /// recent-path history.
+    /// recent-repository history.
     /// </summary>
     public class AddRemote : BasePage
     {
@@ -63,12 +63,12 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.ManageRepository
 
         private string[] GetRecentUrls()
         {
-            return Config.RecentPaths;
+            return Config.RecentRepositories;
         }
 
         private void SaveRecentUrls(string[] lines)
         {
-            Config.RecentPaths = lines;
+            Config.RecentRepositories = lines;
         }
 
         /// <summary>
@@ -101,6 +101,9 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.ManageRepository
 
         private void btnNext_Click(object sender, EventArgs e)
         {
+            // A failed reachability check keeps the user on this page.
+            if (chkCheck.Checked && !Tools.CheckUri(this, cmbUrl.Text))
+                return;
             Data.Remote = txtName.Text;
             Data.Url = cmbUrl.Text;
 

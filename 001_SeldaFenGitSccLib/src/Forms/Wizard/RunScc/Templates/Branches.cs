@@ -35,6 +35,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Templates {
         public override void Init() {
             base.Init();
             FillBranchList(GetRepository());
+            btnNext.Enabled = lbBranches.CheckedItems.Count != 0;
         }
 
         private void lbBranches_ItemChecked(object sender, ItemCheckedEventArgs e) {
