@@ -52,6 +52,7 @@ namespace SeldaFen.GitSccLib
 			commentLen = CommentLength;
 			try
 			{
+				Directory.CreateDirectory(Config.LocalApplicationData);
 				Log.Info("{0} initialized by {1}, {2}", Config.ProductName, callerName, GitCommand.Version());
 				return SccRtn.SCC_OK;
 			}

@@ -201,7 +201,7 @@ namespace SeldaFen.GitSccLib.Tests
 		[Fact]
 		public void Log_WritesTheNativeMessageToTheLibraryLog()
 		{
-			Directory.CreateDirectory(Path.GetDirectoryName(Log.LogFile));
+			Initialize();
 			string message = "bridge message " + Guid.NewGuid().ToString("N");
 
 			Module1.LogSccMessage(Block(message));
