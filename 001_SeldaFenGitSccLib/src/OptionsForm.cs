@@ -9,13 +9,15 @@ namespace SeldaFen.GitSccLib
 {
 	/// <summary>
 	/// The options dialog: Config's settings in a property grid. Each change goes through Config's
-	/// setter, which saves it at once; OK and Cancel only tell the caller how the dialog ended.
+	/// setter, which saves it at once; Cancel and the close box put back the settings as they were
+	/// when the dialog opened.
 	/// </summary>
 	public class OptionsForm : Form
 	{
 		private PropertyGrid grid;
 		private Button btnOK;
 		private Button btnCancel;
+		private readonly Dictionary<PropertyDescriptor, object> opened = new Dictionary<PropertyDescriptor, object>();
 
 		public OptionsForm()
 		{
@@ -52,6 +54,23 @@ namespace SeldaFen.GitSccLib
 		public PropertyGrid Grid
 		{
 			get { return grid; }
+		}
+
+		protected override void OnLoad(EventArgs e)
+		{
+			foreach (PropertyDescriptor property in new ConfigProperties().GetProperties(new Attribute[] { BrowsableAttribute.Yes }))
+				if (!property.IsReadOnly)
+					opened[property] = property.GetValue(null);
+			base.OnLoad(e);
+		}
+
+		protected override void OnFormClosed(FormClosedEventArgs e)
+		{
+			if (DialogResult != DialogResult.OK)
+				foreach (KeyValuePair<PropertyDescriptor, object> setting in opened)
+					if (!Equals(setting.Key.GetValue(null), setting.Value))
+						setting.Key.SetValue(null, setting.Value);
+			base.OnFormClosed(e);
 		}
 	}
 

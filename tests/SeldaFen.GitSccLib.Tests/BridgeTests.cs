@@ -148,17 +148,25 @@ namespace SeldaFen.GitSccLib.Tests
 		public void OptionsDialog_Cancelled_GivesOperationCanceled()
 		{
 			Initialize();
+			string tool = Config.ExternalDiffTool;
 			int rc = 0;
 			void* options = (void*)1;
 			Ui.Run(delegate
 			{
-				Ui.When<OptionsForm>(delegate(OptionsForm f) { f.DialogResult = DialogResult.Cancel; });
+				Ui.When<OptionsForm>(delegate(OptionsForm f)
+				{
+					Config.ExternalDiffTool = "/usr/bin/changed";
+					f.DialogResult = DialogResult.Cancel;
+				});
 				void* pv;
 				rc = Module1.SccGetCommandOptionsBridge(context, null, SccCommand.SCC_COMMAND_OPTIONS, &pv);
 				options = pv;
 			});
 			Assert.Equal(2, rc);
 			Assert.True(options == null);
+			// Cancel puts the changed setting back.
+			Assert.Equal(tool, Config.ExternalDiffTool);
+			Assert.Equal(tool, Registry.GetValue(Config.UserKey + @"\GIT", "ExternalDiffTool", tool));
 		}
 
 		[Fact]
