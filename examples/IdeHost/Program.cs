@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using SeldaFen.GitSccLib;
@@ -13,7 +14,8 @@ namespace IdeHost
 	///   rename FILE NEW | diff [--quick] FILE | dirdiff [--quick] DIR | properties FILE | events |
 	///   options | checkoptions N | useroption N | setoption N V | subproject PARENT NAME |
 	///   parent PATH | batch | close | install DLL [default] | uninstall | frontend | log TEXT
-	/// N and V are numbers or the names of SccCommand, SccOptions, SccOptValues.
+	/// After a rename the provider accepts, the file is moved on disk, as the IDE does.
+	/// N and V are numbers or the names of SccCommand, SccUserOptions, SccOptions, SccOptValues.
 	/// </summary>
 	static unsafe class Program
 	{
@@ -80,7 +82,10 @@ namespace IdeHost
 			switch (command)
 			{
 			case "rename":
-				rc = Module1.SccRenameBridge(context, hWnd, Block(Arg()), Block(Arg()));
+				string file = Arg(), newName = Arg();
+				rc = Module1.SccRenameBridge(context, hWnd, Block(file), Block(newName));
+				if (rc == 0)
+					File.Move(file, newName);
 				Console.WriteLine("rename: {0}", rc);
 				break;
 			case "diff":
@@ -115,7 +120,7 @@ namespace IdeHost
 				break;
 			case "useroption":
 				int value;
-				rc = Module1.SccGetUserOptionBridge(context, (int)Enum.Parse(typeof(SccOptions), Arg()), &value);
+				rc = Module1.SccGetUserOptionBridge(context, (int)Enum.Parse(typeof(SccUserOptions), Arg()), &value);
 				Console.WriteLine("useroption: {0} value={1}", rc, value);
 				break;
 			case "setoption":

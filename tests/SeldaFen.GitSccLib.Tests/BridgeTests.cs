@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -109,6 +110,24 @@ namespace SeldaFen.GitSccLib.Tests
 			Assert.Equal(0, remaining);
 			Assert.Equal("", NextEvent(out status, out remaining));
 			Assert.Equal(0, remaining);
+		}
+
+		[Fact]
+		public void IdeHost_RenamesTheFileOnDisk_ReadsAUserOption()
+		{
+			string file = repo.Commit("a.txt", "text\n", "first");
+			ProcessStartInfo start = new ProcessStartInfo("mono", String.Format("IdeHost.exe --git {0} rename {1} {2} useroption SCC_USEROPT_CHECKOUT_LOCALVER",
+				Config.GitExePath, file, repo.PathOf("b.txt")));
+			start.WorkingDirectory = Path.GetDirectoryName(typeof(BridgeTests).Assembly.Location);
+			start.UseShellExecute = false;
+			start.RedirectStandardOutput = true;
+			using (Process host = Process.Start(start))
+			{
+				Assert.Contains("useroption: 0 value=1", host.StandardOutput.ReadToEnd());
+				host.WaitForExit();
+				Assert.Equal(0, host.ExitCode);
+			}
+			Assert.Equal("R  a.txt -> b.txt", repo.Git("status", "--porcelain"));
 		}
 
 		[Fact]
