@@ -1,5 +1,5 @@
 #!/bin/bash
-# Builds the library, the bridge, the tests, the IdeHost example and the native stand-ins of stubs/ into build/.
+# Builds the library, the bridge, the tests, the IdeHost example and the stand-ins of stubs/ into build/.
 # "bash build.sh test" then runs all the tests under Mono (xunit console runner, under Xvfb where
 # there is no display), with a HOME and a Mono registry of their own under build/; the results are written to
 # build/test-results.xml.
@@ -8,6 +8,7 @@ cd "$(dirname "$0")"
 mkdir -p build
 gcc -shared -fPIC -O2 -o build/libkernel32.so stubs/kernel32/kernel32.c
 gcc -shared -fPIC -O2 -o build/libmsvcstl.so stubs/msvcstl/msvcstl.c
+install -m 755 stubs/CvsConflictEditor/CvsConflictEditor.sh build/CvsConflictEditor.exe
 dotnet build -nologo -v q tests/SeldaFen.GitSccLib.Tests/SeldaFen.GitSccLib.Tests.csproj
 dotnet build -nologo -v q examples/IdeHost/IdeHost.csproj
 
