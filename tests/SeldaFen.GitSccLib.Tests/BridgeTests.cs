@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -112,6 +113,24 @@ namespace SeldaFen.GitSccLib.Tests
 		}
 
 		[Fact]
+		public void IdeHost_RenamesTheFileOnDisk_ReadsAUserOption()
+		{
+			string file = repo.Commit("a.txt", "text\n", "first");
+			ProcessStartInfo start = new ProcessStartInfo("mono", String.Format("IdeHost.exe --git {0} rename {1} {2} useroption SCC_USEROPT_CHECKOUT_LOCALVER",
+				Config.GitExePath, file, repo.PathOf("b.txt")));
+			start.WorkingDirectory = Path.GetDirectoryName(typeof(BridgeTests).Assembly.Location);
+			start.UseShellExecute = false;
+			start.RedirectStandardOutput = true;
+			using (Process host = Process.Start(start))
+			{
+				Assert.Contains("useroption: 0 value=1", host.StandardOutput.ReadToEnd());
+				host.WaitForExit();
+				Assert.Equal(0, host.ExitCode);
+			}
+			Assert.Equal("R  a.txt -> b.txt", repo.Git("status", "--porcelain"));
+		}
+
+		[Fact]
 		public void QuickDiff_FileAndDirectory_ReportTheChange()
 		{
 			string file = repo.Commit("sub/a.txt", "one\n", "first");
@@ -148,17 +167,25 @@ namespace SeldaFen.GitSccLib.Tests
 		public void OptionsDialog_Cancelled_GivesOperationCanceled()
 		{
 			Initialize();
+			string tool = Config.ExternalDiffTool;
 			int rc = 0;
 			void* options = (void*)1;
 			Ui.Run(delegate
 			{
-				Ui.When<OptionsForm>(delegate(OptionsForm f) { f.DialogResult = DialogResult.Cancel; });
+				Ui.When<OptionsForm>(delegate(OptionsForm f)
+				{
+					Config.ExternalDiffTool = "/usr/bin/changed";
+					f.DialogResult = DialogResult.Cancel;
+				});
 				void* pv;
 				rc = Module1.SccGetCommandOptionsBridge(context, null, SccCommand.SCC_COMMAND_OPTIONS, &pv);
 				options = pv;
 			});
 			Assert.Equal(2, rc);
 			Assert.True(options == null);
+			// Cancel puts the changed setting back.
+			Assert.Equal(tool, Config.ExternalDiffTool);
+			Assert.Equal(tool, Registry.GetValue(Config.UserKey + @"\GIT", "ExternalDiffTool", tool));
 		}
 
 		[Fact]
@@ -201,7 +228,7 @@ namespace SeldaFen.GitSccLib.Tests
 		[Fact]
 		public void Log_WritesTheNativeMessageToTheLibraryLog()
 		{
-			Directory.CreateDirectory(Path.GetDirectoryName(Log.LogFile));
+			Initialize();
 			string message = "bridge message " + Guid.NewGuid().ToString("N");
 
 			Module1.LogSccMessage(Block(message));
