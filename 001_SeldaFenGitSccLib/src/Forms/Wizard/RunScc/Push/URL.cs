@@ -20,7 +20,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Push
 			Config.RecentPush = lines;
 		}
 		/// <summary>
-		/// The remote argument is ignored; the branch page always follows.
+		/// The remote is kept for the branch page, which always follows.
 		/// </summary>
 		protected override WizardPage Next(string remote)
 		{

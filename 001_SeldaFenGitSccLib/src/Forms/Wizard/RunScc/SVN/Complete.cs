@@ -30,7 +30,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.SVN
 			if (!data.Success) return null;
 
 			List<string> tasks = new List<string>();
-			// Only Push and Fetch are told apart; every other OpKind is reported as a rebase.
+			// Only Dcommit and Fetch are told apart; every other OpKind is reported as a rebase.
 			if (data.OpKind == Kind.Dcommit)
 			{
 				tasks.Add("Commit to SVN repository");

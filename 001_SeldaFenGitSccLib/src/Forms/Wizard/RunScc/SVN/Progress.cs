@@ -83,7 +83,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.SVN
 
 		protected override void DoWork()
 		{
-			// Any kind other than Commit or Fetch runs a rebase.
+			// Any kind other than Dcommit or Fetch runs a rebase.
 			if (data.OpKind == Kind.Dcommit) { commit();	}
 			else if (data.OpKind == Kind.Fetch) { fetch(); } 
 			else {rebase();}
