@@ -11,7 +11,6 @@ namespace SeldaFen.GitSccLib
 	/// </summary>
 	public class ChangeUserForm : Form
 	{
-		private Repository Repo;
 		private IContainer components;
 		private Label lblUser;
 		private TextBox txtUser;
@@ -23,7 +22,6 @@ namespace SeldaFen.GitSccLib
 		public ChangeUserForm(Repository repo)
 		{
 			InitializeComponent();
-			Repo = repo;
 		}
 
 		public string User

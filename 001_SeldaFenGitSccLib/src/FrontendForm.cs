@@ -30,6 +30,7 @@ namespace SeldaFen.GitSccLib
 			lblPath.Location = new Point(9, 12);
 
 			cmbPath = new ComboBox();
+			cmbPath.Name = "cmbPath";
 			cmbPath.Location = new Point(12, 30);
 			cmbPath.Width = 380;
 			cmbPath.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
@@ -117,14 +118,7 @@ namespace SeldaFen.GitSccLib
 			Text = Config.ProductName;
 		}
 
-		/// <summary>The repository folder as typed or chosen.</summary>
-		public string RepositoryPath
-		{
-			get { return cmbPath.Text; }
-			set { cmbPath.Text = value; }
-		}
-
-		public Button AddButton(string text, EventHandler click)
+		private Button AddButton(string text, EventHandler click)
 		{
 			Button button = new Button();
 			button.Text = text;
@@ -138,7 +132,7 @@ namespace SeldaFen.GitSccLib
 		/// The repository of the chosen folder, remembered among the recent paths; null, after
 		/// an error message, when the folder is not in a repository.
 		/// </summary>
-		public Repository GetRepository()
+		private Repository GetRepository()
 		{
 			try
 			{

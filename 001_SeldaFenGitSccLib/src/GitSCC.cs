@@ -16,7 +16,7 @@ namespace SeldaFen.GitSccLib
 	public class GitSCC
 	{
 		/// <summary>
-		/// The bridge's callback into the IDE side (CApiHelper.ApiCall). It is kept, not called.
+		/// The bridge's callback into the IDE side (CApiHelper.ApiCall). It is not called.
 		/// </summary>
 		public delegate int ApiDelegate(object ObjectData);
 
@@ -27,18 +27,11 @@ namespace SeldaFen.GitSccLib
 		private static readonly char[] Separators = new char[] { '\\', '/' };
 		private static readonly char[] InvalidNameChars = new char[] { '\\', '/', ':', '*', '?', '"', '<', '>', '|' };
 
-		private static bool batch;
-
-		private ApiDelegate api;
 		private Queue<KeyValuePair<string, SccStatus>> events = new Queue<KeyValuePair<string, SccStatus>>();
 		private bool eventQueue = true;
-		private SccOptValues userData;
-		private SccOptValues hasCancelMode;
-		private SccOptValues checkOutOnly;
 
 		public GitSCC(ApiDelegate api)
 		{
-			this.api = api;
 		}
 
 		public SccRtn SccInitialize(IWin32Window owner, string callerName, out string sccName, out SccCaps caps, out string auxPathLabel, out int checkoutCommentLen, out int commentLen)
@@ -66,9 +59,6 @@ namespace SeldaFen.GitSccLib
 		{
 			events.Clear();
 			eventQueue = true;
-			userData = 0;
-			hasCancelMode = 0;
-			checkOutOnly = 0;
 			return SccRtn.SCC_OK;
 		}
 
@@ -80,13 +70,11 @@ namespace SeldaFen.GitSccLib
 
 		public static SccRtn SccBeginBatch()
 		{
-			batch = true;
 			return SccRtn.SCC_OK;
 		}
 
 		public static SccRtn SccEndBatch()
 		{
-			batch = false;
 			return SccRtn.SCC_OK;
 		}
 
@@ -248,13 +236,8 @@ namespace SeldaFen.GitSccLib
 					eventQueue = (value == SccOptValues.SCC_OPT_EQ_ENABLE);
 					return SccRtn.SCC_OK;
 				case SccOptions.SCC_OPT_USERDATA:
-					userData = value;
-					return SccRtn.SCC_OK;
 				case SccOptions.SCC_OPT_HASCANCELMODE:
-					hasCancelMode = value;
-					return SccRtn.SCC_OK;
 				case SccOptions.SCC_OPT_SCCCHECKOUTONLY:
-					checkOutOnly = value;
 					return SccRtn.SCC_OK;
 			}
 			return SccRtn.SCC_E_OPNOTSUPPORTED;
@@ -378,8 +361,7 @@ namespace SeldaFen.GitSccLib
 		}
 
 		/// <summary>
-		/// Shows an error message box with the product name as caption and logs it. An owner
-		/// that is already disposed (a form closed just before) is left out.
+		/// Shows an error message box with the product name as caption and logs it.
 		/// </summary>
 		public static void ShowError(IWin32Window owner, string message)
 		{
@@ -395,9 +377,6 @@ namespace SeldaFen.GitSccLib
 
 		private static void ShowErrorBox(IWin32Window owner, string message)
 		{
-			Control control = owner as Control;
-			if (control != null && control.IsDisposed)
-				owner = null;
 			MessageBox.Show(owner, message, Config.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
 		}
 

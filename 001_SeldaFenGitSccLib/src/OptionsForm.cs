@@ -20,6 +20,7 @@ namespace SeldaFen.GitSccLib
 		public OptionsForm()
 		{
 			grid = new PropertyGrid();
+			grid.Name = "grid";
 			grid.Dock = DockStyle.Fill;
 			grid.ToolbarVisible = false;
 			grid.SelectedObject = new ConfigProperties();
@@ -47,11 +48,6 @@ namespace SeldaFen.GitSccLib
 			ShowInTaskbar = false;
 			StartPosition = FormStartPosition.CenterParent;
 			Text = Config.ProductName + " Options";
-		}
-
-		public PropertyGrid Grid
-		{
-			get { return grid; }
 		}
 	}
 

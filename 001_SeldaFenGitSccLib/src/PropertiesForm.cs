@@ -15,6 +15,7 @@ namespace SeldaFen.GitSccLib
 		public PropertiesForm(string fileName, Repository repo)
 		{
 			lvProperties = new ListView();
+			lvProperties.Name = "lvProperties";
 			lvProperties.Dock = DockStyle.Fill;
 			lvProperties.View = View.Details;
 			lvProperties.FullRowSelect = true;
@@ -76,20 +77,6 @@ namespace SeldaFen.GitSccLib
 		private void Add(string name, string value)
 		{
 			lvProperties.Items.Add(new ListViewItem(new string[] { name, value }));
-		}
-
-		/// <summary>The value shown for a property, by its name.</summary>
-		public string this[string name]
-		{
-			get
-			{
-				foreach (ListViewItem i in lvProperties.Items)
-				{
-					if (i.Text == name)
-						return i.SubItems[1].Text;
-				}
-				return null;
-			}
 		}
 	}
 }

@@ -6,7 +6,7 @@
  * Pipe handles are fds from Mono's own table (Mono's FileStream refuses others); a
  * process handle points at a slot whose first word stays 0, which Mono's
  * SafeWaitHandle release takes as nothing to close. The mono_* functions come from
- * the mono executable. The measured facts behind this: shared/design/process.md.
+ * the mono executable.
  */
 #define _GNU_SOURCE
 #include <errno.h>

@@ -1,10 +1,8 @@
 // Stand-in for the Windows SDK and MSVC C runtime types that Module1 names: outside code, declared
 // as plain value types (opaque where Module1 only points at them).
 using System.Runtime.CompilerServices;
-using System.Runtime.InteropServices;
 
 /// <summary>The runtime's 4-byte slot holding a GCHandle.</summary>
-[StructLayout(LayoutKind.Sequential, Size = 4)]
 [NativeCppClass]
 internal struct NativeHandle
 {
@@ -15,7 +13,6 @@ internal struct HWND__
 {
 }
 
-[StructLayout(LayoutKind.Sequential, Size = 4)]
 [NativeCppClass]
 internal struct HKEY__
 {

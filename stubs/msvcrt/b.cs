@@ -1,12 +1,10 @@
 // Stand-in for the C++/CLI runtime's implementation details (namespace b of the runtime's
 // start-up code linked into every mixed-mode DLL): outside code, declared plain.
 using System.Runtime.CompilerServices;
-using System.Runtime.InteropServices;
 
 namespace b
 {
 	/// <summary>The runtime's start-up helper; its first 4 bytes hold a GCHandle (NativeHandle).</summary>
-	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	[NativeCppClass]
 	internal struct LanguageSupport
 	{

@@ -1,51 +1,42 @@
 // Stand-in for the MSVC C++ standard library (STL) types that Module1 names: outside code (the
-// native runtime the provider DLL links), declared here as plain value types with the 32-bit sizes
-// the file assumes, or opaque where Module1 only points at them. The three std::string members the
-// bridges call are in stubs/msvcstl.
+// native runtime the provider DLL links), declared here as opaque value types: Module1 only points
+// at them. The three std::string members the bridges call are in stubs/msvcstl.
 using System.Runtime.CompilerServices;
-using System.Runtime.InteropServices;
 
 namespace std
 {
 	/// <summary>The 32-bit MSVC std::string (basic_string&lt;char&gt;).</summary>
-	[StructLayout(LayoutKind.Sequential, Size = 28)]
 	[NativeCppClass]
 	internal struct NativeBlock28
 	{
 	}
 
-	[StructLayout(LayoutKind.Sequential, Size = 24)]
 	[NativeCppClass]
 	internal struct NativeBlock24
 	{
 	}
 
 	/// <summary>A node of the facet list: next pointer, facet pointer.</summary>
-	[StructLayout(LayoutKind.Sequential, Size = 8)]
 	[NativeCppClass]
 	internal struct _Fac_node
 	{
 	}
 
-	[StructLayout(LayoutKind.Sequential, Size = 12)]
 	[NativeCppClass]
 	internal struct exception
 	{
 	}
 
-	[StructLayout(LayoutKind.Sequential, Size = 40)]
 	[NativeCppClass]
 	internal struct logic_error
 	{
 	}
 
-	[StructLayout(LayoutKind.Sequential, Size = 40)]
 	[NativeCppClass]
 	internal struct runtime_error
 	{
 	}
 
-	[StructLayout(LayoutKind.Sequential, Size = 40)]
 	[NativeCppClass]
 	internal struct length_error
 	{

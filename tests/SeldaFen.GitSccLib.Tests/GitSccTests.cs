@@ -222,8 +222,9 @@ namespace SeldaFen.GitSccLib.Tests
 				{
 					Ui.When<PropertiesForm>(delegate(PropertiesForm f)
 					{
-						sha1 = f["SHA-1"];
-						status = f["Status"];
+						ListView lv = Ui.Find<ListView>(f, "lvProperties");
+						sha1 = lv.Items[5].SubItems[1].Text;
+						status = lv.Items[3].SubItems[1].Text;
 						f.Close();
 					});
 					rtn = scc.SccProperties(null, a);
@@ -249,15 +250,16 @@ namespace SeldaFen.GitSccLib.Tests
 				{
 					Ui.When<OptionsForm>(delegate(OptionsForm f)
 					{
-						shown = TypeDescriptor.GetProperties(f.Grid.SelectedObject, new Attribute[] { BrowsableAttribute.Yes });
+						PropertyGrid grid = Ui.Find<PropertyGrid>(f, "grid");
+						shown = TypeDescriptor.GetProperties(grid.SelectedObject, new Attribute[] { BrowsableAttribute.Yes });
 						// The grid lists the setting by its display name under its category.
-						GridItem root = f.Grid.SelectedGridItem;
+						GridItem root = grid.SelectedGridItem;
 						while (root.Parent != null)
 							root = root.Parent;
 						foreach (GridItem category in root.GridItems)
 							foreach (GridItem item in category.GridItems)
 								if (item.Label == "Trust Exit Code" && category.Label == "Merge Tool")
-									item.PropertyDescriptor.SetValue(f.Grid.SelectedObject, !old);
+									item.PropertyDescriptor.SetValue(grid.SelectedObject, !old);
 						FindButton(f, "OK").PerformClick();
 					});
 					ok = scc.SccGetCommandOptions(null, SccCommand.SCC_COMMAND_OPTIONS, ref options);
@@ -377,7 +379,7 @@ namespace SeldaFen.GitSccLib.Tests
 					{
 						Ui.When<FrontendForm>(delegate(FrontendForm f)
 						{
-							shown = f.RepositoryPath;
+							shown = Ui.Find<ComboBox>(f, "cmbPath").Text;
 							Ui.When<HistoryForm>(delegate(HistoryForm h)
 							{
 								Repository repo = (Repository)typeof(HistoryForm).GetField("Repo", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(h);
@@ -410,7 +412,7 @@ namespace SeldaFen.GitSccLib.Tests
 				{
 					Ui.When<FrontendForm>(delegate(FrontendForm f)
 					{
-						f.RepositoryPath = dir;
+						Ui.Find<ComboBox>(f, "cmbPath").Text = dir;
 						Ui.CloseMessageBox(texts);
 						FindButton(f, "History").PerformClick();
 						f.Close();

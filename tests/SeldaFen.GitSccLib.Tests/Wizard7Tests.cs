@@ -474,7 +474,7 @@ namespace SeldaFen.GitSccLib.Tests
 					return r.local;
 				}
 				// The front end takes the project folder as its repository folder.
-				s.OnForm(f => f is FrontendForm && ((FrontendForm)f).RepositoryPath == local, f => f.Close());
+				s.OnForm(f => f is FrontendForm && Ui.Find<ComboBox>(f, "cmbPath").Text == local, f => f.Close());
 				Run(s, () => { using (FrontendForm f = new FrontendForm()) f.ShowDialog(); });
 				return local;
 			}
@@ -579,7 +579,7 @@ namespace SeldaFen.GitSccLib.Tests
 					S s = new S()
 						.OnForm(f => f is FrontendForm, f =>
 						{
-							((FrontendForm)f).RepositoryPath = t.Dir;
+							Ui.Find<ComboBox>(f, "cmbPath").Text = t.Dir;
 							Press(f, "Merge");
 						})
 						.Next("Merge.Merge")

@@ -449,7 +449,7 @@ namespace SeldaFen.GitSccLib.Tests
 				string[] result = new string[1];
 				S s = new S().OnForm(delegate(Form f) { return f is FrontendForm; }, delegate(Form f)
 				{
-					((FrontendForm)f).RepositoryPath = repo.Dir;
+					Ui.Find<ComboBox>(f, "cmbPath").Text = repo.Dir;
 					ClickButton(f, "Fetch");
 				})
 					.Next("Fetch.Fetch")

@@ -10,10 +10,6 @@ namespace SeldaFen.GitSccLib.Properties
 
 		private static global::System.Globalization.CultureInfo resourceCulture;
 
-		internal Resources()
-		{
-		}
-
 		internal static global::System.Resources.ResourceManager ResourceManager
 		{
 			get
@@ -24,12 +20,6 @@ namespace SeldaFen.GitSccLib.Properties
 				}
 				return resourceMan;
 			}
-		}
-
-		internal static global::System.Globalization.CultureInfo Culture
-		{
-			get { return resourceCulture; }
-			set { resourceCulture = value; }
 		}
 
 		internal static global::System.Drawing.Bitmap arrow_refresh

@@ -29,20 +29,8 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Merge
 				if (Data.Refs == SlRefs.Local)
 				{
 					lblSelect.Text = "Select the local branch to merge with the current branch:";
-					// The current branch is left out: merging it with itself does nothing.
-					string current = null;
-					try
-					{
-						current = GitCommand.GetCurrentBranch(Data.Repo.WorkTree);
-					}
-					catch
-					{
-					}
 					foreach (RefListItem item in refs.GetLocalBranches())
-					{
-						if (item.ShortName != current)
-							cmbRefs.Items.Add(item);
-					}
+						cmbRefs.Items.Add(item);
 				}
 				else if (Data.Refs == SlRefs.Tracking)
 				{

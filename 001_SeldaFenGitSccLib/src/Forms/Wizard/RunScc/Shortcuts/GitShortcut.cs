@@ -14,10 +14,6 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Shortcuts
 		private string _name;
 		private string _description;
 
-		public GitShortcut()
-		{
-		}
-
 		public Repository Repo
 		{
 			get { return _repo; }
