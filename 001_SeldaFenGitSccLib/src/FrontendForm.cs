@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using SeldaFen.GitSccLib.Forms.Wizard.RunScc;
@@ -10,122 +9,20 @@ namespace SeldaFen.GitSccLib
 {
 	/// <summary>
 	/// The library's front end: a repository folder and one button per thing to do with it.
-	/// Each button is added with AddButton into one flow panel.
+	/// The buttons sit in one flow panel.
 	/// </summary>
-	public class FrontendForm : Form
+	public partial class FrontendForm : Form
 	{
-		private ComboBox cmbPath;
-		private Button btnBrowse;
-		private FlowLayoutPanel pnlButtons;
-		private ListView lvShortcuts;
-		private TextBox txtInfo;
-		private Button btnRun;
 		private List<GitShortcut> shortcuts = new List<GitShortcut>();
 
 		public FrontendForm()
 		{
-			Label lblPath = new Label();
-			lblPath.Text = "Repository folder:";
-			lblPath.AutoSize = true;
-			lblPath.Location = new Point(9, 12);
-
-			cmbPath = new ComboBox();
-			cmbPath.Name = "cmbPath";
-			cmbPath.Location = new Point(12, 30);
-			cmbPath.Width = 380;
-			cmbPath.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+			InitializeComponent();
 			cmbPath.Items.AddRange(Config.RecentPaths);
 			if (cmbPath.Items.Count > 0)
 				cmbPath.SelectedIndex = 0;
-
-			btnBrowse = new Button();
-			btnBrowse.Text = "...";
-			btnBrowse.Location = new Point(398, 29);
-			btnBrowse.Width = 30;
-			btnBrowse.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-			btnBrowse.Click += new EventHandler(btnBrowse_Click);
-
-			pnlButtons = new FlowLayoutPanel();
-			pnlButtons.Location = new Point(9, 62);
-			pnlButtons.Size = new Size(422, 170);
-			pnlButtons.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-
-			AddButton("History", new EventHandler(btnHistory_Click));
-			AddButton("Git GUI", new EventHandler(btnGui_Click));
-			AddButton("Options", new EventHandler(btnOptions_Click));
-			AddButton("Fetch", new EventHandler(btnFetch_Click));
-			AddButton("Pull", new EventHandler(btnPull_Click));
-			AddButton("Push", new EventHandler(btnPush_Click));
-			AddButton("Publish", new EventHandler(btnPublish_Click));
-			AddButton("Manage repository", new EventHandler(btnManageRepository_Click));
-			AddButton("Resolve conflicts", new EventHandler(btnConflict_Click));
-			AddButton("Merge", new EventHandler(btnMerge_Click));
-			AddButton("Switch", new EventHandler(btnSwitch_Click));
-			AddButton("Manage branches", new EventHandler(btnManage_Click));
-			AddButton("SVN", new EventHandler(btnSvn_Click));
-			AddButton("Open from source control", new EventHandler(btnOpenProject_Click)).Width = 266;
-
-			Label lblShortcuts = new Label();
-			lblShortcuts.Text = "Saved shortcuts:";
-			lblShortcuts.AutoSize = true;
-			lblShortcuts.Location = new Point(9, 238);
-			lblShortcuts.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-
-			lvShortcuts = new ListView();
-			lvShortcuts.View = View.Details;
-			lvShortcuts.FullRowSelect = true;
-			lvShortcuts.HideSelection = false;
-			lvShortcuts.MultiSelect = false;
-			lvShortcuts.Columns.Add("Name", 130);
-			lvShortcuts.Columns.Add("Description", 270);
-			lvShortcuts.Location = new Point(12, 256);
-			lvShortcuts.Size = new Size(416, 96);
-			lvShortcuts.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-			lvShortcuts.SelectedIndexChanged += new EventHandler(lvShortcuts_SelectedIndexChanged);
-			lvShortcuts.DoubleClick += new EventHandler(btnRun_Click);
-
-			txtInfo = new TextBox();
-			txtInfo.Multiline = true;
-			txtInfo.ReadOnly = true;
-			txtInfo.Location = new Point(12, 358);
-			txtInfo.Size = new Size(320, 58);
-			txtInfo.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-
-			btnRun = new Button();
-			btnRun.Text = "Run shortcut";
-			btnRun.Enabled = false;
-			btnRun.Location = new Point(338, 358);
-			btnRun.Size = new Size(90, 28);
-			btnRun.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-			btnRun.Click += new EventHandler(btnRun_Click);
-
 			LoadShortcuts();
-
-			// Set before the anchored controls are added, which keep their distances to the edges.
-			ClientSize = new Size(440, 426);
-			Controls.Add(lblPath);
-			Controls.Add(cmbPath);
-			Controls.Add(btnBrowse);
-			Controls.Add(pnlButtons);
-			Controls.Add(lblShortcuts);
-			Controls.Add(lvShortcuts);
-			Controls.Add(txtInfo);
-			Controls.Add(btnRun);
-			MinimizeBox = false;
-			MaximizeBox = false;
-			ShowInTaskbar = false;
-			StartPosition = FormStartPosition.CenterParent;
 			Text = Config.ProductName;
-		}
-
-		private Button AddButton(string text, EventHandler click)
-		{
-			Button button = new Button();
-			button.Text = text;
-			button.Size = new Size(130, 28);
-			button.Click += click;
-			pnlButtons.Controls.Add(button);
-			return button;
 		}
 
 		/// <summary>
@@ -160,23 +57,17 @@ namespace SeldaFen.GitSccLib
 		private void btnHistory_Click(object sender, EventArgs e)
 		{
 			Repository repo = GetRepository();
-			if (repo == null)
-				return;
-			using (HistoryForm form = new HistoryForm(repo))
-			{
-				form.ShowDialog(this);
-			}
+			if (repo != null)
+				using (HistoryForm form = new HistoryForm(repo))
+					form.ShowDialog(this);
 		}
 
 		private void btnGui_Click(object sender, EventArgs e)
 		{
 			Repository repo = GetRepository();
-			if (repo == null)
-				return;
-			using (GuiForm form = new GuiForm(repo))
-			{
-				form.ShowDialog(this);
-			}
+			if (repo != null)
+				using (GuiForm form = new GuiForm(repo))
+					form.ShowDialog(this);
 		}
 
 		private void btnOptions_Click(object sender, EventArgs e)

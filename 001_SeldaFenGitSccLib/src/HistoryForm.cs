@@ -637,12 +637,10 @@ namespace SeldaFen.GitSccLib
 		{
 			// Not disposed: Mono's RichTextBox keeps the font object and draws its text with it later.
 			Font fbold = new Font(rtbInfo.Font, FontStyle.Bold);
-			{
-				rtbInfo.SelectionFont = fbold;
-				rtbInfo.AppendText(name);
-				rtbInfo.SelectionFont = rtbInfo.Font;
-				rtbInfo.AppendText(": " + value + "\n");
-			}
+			rtbInfo.SelectionFont = fbold;
+			rtbInfo.AppendText(name);
+			rtbInfo.SelectionFont = rtbInfo.Font;
+			rtbInfo.AppendText(": " + value + "\n");
 		}
 
 		public static String BuildColorizedRtf(string text)

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -11,42 +10,12 @@ namespace SeldaFen.GitSccLib
 	/// The options dialog: Config's settings in a property grid. Each change goes through Config's
 	/// setter, which saves it at once; OK and Cancel only tell the caller how the dialog ended.
 	/// </summary>
-	public class OptionsForm : Form
+	public partial class OptionsForm : Form
 	{
-		private PropertyGrid grid;
-		private Button btnOK;
-		private Button btnCancel;
-
 		public OptionsForm()
 		{
-			grid = new PropertyGrid();
-			grid.Name = "grid";
-			grid.Dock = DockStyle.Fill;
-			grid.ToolbarVisible = false;
+			InitializeComponent();
 			grid.SelectedObject = new ConfigProperties();
-
-			btnOK = new Button();
-			btnOK.Text = "OK";
-			btnOK.DialogResult = DialogResult.OK;
-			btnCancel = new Button();
-			btnCancel.Text = "Cancel";
-			btnCancel.DialogResult = DialogResult.Cancel;
-
-			FlowLayoutPanel buttons = new FlowLayoutPanel();
-			buttons.Dock = DockStyle.Bottom;
-			buttons.FlowDirection = FlowDirection.RightToLeft;
-			buttons.Height = 34;
-			buttons.Controls.Add(btnCancel);
-			buttons.Controls.Add(btnOK);
-
-			Controls.Add(grid);
-			Controls.Add(buttons);
-			AcceptButton = btnOK;
-			CancelButton = btnCancel;
-			ClientSize = new Size(480, 520);
-			MinimizeBox = false;
-			ShowInTaskbar = false;
-			StartPosition = FormStartPosition.CenterParent;
 			Text = Config.ProductName + " Options";
 		}
 	}

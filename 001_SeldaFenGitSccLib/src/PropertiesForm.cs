@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace SeldaFen.GitSccLib
@@ -8,39 +7,11 @@ namespace SeldaFen.GitSccLib
 	/// The read-only properties of a controlled file: where it lives, its status and what the
 	/// index holds for it.
 	/// </summary>
-	public class PropertiesForm : Form
+	public partial class PropertiesForm : Form
 	{
-		private ListView lvProperties;
-
 		public PropertiesForm(string fileName, Repository repo)
 		{
-			lvProperties = new ListView();
-			lvProperties.Name = "lvProperties";
-			lvProperties.Dock = DockStyle.Fill;
-			lvProperties.View = View.Details;
-			lvProperties.FullRowSelect = true;
-			lvProperties.HeaderStyle = ColumnHeaderStyle.Nonclickable;
-			lvProperties.Columns.Add("Property", 110);
-			lvProperties.Columns.Add("Value", 340);
-
-			Button btnClose = new Button();
-			btnClose.Text = "Close";
-			btnClose.DialogResult = DialogResult.Cancel;
-			FlowLayoutPanel buttons = new FlowLayoutPanel();
-			buttons.Dock = DockStyle.Bottom;
-			buttons.FlowDirection = FlowDirection.RightToLeft;
-			buttons.Height = 34;
-			buttons.Controls.Add(btnClose);
-
-			Controls.Add(lvProperties);
-			Controls.Add(buttons);
-			AcceptButton = btnClose;
-			CancelButton = btnClose;
-			ClientSize = new Size(470, 220);
-			MinimizeBox = false;
-			MaximizeBox = false;
-			ShowInTaskbar = false;
-			StartPosition = FormStartPosition.CenterParent;
+			InitializeComponent();
 			Text = "Properties of " + System.IO.Path.GetFileName(fileName);
 
 			ListFilesItem item = null;
