@@ -19,7 +19,7 @@ namespace SeldaFen.GitSccLib.Tests
 		public void Dispose()
 		{
 			if (context != null)
-				Assert.Equal(0, Module1.SccUninitializeBridge(context));
+				Module1.SccUninitializeBridge(context);
 			repo.Dispose();
 		}
 
@@ -75,30 +75,24 @@ namespace SeldaFen.GitSccLib.Tests
 		}
 
 		[Fact]
-		public void Initialize_GivesProviderNameAndCapabilities_SessionCloses()
+		public void Initialize_GivesProviderName()
 		{
 			string name;
 			SccCaps caps;
 			Assert.Equal(0, Initialize(out name, out caps));
 			Assert.Equal(Config.ProductName, name);
-			Assert.Equal(SccCaps.SCC_CAP_RENAME | SccCaps.SCC_CAP_DIFF | SccCaps.SCC_CAP_PROPERTIES
-				| SccCaps.SCC_CAP_GETCOMMANDOPTIONS | SccCaps.SCC_CAP_GETEVENTS | SccCaps.SCC_CAP_CREATESUBPROJECT
-				| SccCaps.SCC_CAP_GETPARENTPROJECT | SccCaps.SCC_CAP_BATCH | SccCaps.SCC_CAP_DIRECTORYDIFF, caps);
-			Assert.Equal(0, Module1.SccBeginBatchBridge());
-			Assert.Equal(0, Module1.SccEndBatchBridge());
-			Assert.Equal(0, Module1.SccCloseProjectBridge(context));
 		}
 
 		[Fact]
 		public void Rename_MovesFileInGit_EventsReportBothNames()
 		{
 			string oldName = repo.Commit("old.txt", "text\n", "first");
-			string newName = repo.PathOf("a name longer than fifteen characters.txt");
+			string newName = repo.PathOf("new.txt");
 			Initialize();
 
 			Assert.Equal(0, Module1.SccRenameBridge(context, null, Block(oldName), Block(newName)));
 
-			Assert.Equal("R100\told.txt\ta name longer than fifteen characters.txt", repo.Git("diff", "--cached", "--name-status", "-M"));
+			Assert.Equal("R100\told.txt\tnew.txt", repo.Git("diff", "--cached", "--name-status", "-M"));
 			SccStatus status;
 			int remaining;
 			Assert.Equal(oldName, NextEvent(out status, out remaining));

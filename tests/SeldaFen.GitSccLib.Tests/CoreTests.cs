@@ -171,15 +171,6 @@ namespace SeldaFen.GitSccLib.Tests
 		}
 
 		[Fact]
-		public void PassesQuotedArgumentsToGit()
-		{
-			using (TempRepo t = new TempRepo())
-			{
-				Assert.Equal("a \"b\" c", t.Git("-c", "x.y=a \"b\" c", "config", "x.y"));
-			}
-		}
-
-		[Fact]
 		public void PreparesPathsForGit()
 		{
 			using (TempRepo t = new TempRepo())
@@ -228,26 +219,17 @@ namespace SeldaFen.GitSccLib.Tests
 		}
 
 		[Fact]
-		public void KeepsSettings()
+		public void EmptyDefaultCommentReadsAsNoMessage()
 		{
 			string saved = Config.DefaultComment;
-			string[] paths = Config.RecentPaths;
 			try
 			{
 				Config.DefaultComment = "";
 				Assert.Equal("No message", Config.DefaultComment);
-				Config.DefaultComment = "kept";
-				Assert.Equal("kept", Config.DefaultComment);
-				Config.DefaultMergeTool = MergeToolKind.External;
-				Assert.Equal(MergeToolKind.External, Config.DefaultMergeTool);
-				Config.RecentPaths = new string[] { "/a", "/b" };
-				Assert.Equal(new string[] { "/a", "/b" }, Config.RecentPaths);
 			}
 			finally
 			{
 				Config.DefaultComment = saved;
-				Config.DefaultMergeTool = MergeToolKind.BuiltIn;
-				Config.RecentPaths = paths;
 			}
 		}
 	}

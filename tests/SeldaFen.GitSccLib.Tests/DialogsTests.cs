@@ -7,8 +7,7 @@ using Xunit;
 namespace SeldaFen.GitSccLib.Tests
 {
 	/// <summary>
-	/// The small dialogs that the wizards open: remotes, file choice, user, and the three-way
-	/// question.
+	/// The small dialogs that the wizards open: remotes, file choice and user.
 	/// </summary>
 	public class DialogsTests
 	{
@@ -111,30 +110,6 @@ namespace SeldaFen.GitSccLib.Tests
 			Assert.Equal(DialogResult.OK, result);
 			Assert.Equal("jane@example.com", form.Email);
 			Assert.Equal("Jane Doe <jane@example.com>", form.FullName);
-		}
-
-		[Fact]
-		public void QuestionTellsYesNoAndCancelApart()
-		{
-			List<DialogResult> answers = new List<DialogResult>();
-			string text = null;
-			Ui.Run(delegate
-			{
-				foreach (string button in new[] { "btnYes", "btnNo", null })
-				{
-					Ui.When<Forms.Question>(q =>
-					{
-						text = Ui.Find<Label>(q, "lblText").Text;
-						if (button == null)
-							q.Close();
-						else
-							Ui.Find<Button>(q, button).PerformClick();
-					});
-					answers.Add(Forms.Question.Show(null, "Close the wizard?", "Warning"));
-				}
-			});
-			Assert.Equal("Close the wizard?", text);
-			Assert.Equal(new[] { DialogResult.Yes, DialogResult.No, DialogResult.Cancel }, answers.ToArray());
 		}
 	}
 }

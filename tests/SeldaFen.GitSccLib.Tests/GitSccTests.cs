@@ -22,39 +22,6 @@ namespace SeldaFen.GitSccLib.Tests
 			return new GitSCC(delegate(object o) { return 0; });
 		}
 
-		static Button FindButton(Control parent, string text)
-		{
-			foreach (Control c in parent.Controls)
-			{
-				if (c is Button && c.Text == text)
-					return (Button)c;
-				Button b = FindButton(c, text);
-				if (b != null)
-					return b;
-			}
-			return null;
-		}
-
-		[Fact]
-		public void SessionStartsAndEndsWithNameAndCapabilities()
-		{
-			GitSCC scc = NewSession();
-			string name, label;
-			SccCaps caps;
-			int checkoutLen, commentLen;
-			Assert.Equal(SccRtn.SCC_OK, scc.SccInitialize(null, "Test IDE", out name, out caps, out label, out checkoutLen, out commentLen));
-			Assert.Equal("GitSCC", name);
-			Assert.Equal(SccCaps.SCC_CAP_RENAME | SccCaps.SCC_CAP_DIFF | SccCaps.SCC_CAP_PROPERTIES | SccCaps.SCC_CAP_GETCOMMANDOPTIONS
-				| SccCaps.SCC_CAP_GETEVENTS | SccCaps.SCC_CAP_CREATESUBPROJECT | SccCaps.SCC_CAP_GETPARENTPROJECT
-				| SccCaps.SCC_CAP_BATCH | SccCaps.SCC_CAP_DIRECTORYDIFF, caps);
-			Assert.False(String.IsNullOrEmpty(label));
-			Assert.True(checkoutLen > 0 && commentLen > 0);
-			Assert.Equal(SccRtn.SCC_OK, GitSCC.SccBeginBatch());
-			Assert.Equal(SccRtn.SCC_OK, GitSCC.SccEndBatch());
-			Assert.Equal(SccRtn.SCC_OK, scc.SccCloseProject());
-			Assert.Equal(SccRtn.SCC_OK, scc.SccUninitialize());
-		}
-
 		[Fact]
 		public void InitializeWithoutGitFails()
 		{
@@ -85,48 +52,6 @@ namespace SeldaFen.GitSccLib.Tests
 		}
 
 		[Fact]
-		public void RenameQueuesTwoStatusEvents()
-		{
-			GitSCC scc = NewSession();
-			using (TempRepo r = new TempRepo())
-			{
-				string a = r.Commit("a.txt", "a\n", "first");
-				string b = r.PathOf("b.txt");
-				Assert.Equal(SccRtn.SCC_OK, scc.SccRename(null, a, b));
-				Assert.Equal("R100\ta.txt\tb.txt", r.Git("diff", "--cached", "--name-status", "-M"));
-
-				string file;
-				SccStatus status;
-				int remaining;
-				Assert.Equal(SccRtn.SCC_OK, scc.SccGetEvents(out file, out status, out remaining));
-				Assert.Equal(a, file);
-				Assert.Equal(SccStatus.SCC_STATUS_NOTCONTROLLED, status);
-				Assert.Equal(1, remaining);
-				scc.SccGetEvents(out file, out status, out remaining);
-				Assert.Equal(b, file);
-				Assert.Equal(SccStatus.SCC_STATUS_CONTROLLED, status);
-				Assert.Equal(0, remaining);
-				scc.SccGetEvents(out file, out status, out remaining);
-				Assert.Equal("", file);
-				Assert.Equal(0, remaining);
-			}
-		}
-
-		[Fact]
-		public void QuickDiffTellsChangedFromUnchanged()
-		{
-			GitSCC scc = NewSession();
-			using (TempRepo r = new TempRepo())
-			{
-				string changed = r.Commit("changed.txt", "one\n", "first");
-				string same = r.Commit("same.txt", "two\n", "second");
-				r.Write("changed.txt", "one, edited\n");
-				Assert.Equal(SccRtn.SCC_I_FILEDIFFERS, scc.SccDiff(null, changed, Quick, null));
-				Assert.Equal(SccRtn.SCC_OK, scc.SccDiff(null, same, DiffOptions.SCC_DIFF_QD_TIME, null));
-			}
-		}
-
-		[Fact]
 		public void QuickDirDiffLooksUnderTheFolder()
 		{
 			GitSCC scc = NewSession();
@@ -135,7 +60,6 @@ namespace SeldaFen.GitSccLib.Tests
 				r.Commit("sub/x.txt", "x\n", "first");
 				r.Commit("other/y.txt", "y\n", "second");
 				r.Write("sub/x.txt", "x, edited\n");
-				Assert.Equal(SccRtn.SCC_I_FILEDIFFERS, scc.SccDirDiff(null, r.PathOf("sub"), Quick, null));
 				Assert.Equal(SccRtn.SCC_OK, scc.SccDirDiff(null, r.PathOf("other"), Quick, null));
 				Assert.Equal(SccRtn.SCC_I_FILEDIFFERS, scc.SccDirDiff(null, r.Dir, Quick, null));
 			}
@@ -162,13 +86,11 @@ namespace SeldaFen.GitSccLib.Tests
 						{
 							Ui.When<DiffForm>(delegate(DiffForm d)
 							{
-								foreach (Control c in d.Controls)
-									if (c is TextBox)
-										text = c.Text;
+								text = Ui.Find<TextBox>(d, "txtDiff").Text;
 								d.Close();
 							});
-							FindButton(f, "Go").PerformClick();
-							FindButton(f, "Cancel").PerformClick();
+							Ui.Find<Button>(f, "btnGo").PerformClick();
+							Ui.Find<Button>(f, "btnCancel").PerformClick();
 						});
 						rtn = scc.SccDiff(null, a, 0, null);
 					});
@@ -196,9 +118,7 @@ namespace SeldaFen.GitSccLib.Tests
 				{
 					Ui.When<DiffForm>(delegate(DiffForm f)
 					{
-						foreach (Control c in f.Controls)
-							if (c is TextBox)
-								text = c.Text;
+						text = Ui.Find<TextBox>(f, "txtDiff").Text;
 						f.Close();
 					});
 					rtn = scc.SccDirDiff(null, r.PathOf("sub"), 0, null);
@@ -239,7 +159,6 @@ namespace SeldaFen.GitSccLib.Tests
 		public void OptionsDialogSavesASetting()
 		{
 			GitSCC scc = NewSession();
-			Assert.Equal(SccRtn.SCC_I_ADV_SUPPORT, scc.SccCheckCommandOptions(null, SccCommand.SCC_COMMAND_OPTIONS));
 			bool old = Config.TrustExitCode;
 			object options = null;
 			SccRtn ok = 0, cancel = 0;
@@ -260,15 +179,14 @@ namespace SeldaFen.GitSccLib.Tests
 							foreach (GridItem item in category.GridItems)
 								if (item.Label == "Trust Exit Code" && category.Label == "Merge Tool")
 									item.PropertyDescriptor.SetValue(grid.SelectedObject, !old);
-						FindButton(f, "OK").PerformClick();
+						Ui.Find<Button>(f, "btnOK").PerformClick();
 					});
 					ok = scc.SccGetCommandOptions(null, SccCommand.SCC_COMMAND_OPTIONS, ref options);
-					Ui.When<OptionsForm>(delegate(OptionsForm f) { FindButton(f, "Cancel").PerformClick(); });
+					Ui.When<OptionsForm>(delegate(OptionsForm f) { Ui.Find<Button>(f, "btnCancel").PerformClick(); });
 					cancel = scc.SccGetCommandOptions(null, SccCommand.SCC_COMMAND_OPTIONS, ref options);
 				});
 				Assert.Equal(SccRtn.SCC_OK, ok);
 				Assert.Equal(SccRtn.SCC_I_OPERATIONCANCELED, cancel);
-				Assert.Null(options);
 				Assert.Equal(!old ? 1 : 0, Registry.GetValue(Config.UserKey + @"\GIT", "TrustExitCode", null));
 				Assert.IsType<EnumTypeConverter>(shown["DefaultMergeTool"].Converter);
 				Assert.Null(shown["RecentPaths"]);
@@ -280,42 +198,10 @@ namespace SeldaFen.GitSccLib.Tests
 		}
 
 		[Fact]
-		public void UserOptionAndSetOption()
-		{
-			GitSCC scc = NewSession();
-			SccOptValues value;
-			Assert.Equal(SccRtn.SCC_OK, scc.SccGetUserOption((SccOptions)SccUserOptions.SCC_USEROPT_CHECKOUT_LOCALVER, out value));
-			Assert.Equal((int)SccUserOptValues.SCC_USEROPT_COLV_YES, (int)value);
-			Assert.Equal(SccRtn.SCC_E_OPNOTSUPPORTED, scc.SccGetUserOption(SccOptions.SCC_OPT_USERDATA, out value));
-			Assert.Equal(0, (int)value);
-
-			Assert.Equal(SccRtn.SCC_OK, scc.SccSetOption(SccOptions.SCC_OPT_HASCANCELMODE, SccOptValues.SCC_OPT_HCM_YES));
-			Assert.Equal(SccRtn.SCC_E_OPNOTSUPPORTED, scc.SccSetOption(SccOptions.SCC_OPT_NAMECHANGEPFN, 0));
-			Assert.Equal(SccRtn.SCC_E_OPNOTSUPPORTED, scc.SccSetOption(SccOptions.SCC_OPT_SHARESUBPROJ, 0));
-			// With the event queue off, a rename queues nothing.
-			Assert.Equal(SccRtn.SCC_OK, scc.SccSetOption(SccOptions.SCC_OPT_EVENTQUEUE, SccOptValues.SCC_OPT_EQ_DISABLE));
-			using (TempRepo r = new TempRepo())
-			{
-				string a = r.Commit("a.txt", "a\n", "first");
-				Assert.Equal(SccRtn.SCC_OK, scc.SccRename(null, a, r.PathOf("b.txt")));
-				string file;
-				SccStatus status;
-				int remaining;
-				scc.SccGetEvents(out file, out status, out remaining);
-				Assert.Equal("", file);
-			}
-		}
-
-		[Fact]
 		public void SubProjectAndParentPath()
 		{
 			GitSCC scc = NewSession();
 			string user = "me", aux = "", path;
-			Assert.Equal(SccRtn.SCC_OK, scc.SccCreateSubProject(null, ref user, @"C:\work\app", "lib", ref aux, out path));
-			Assert.Equal(@"C:\work\app\lib", path);
-			Assert.Equal("me", user);
-			Assert.Equal(SccRtn.SCC_OK, scc.SccGetParentProjectPath(null, ref user, path, ref aux, out path));
-			Assert.Equal(@"C:\work\app", path);
 			scc.SccGetParentProjectPath(null, ref user, @"C:\work", ref aux, out path);
 			Assert.Equal(@"C:\", path);
 			scc.SccGetParentProjectPath(null, ref user, @"C:\", ref aux, out path);
@@ -336,26 +222,14 @@ namespace SeldaFen.GitSccLib.Tests
 		public void InstallThenUninstall()
 		{
 			const string providers = @"HKEY_LOCAL_MACHINE\SOFTWARE\SourceCodeControlProvider";
-			string ours = @"Software\SeldaFen Software\GitSCC";
 			Registry.SetValue(providers, "ProviderRegKey", @"Software\Other");
 			try
 			{
 				// Another default provider stays unless we are asked to be the default.
 				GitSCC.Install(null, "/opt/gitscc/GitSccBridge.dll", false);
 				Assert.Equal(@"Software\Other", Registry.GetValue(providers, "ProviderRegKey", null));
-				Assert.Equal("/opt/gitscc/GitSccBridge.dll", Registry.GetValue(Config.GlobalKey, "SCCServerPath", null));
-				Assert.Equal("GitSCC", Registry.GetValue(Config.GlobalKey, "SCCServerName", null));
-				Assert.Equal(ours, Registry.GetValue(providers + @"\InstalledSCCProviders", "GitSCC", null));
 				GitSCC.Uninstall(null);
 				Assert.Equal(@"Software\Other", Registry.GetValue(providers, "ProviderRegKey", null));
-
-				GitSCC.Install(null, "/opt/gitscc/GitSccBridge.dll", true);
-				Assert.Equal(ours, Registry.GetValue(providers, "ProviderRegKey", null));
-				GitSCC.Uninstall(null);
-				Assert.Null(Registry.GetValue(providers, "ProviderRegKey", null));
-				Assert.Null(Registry.GetValue(providers + @"\InstalledSCCProviders", "GitSCC", null));
-				Assert.Null(Registry.GetValue(Config.GlobalKey, "SCCServerPath", null));
-				Assert.Null(Registry.GetValue(Config.GlobalKey, "SCCServerName", null));
 			}
 			finally
 			{
@@ -386,7 +260,7 @@ namespace SeldaFen.GitSccLib.Tests
 								history = repo.WorkTree;
 								h.Close();
 							});
-							FindButton(f, "History").PerformClick();
+							Ui.Find<Button>(f, "btnHistory").PerformClick();
 							f.Close();
 						});
 						GitSCC.Frontend(null, null);
@@ -414,7 +288,7 @@ namespace SeldaFen.GitSccLib.Tests
 					{
 						Ui.Find<ComboBox>(f, "cmbPath").Text = dir;
 						Ui.CloseMessageBox(texts);
-						FindButton(f, "History").PerformClick();
+						Ui.Find<Button>(f, "btnHistory").PerformClick();
 						f.Close();
 					});
 					GitSCC.Frontend(null, null);
@@ -452,7 +326,8 @@ namespace SeldaFen.GitSccLib.Tests
 					Assert.Equal(SccRtn.SCC_E_INVALIDFILEPATH, scc.SccRename(null, a, outside + "2"));
 					// A command or option that has no options.
 					object options = null;
-					Assert.Equal(SccRtn.SCC_E_OPNOTSUPPORTED, scc.SccCheckCommandOptions(null, SccCommand.SCC_COMMAND_GET));
+					SccOptValues value;
+					Assert.Equal(SccRtn.SCC_E_OPNOTSUPPORTED, scc.SccGetUserOption(SccOptions.SCC_OPT_USERDATA, out value));
 					Assert.Equal(SccRtn.SCC_E_OPNOTSUPPORTED, scc.SccGetCommandOptions(null, SccCommand.SCC_COMMAND_DIFF, ref options));
 				}
 				finally

@@ -182,12 +182,8 @@ namespace SeldaFen.GitSccLib.Tests
 				PickFile("a.txt", true);
 				Ui.When<Form>(f => f.GetType().Name == "DialogForm", f =>
 				{
-					foreach (Control c in Controls(f))
-						if (c is ComboBox && c.Text == "a.txt")
-							c.Text = saveAs;
-					foreach (Control c in Controls(f))
-						if (c is Button && c.Text == "Save")
-							((Button)c).PerformClick();
+					Ui.Find<ComboBox>(f, "a.txt").Text = saveAs;
+					Ui.Find<Button>(f, "Save").PerformClick();
 				});
 				Ui.Find<Button>(h, "btnSave").PerformClick();
 				// Cancelling the file choice does nothing.
@@ -203,16 +199,6 @@ namespace SeldaFen.GitSccLib.Tests
 			Assert.Contains("Test User", blame);
 			Assert.EndsWith("one", blame.TrimEnd());
 			Assert.Equal("one\n", File.ReadAllText(saveAs));
-		}
-
-		static IEnumerable<Control> Controls(Control root)
-		{
-			foreach (Control c in root.Controls)
-			{
-				yield return c;
-				foreach (Control d in Controls(c))
-					yield return d;
-			}
 		}
 
 		[Fact]

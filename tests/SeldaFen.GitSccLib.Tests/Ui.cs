@@ -121,24 +121,44 @@ namespace SeldaFen.GitSccLib.Tests
 		{
 			When<Form>(f => f.Text == Config.ProductName && f.GetType().Name == "MessageBoxForm", delegate(Form f)
 			{
-				foreach (Control c in f.Controls)
-					if (c is Label || c.GetType().Name.Contains("Label"))
-						texts.Add(c.Text);
-				// Mono's MessageBoxForm draws its text itself: it keeps it in a private field.
-				FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-				if (text != null)
-					texts.Add((string)text.GetValue(f));
+				ReadMessageBox(f, texts);
 				f.Close();
 			});
 		}
 
-		/// <summary>The control of that name anywhere in the form (designer controls are private fields).</summary>
+		/// <summary>Adds the texts of a message box and its caption.</summary>
+		public static void ReadMessageBox(Form f, List<string> texts)
+		{
+			// Mono's MessageBoxForm draws its text itself: it keeps it in a private field.
+			foreach (FieldInfo field in f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+				if (field.FieldType == typeof(string) && field.GetValue(f) != null)
+					texts.Add((string)field.GetValue(f));
+			texts.Add(f.Text);
+		}
+
+		/// <summary>
+		/// The control of type T anywhere in the form by its name (designer controls are private
+		/// fields), or else by its text (the controls of Mono's own dialogs have no names).
+		/// </summary>
 		public static T Find<T>(Control root, string name) where T : Control
 		{
-			Control[] found = root.Controls.Find(name, true);
-			if (found.Length == 0)
-				throw new ArgumentException("No control " + name + " in " + root.Name);
-			return (T)found[0];
+			foreach (Control c in root.Controls.Find(name, true))
+				if (c is T)
+					return (T)c;
+			foreach (Control c in All(root))
+				if (c is T && c.Text == name)
+					return (T)c;
+			throw new ArgumentException("No control " + name + " in " + root.Name);
+		}
+
+		static IEnumerable<Control> All(Control root)
+		{
+			foreach (Control c in root.Controls)
+			{
+				yield return c;
+				foreach (Control d in All(c))
+					yield return d;
+			}
 		}
 
 		/// <summary>Calls a private event handler of a form, for input that has no public trigger (a key).</summary>

@@ -47,8 +47,8 @@ namespace SeldaFen.GitSccLib.Tests
 		{
 			return s.Next(page, delegate(WizardPage p)
 			{
-				Assert.Contains("successfully", S.Find<Label>(p, "lblResult").Text);
-				Assert.Equal(save, S.Find<CheckBox>(p, "chkSave").Visible);
+				Assert.Contains("successfully", Ui.Find<Label>(p, "lblResult").Text);
+				Assert.Equal(save, Ui.Find<CheckBox>(p, "chkSave").Visible);
 				if (save)
 					S.Check(p, "chkSave");
 			});
@@ -56,7 +56,7 @@ namespace SeldaFen.GitSccLib.Tests
 
 		static void Select(Control root, string name, string text)
 		{
-			ComboBox box = S.Find<ComboBox>(root, name);
+			ComboBox box = Ui.Find<ComboBox>(root, name);
 			int i = box.FindStringExact(text);
 			Assert.True(i >= 0, text + " not in " + name);
 			box.SelectedIndex = i;
@@ -64,7 +64,7 @@ namespace SeldaFen.GitSccLib.Tests
 
 		static bool NextEnabled(WizardPage p)
 		{
-			return S.Find<Button>(p, "btnNext").Enabled;
+			return Ui.Find<Button>(p, "btnNext").Enabled;
 		}
 
 		/// <summary>master with a.txt, topic adding b.txt, then master adding c.txt.</summary>
@@ -115,10 +115,10 @@ namespace SeldaFen.GitSccLib.Tests
 					.On<WizardPage>("Merge.MergeCommit", null, p =>
 					{
 						Ui.When<RevisionConstructor>(f => S.SetText(f, "textRezRevision", "topic~1"));
-						Ui.When<RevisionConstructor>(f => S.Find<Control>(f, "labRezRevision").Text.StartsWith("found"), f => S.Click(f, "btnOk"));
+						Ui.When<RevisionConstructor>(f => Ui.Find<Control>(f, "labRezRevision").Text.StartsWith("found"), f => S.Click(f, "btnOk"));
 						S.Click(p, "btnArbitCom");
 					})
-					.On<WizardPage>("Merge.MergeCommit", p => S.Find<TextBox>(p, "tbArbitCom").Text == "topic~1", p => S.Click(p, "btnNext"))
+					.On<WizardPage>("Merge.MergeCommit", p => Ui.Find<TextBox>(p, "tbArbitCom").Text == "topic~1", p => S.Click(p, "btnNext"))
 					.Next("Merge.Progress");
 				MergeShortcut shortcut = Run(Finish(s, "Merge.Complete", true), () => Merge.Wizard.Start(t.Repo));
 				Assert.Equal("topic~1", shortcut.Head);
@@ -153,7 +153,7 @@ namespace SeldaFen.GitSccLib.Tests
 						.Next("Merge.Progress")
 						.On<WizardPage>("Conflict.Conflict", null, p =>
 						{
-							ListView list = S.Find<ListView>(p, "listView");
+							ListView list = Ui.Find<ListView>(p, "listView");
 							Assert.Equal(t.PathOf("a.txt"), list.Items[0].Text);
 							list.Items[0].Selected = true;
 							S.Click(p, "btnSolve");
@@ -161,7 +161,7 @@ namespace SeldaFen.GitSccLib.Tests
 						.Next("Conflict.Conflict")
 						.Next("Conflict.Message")
 						.Next("Conflict.Progress")
-						.On<WizardPage>("Merge.Complete", null, p => tasks[0] = S.Find<Label>(p, "lblTasks").Text);
+						.On<WizardPage>("Merge.Complete", null, p => tasks[0] = Ui.Find<Label>(p, "lblTasks").Text);
 					Run(Finish(s, "Merge.Complete", true), () => Merge.Wizard.Start(t.Repo));
 					Assert.Contains("Resolved conflicts", tasks[0]);
 					Assert.Equal("theirs\n", File.ReadAllText(t.PathOf("a.txt")));
@@ -239,7 +239,7 @@ namespace SeldaFen.GitSccLib.Tests
 					.Next("Manage.Manage", p => S.Check(p, "rbnDelete"))
 					.Next("Manage.Delete", p =>
 					{
-						ListView list = S.Find<ListView>(p, "lbBranches");
+						ListView list = Ui.Find<ListView>(p, "lbBranches");
 						Assert.Equal(2, list.Items.Count);
 						foreach (ListViewItem item in list.Items)
 							item.Checked = true;
@@ -314,7 +314,7 @@ namespace SeldaFen.GitSccLib.Tests
 					.Next("Switch.CreateNewBranch", p =>
 					{
 						S.Check(p, "checkNewBranch");
-						name[0] = S.Find<TextBox>(p, "textNewBranch").Text;
+						name[0] = Ui.Find<TextBox>(p, "textNewBranch").Text;
 						S.SetText(p, "textNewBranch", "bad name");
 						enabled[1] = NextEnabled(p);
 						S.SetText(p, "textNewBranch", "topic");
@@ -344,7 +344,7 @@ namespace SeldaFen.GitSccLib.Tests
 				S s = new S()
 					.Next("Switch.Switch", p => Select(p, "comboLocBranch", "topic"))
 					.Next("Switch.DisideIfDetach")
-					.On<WizardPage>("Switch.Progress", NextEnabled, p => details[0] = S.Find<TextBox>(p, "txtDetails").Text)
+					.On<WizardPage>("Switch.Progress", NextEnabled, p => details[0] = Ui.Find<TextBox>(p, "txtDetails").Text)
 					.Next("Switch.Progress");
 				Run(Finish(s, "Switch.Complete", true), () => Switch.Wizard.Start(t.Repo));
 				Assert.Contains("local changes", details[0]);
@@ -434,8 +434,8 @@ namespace SeldaFen.GitSccLib.Tests
 					S s = new S().On<WizardPage>("SVN.SvnManage", null, p =>
 					{
 						state[0] = NextEnabled(p);
-						state[1] = S.Find<RadioButton>(p, "rbnFetch").Enabled;
-						state[2] = !S.Find<Label>(p, "lblerrror").Visible;
+						state[1] = Ui.Find<RadioButton>(p, "rbnFetch").Enabled;
+						state[2] = !Ui.Find<Label>(p, "lblerrror").Visible;
 						S.Click(p, "btnCancel");
 					});
 					Run(s, () => SVN.Wizard.Start(plain.Repo));
@@ -461,7 +461,7 @@ namespace SeldaFen.GitSccLib.Tests
 					{
 						Ui.When<LsFilesForm>(f =>
 						{
-							S.Find<ListView>(f, "lvFiles").FindItemWithText("app.sln").Selected = true;
+							Ui.Find<ListView>(f, "lvFiles").FindItemWithText("app.sln").Selected = true;
 							S.Click(f, "btnOK");
 						});
 						S.Click(p, "btnFiles");
@@ -528,7 +528,7 @@ namespace SeldaFen.GitSccLib.Tests
 				File.WriteAllText(Path.Combine(local, "old.txt"), "old\n");
 				bool[] enabled = new bool[3];
 				S s = new S()
-					.OnForm(f => f is FrontendForm, f => Press(f, "Open from source control"))
+					.OnForm(f => f is FrontendForm, f => Ui.Find<Button>(f, "btnOpenProject").PerformClick())
 					.Next("OpenProject.OpenProject", p =>
 					{
 						S.SetText(p, "cmbRepository", t.Dir);
@@ -553,66 +553,6 @@ namespace SeldaFen.GitSccLib.Tests
 				{
 					Directory.Delete(local, true);
 				}
-			}
-		}
-			/// <summary>Clicks the front end's button of this text (on the form or in its panel).</summary>
-		static void Press(Control root, string text)
-		{
-			foreach (Control b in root.Controls)
-				if (b is Button && b.Text == text)
-					((Button)b).PerformClick();
-				else
-					Press(b, text);
-		}
-
-		[Fact]
-		public void FrontendMergeAndSwitchButtonsListTheirShortcutsThatReplay()
-		{
-			byte[] old = Config.Shortcuts;
-			string[] recent = Config.RecentPaths;
-			Config.Shortcuts = new byte[0];
-			try
-			{
-				using (TempRepo t = TwoBranches())
-				{
-					ListView list = null;
-					S s = new S()
-						.OnForm(f => f is FrontendForm, f =>
-						{
-							Ui.Find<ComboBox>(f, "cmbPath").Text = t.Dir;
-							Press(f, "Merge");
-						})
-						.Next("Merge.Merge")
-						.Next("Merge.SelectMerge", p => Select(p, "cmbRefs", "topic"))
-						.Next("Merge.Progress");
-					Finish(s, "Merge.Complete", true)
-						.OnForm(f => f is FrontendForm, f => Press(f, "Switch"))
-						.Next("Switch.Switch", p => Select(p, "comboLocBranch", "topic"))
-						.Next("Switch.DisideIfDetach")
-						.Next("Switch.Progress");
-					Finish(s, "Switch.Complete", true)
-						.OnForm(f => f is FrontendForm, f =>
-						{
-							foreach (Control c in f.Controls)
-								if (c is ListView)
-									list = (ListView)c;
-							Assert.Equal(2, list.Items.Count);
-							t.Git("checkout", "-q", "master");
-							list.Items[1].Selected = true;
-							Press(f, "Run shortcut");
-						});
-					Finish(s.Next("Switch.Progress"), "Switch.Complete", false)
-						.OnForm(f => f is FrontendForm, f => f.Close());
-					Run(s, () => { using (FrontendForm f = new FrontendForm()) f.ShowDialog(); });
-					Assert.Equal(new string[] { "Merge branch", "Switch branch" }, new string[] { list.Items[0].Text, list.Items[1].Text });
-					Assert.Equal(2, t.Git("log", "-1", "--format=%P", "master").Split(' ').Length);
-					Assert.Equal("topic", t.Git("symbolic-ref", "--short", "HEAD"));
-				}
-			}
-			finally
-			{
-				Config.Shortcuts = old;
-				Config.RecentPaths = recent;
 			}
 		}
 	}

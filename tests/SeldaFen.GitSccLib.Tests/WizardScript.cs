@@ -59,7 +59,7 @@ namespace SeldaFen.GitSccLib.Tests
 		{
 			if (set != null)
 				On<WizardPage>(page, null, set);
-			return On<WizardPage>(page, delegate(WizardPage p) { return Find<Button>(p, "btnNext").Enabled; }, delegate(WizardPage p)
+			return On<WizardPage>(page, delegate(WizardPage p) { return Ui.Find<Button>(p, "btnNext").Enabled; }, delegate(WizardPage p)
 			{
 				Click(p, "btnNext");
 			});
@@ -111,11 +111,7 @@ namespace SeldaFen.GitSccLib.Tests
 				{
 					if (f.Visible && f.GetType().Name == "MessageBoxForm")
 					{
-						// Mono's message box draws its text itself and keeps it in a field.
-						foreach (System.Reflection.FieldInfo field in f.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
-							if (field.FieldType == typeof(string) && field.GetValue(f) != null)
-								Boxes.Add((string)field.GetValue(f));
-						Boxes.Add(f.Text);
+						Ui.ReadMessageBox(f, Boxes);
 						if (Answers.Count > 0)
 							f.DialogResult = Answers.Dequeue();
 						else
@@ -219,31 +215,17 @@ namespace SeldaFen.GitSccLib.Tests
 			return null;
 		}
 
-		/// <summary>Finds a control by its designer name below root.</summary>
-		public static T Find<T>(Control root, string name) where T : Control
-		{
-			foreach (Control c in root.Controls)
-			{
-				if (c.Name == name && c is T)
-					return (T)c;
-				T found = Find<T>(c, name);
-				if (found != null)
-					return found;
-			}
-			return null;
-		}
-
 		public static void Click(Control root, string name)
 		{
-			Button b = Find<Button>(root, name);
-			if (b == null || !b.Enabled)
-				throw new InvalidOperationException(name + " is not there or not enabled");
+			Button b = Ui.Find<Button>(root, name);
+			if (!b.Enabled)
+				throw new InvalidOperationException(name + " is not enabled");
 			b.PerformClick();
 		}
 
 		public static void Check(Control root, string name)
 		{
-			Control c = Find<Control>(root, name);
+			Control c = Ui.Find<Control>(root, name);
 			if (c is RadioButton)
 				((RadioButton)c).Checked = true;
 			else
@@ -252,7 +234,7 @@ namespace SeldaFen.GitSccLib.Tests
 
 		public static void SetText(Control root, string name, string text)
 		{
-			Find<Control>(root, name).Text = text;
+			Ui.Find<Control>(root, name).Text = text;
 		}
 	}
 }

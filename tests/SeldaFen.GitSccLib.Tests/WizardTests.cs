@@ -63,7 +63,7 @@ namespace SeldaFen.GitSccLib.Tests
 		{
 			return s.Next(".Complete", delegate(WizardPage p)
 			{
-				result[0] = S.Find<Label>(p, "lblResult").Text;
+				result[0] = Ui.Find<Label>(p, "lblResult").Text;
 				if (save)
 					S.Check(p, "chkSave");
 			});
@@ -116,9 +116,9 @@ namespace SeldaFen.GitSccLib.Tests
 				{
 					S.SetText(p, "cmbUrl", bare.Dir);
 					S.SetText(p, "txtName", "bad name");
-					nextForBadName[0] = S.Find<Button>(p, "btnNext").Enabled;
+					nextForBadName[0] = Ui.Find<Button>(p, "btnNext").Enabled;
 					S.SetText(p, "txtName", "origin");
-					nextForBadName[1] = S.Find<Button>(p, "btnNext").Enabled;
+					nextForBadName[1] = Ui.Find<Button>(p, "btnNext").Enabled;
 					S.SetText(p, "txtName", "upstream");
 				})
 				.Next("Fetch.AddRemote")
@@ -157,11 +157,11 @@ namespace SeldaFen.GitSccLib.Tests
 				.Next("Fetch.FetchSource", delegate(WizardPage p) { S.Check(p, "rbnUrl"); })
 				.Next("Fetch.URL", delegate(WizardPage p)
 				{
-					S.Find<CheckBox>(p, "chkCheck").Checked = false;
+					Ui.Find<CheckBox>(p, "chkCheck").Checked = false;
 					S.SetText(p, "cmbUrl", Path.Combine(bare.Dir, "missing"));
 				})
 				.Next("Fetch.Progress")
-				.On<WizardPage>(".Complete", null, delegate(WizardPage p) { offered[0] = S.Find<CheckBox>(p, "chkSave").Visible; });
+				.On<WizardPage>(".Complete", null, delegate(WizardPage p) { offered[0] = Ui.Find<CheckBox>(p, "chkSave").Visible; });
 			FetchShortcut sc = Complete(s, false, result).Run(delegate { return Forms.Wizard.RunScc.Fetch.Wizard.Start(repo.Repo); });
 			Finished(s);
 			Assert.Equal("The Fetch Wizard completed with errors.", result[0]);
@@ -179,9 +179,9 @@ namespace SeldaFen.GitSccLib.Tests
 			S s = new S()
 				.Next("Push.PushSource", delegate(WizardPage p) { S.Check(p, "rbnRemote"); })
 				.Next("Push.Remotes")
-				.On<WizardPage>("Push.Branches", delegate(WizardPage p) { return S.Find<ListView>(p, "lbBranches").Items.Count == 2; }, delegate(WizardPage p)
+				.On<WizardPage>("Push.Branches", delegate(WizardPage p) { return Ui.Find<ListView>(p, "lbBranches").Items.Count == 2; }, delegate(WizardPage p)
 				{
-					foreach (ListViewItem item in S.Find<ListView>(p, "lbBranches").Items)
+					foreach (ListViewItem item in Ui.Find<ListView>(p, "lbBranches").Items)
 						item.Checked = true;
 				})
 				.Next("Push.Branches")
@@ -209,9 +209,9 @@ namespace SeldaFen.GitSccLib.Tests
 				S s = new S()
 					.Next("Push.PushSource", delegate(WizardPage p) { S.Check(p, "rbnUrl"); })
 					.Next("Push.URL", delegate(WizardPage p) { S.SetText(p, "cmbUrl", other.Dir); })
-					.On<WizardPage>("Push.Branches", delegate(WizardPage p) { return S.Find<ListView>(p, "lbBranches").Items.Count == 1; }, delegate(WizardPage p)
+					.On<WizardPage>("Push.Branches", delegate(WizardPage p) { return Ui.Find<ListView>(p, "lbBranches").Items.Count == 1; }, delegate(WizardPage p)
 					{
-						S.Find<ListView>(p, "lbBranches").Items[0].Checked = true;
+						Ui.Find<ListView>(p, "lbBranches").Items[0].Checked = true;
 					})
 					.Next("Push.Branches")
 					.Next("Push.Progress");
@@ -296,7 +296,7 @@ namespace SeldaFen.GitSccLib.Tests
 				s.On<WizardPage>("Conflict.Conflict", null, delegate(WizardPage p)
 				{
 					Config.ExternalMergeArgs = "\"" + file[1] + "\" \"%MERGED%\"";
-					ListView list = S.Find<ListView>(p, "listView");
+					ListView list = Ui.Find<ListView>(p, "listView");
 					list.FindItemWithText(repo.PathOf(file[0])).Selected = true;
 					// The tool's exit code is not trusted: the page asks whether the file is resolved.
 					s.Answers.Enqueue(DialogResult.Yes);
@@ -414,25 +414,6 @@ namespace SeldaFen.GitSccLib.Tests
 			Assert.Equal(repo.Git("rev-parse", branch), repo.Git("--git-dir=" + dest, "rev-parse", branch));
 		}
 
-		static ListView ShortcutList(Form f)
-		{
-			foreach (Control c in f.Controls)
-				if (c is ListView)
-					return (ListView)c;
-			return null;
-		}
-
-		static void ClickButton(Form f, string text)
-		{
-			foreach (Control c in f.Controls)
-				foreach (Control b in c.Controls)
-					if (b is Button && b.Text == text)
-						((Button)b).PerformClick();
-			foreach (Control b in f.Controls)
-				if (b is Button && b.Text == text)
-					((Button)b).PerformClick();
-		}
-
 		/// <summary>
 		/// The front end's Fetch button runs the wizard on the chosen folder; the shortcut it
 		/// saves is listed again by a new front end (read back from the settings) and replays.
@@ -450,12 +431,12 @@ namespace SeldaFen.GitSccLib.Tests
 				S s = new S().OnForm(delegate(Form f) { return f is FrontendForm; }, delegate(Form f)
 				{
 					Ui.Find<ComboBox>(f, "cmbPath").Text = repo.Dir;
-					ClickButton(f, "Fetch");
+					Ui.Find<Button>(f, "btnFetch").PerformClick();
 				})
 					.Next("Fetch.Fetch")
 					.Next("Fetch.Progress");
 				Complete(s, true, result)
-					.OnForm(delegate(Form f) { return f is FrontendForm && ShortcutList(f).Items.Count == 1; }, delegate(Form f) { f.Close(); });
+					.OnForm(delegate(Form f) { return f is FrontendForm && Ui.Find<ListView>(f, "lvShortcuts").Items.Count == 1; }, delegate(Form f) { f.Close(); });
 				s.Run(delegate { using (FrontendForm f = new FrontendForm()) f.ShowDialog(); });
 				Finished(s);
 				Assert.Equal(up.Git("rev-parse", "HEAD"), repo.Git("rev-parse", "origin/" + branch));
@@ -464,14 +445,12 @@ namespace SeldaFen.GitSccLib.Tests
 				string[] listed = new string[3];
 				s = new S().OnForm(delegate(Form f) { return f is FrontendForm; }, delegate(Form f)
 				{
-					ListViewItem item = ShortcutList(f).Items[0];
+					ListViewItem item = Ui.Find<ListView>(f, "lvShortcuts").Items[0];
 					listed[0] = item.Text;
 					listed[1] = item.SubItems[1].Text;
 					item.Selected = true;
-					foreach (Control c in f.Controls)
-						if (c is TextBox)
-							listed[2] = c.Text;
-					ClickButton(f, "Run shortcut");
+					listed[2] = Ui.Find<TextBox>(f, "txtInfo").Text;
+					Ui.Find<Button>(f, "btnRun").PerformClick();
 				})
 					.Next("Fetch.Progress");
 				Complete(s, false, result)
@@ -525,7 +504,7 @@ namespace SeldaFen.GitSccLib.Tests
 			{
 				s.On<WizardPage>("ManageRepository.RenameRemote", null, delegate(WizardPage p)
 				{
-					S.Find<ListView>(p, "lvPaths").FindItemWithText("other").Selected = true;
+					Ui.Find<ListView>(p, "lvPaths").FindItemWithText("other").Selected = true;
 					S.SetText(p, "txtName", "renamed");
 				}).Next("ManageRepository.RenameRemote").Next("ManageRepository.Progress");
 			});
@@ -535,7 +514,7 @@ namespace SeldaFen.GitSccLib.Tests
 			{
 				s.On<WizardPage>("ManageRepository.DeleteRemote", null, delegate(WizardPage p)
 				{
-					S.Find<ListView>(p, "lvPaths").FindItemWithText("renamed").Checked = true;
+					Ui.Find<ListView>(p, "lvPaths").FindItemWithText("renamed").Checked = true;
 				}).Next("ManageRepository.DeleteRemote").Next("ManageRepository.Progress");
 			});
 			Assert.Equal("origin", repo.Git("remote"));
@@ -557,7 +536,7 @@ namespace SeldaFen.GitSccLib.Tests
 						s.Next("ManageRepository.ManageRepo", delegate(WizardPage p) { S.Check(p, "rbnName"); })
 							.Next("ManageRepository.UserInfo", delegate(WizardPage p)
 							{
-								Assert.Equal(isGlobal ? "Local Name" : "Test User", S.Find<TextBox>(p, "txtName").Text);
+								Assert.Equal(isGlobal ? "Local Name" : "Test User", Ui.Find<TextBox>(p, "txtName").Text);
 								S.SetText(p, "txtName", isGlobal ? "Global Name" : "Local Name");
 								S.SetText(p, "txtEmail", "x@example.org");
 								S.Check(p, isGlobal ? "rbnGlobal" : "rbnLocal");
