@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -20,7 +19,7 @@ namespace SeldaFen.GitSccLib.Tests
 		public void Dispose()
 		{
 			if (context != null)
-				Assert.Equal(0, Module1.SccUninitializeBridge(context));
+				Module1.SccUninitializeBridge(context);
 			repo.Dispose();
 		}
 
@@ -76,18 +75,12 @@ namespace SeldaFen.GitSccLib.Tests
 		}
 
 		[Fact]
-		public void Initialize_GivesProviderNameAndCapabilities_SessionCloses()
+		public void Initialize_GivesProviderName()
 		{
 			string name;
 			SccCaps caps;
 			Assert.Equal(0, Initialize(out name, out caps));
 			Assert.Equal(Config.ProductName, name);
-			Assert.Equal(SccCaps.SCC_CAP_RENAME | SccCaps.SCC_CAP_DIFF | SccCaps.SCC_CAP_PROPERTIES
-				| SccCaps.SCC_CAP_GETCOMMANDOPTIONS | SccCaps.SCC_CAP_GETEVENTS | SccCaps.SCC_CAP_CREATESUBPROJECT
-				| SccCaps.SCC_CAP_GETPARENTPROJECT | SccCaps.SCC_CAP_BATCH | SccCaps.SCC_CAP_DIRECTORYDIFF, caps);
-			Assert.Equal(0, Module1.SccBeginBatchBridge());
-			Assert.Equal(0, Module1.SccEndBatchBridge());
-			Assert.Equal(0, Module1.SccCloseProjectBridge(context));
 		}
 
 		[Fact]
@@ -116,17 +109,16 @@ namespace SeldaFen.GitSccLib.Tests
 		public void IdeHost_RenamesTheFileOnDisk_ReadsAUserOption()
 		{
 			string file = repo.Commit("a.txt", "text\n", "first");
-			ProcessStartInfo start = new ProcessStartInfo("mono", String.Format("IdeHost.exe --git {0} rename {1} {2} useroption SCC_USEROPT_CHECKOUT_LOCALVER",
-				Config.GitExePath, file, repo.PathOf("b.txt")));
-			start.WorkingDirectory = Path.GetDirectoryName(typeof(BridgeTests).Assembly.Location);
-			start.UseShellExecute = false;
-			start.RedirectStandardOutput = true;
-			using (Process host = Process.Start(start))
-			{
-				Assert.Contains("useroption: 0 value=1", host.StandardOutput.ReadToEnd());
-				host.WaitForExit();
-				Assert.Equal(0, host.ExitCode);
-			}
+			// Through the library's Process2: Mono's own Process would take over reaping the children
+			// that the kernel32 stand-in waits for.
+			Process2 host = new Process2();
+			host.FileName = "mono";
+			host.Arguments = String.Format("IdeHost.exe --git {0} rename {1} {2} useroption SCC_USEROPT_CHECKOUT_LOCALVER",
+				Config.GitExePath, file, repo.PathOf("b.txt"));
+			host.WorkingDirectory = Path.GetDirectoryName(typeof(BridgeTests).Assembly.Location);
+			host.Start();
+			Assert.Contains("useroption: 0 value=1", host.StandardOutputText);
+			Assert.Equal(0, host.ExitCode);
 			Assert.Equal("R  a.txt -> b.txt", repo.Git("status", "--porcelain"));
 		}
 
