@@ -154,12 +154,12 @@ namespace SeldaFen.GitSccLib
         }
 
         /// <summary>
-        /// Keeps only the text before the first space, so "HEAD~1 (Previous repository version)"
-        /// gives "HEAD~1". Text without a space, including an empty string, is returned unchanged.
+        /// Keeps only the text before the first " (", so "HEAD~1 (Previous repository version)"
+        /// gives "HEAD~1". Text without it, including an empty string, is returned unchanged.
         /// </summary>
         private string GetRev(string text)
         {
-            int k = text.IndexOf(' ');
+            int k = text.IndexOf(" (");
             if (k != -1)
                 return text.Substring(0, k);
             else
@@ -176,7 +176,7 @@ namespace SeldaFen.GitSccLib
             }
             else
             {
-                GitCommand.CatFile(rev, file, dest, Repo.WorkTree);
+                GitCommand.CatFile(GitCommand.RevParse(rev, Repo.WorkTree), file, dest, Repo.WorkTree);
             }
         }
 

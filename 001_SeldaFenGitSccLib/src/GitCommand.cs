@@ -853,7 +853,7 @@ namespace SeldaFen.GitSccLib
 				case DiffTarget.TreeAndParent:
 					// -m shows a merge commit's changes against each parent. --no-commit-id drops
 					// the hash line so only the patch remains.
-					command.AppendArgument("diff-tree", "-r", "-p", "-m", "--no-commit-id", "--no-color", commit ?? "HEAD");
+					command.AppendArgument("diff-tree", "-r", "-p", "-m", "--root", "--no-commit-id", "--no-color", commit ?? "HEAD");
 					break;
 			}
 			command.AppendArgument("--");
@@ -1123,7 +1123,7 @@ namespace SeldaFen.GitSccLib
 				case DiffTarget.TreeAndParent:
 					command.AppendArgument("diff-tree");
 					command.AppendArgument(args);
-					command.AppendArgument("-r", "-m", "--no-commit-id");
+					command.AppendArgument("-r", "-m", "--root", "--no-commit-id");
 					command.AppendArgument(commit ?? "HEAD");
 					command.AppendArgument("--");
 					break;

@@ -623,12 +623,12 @@ namespace SeldaFen.GitSccLib
 			rtbInfo.AppendText("\n" + item.subject);
 			if (item.body.Length > 0) rtbInfo.AppendText("\n\n" + item.body);
 
-			// Shows the selected commit's diff against its parent, limited to Files. Errors leave
-			// the content box empty.
+			// Shows the selected commit's diff against its parent, limited to Files unless "All repository"
+			// is ticked. Errors leave the content box empty.
 			try
 			{
 				WaitCursor.Wait();
-				rtbContent.Rtf = BuildColorizedRtf(GitCommand.Diff(DiffTarget.TreeAndParent, item.commit, Files, Repo.WorkTree));
+				rtbContent.Rtf = BuildColorizedRtf(GitCommand.Diff(DiffTarget.TreeAndParent, item.commit, chbFiles.Checked ? null : Files, Repo.WorkTree));
 			}
 			catch (Exception) { }
 		}

@@ -227,7 +227,7 @@ namespace SeldaFen.GitSccLib
             if (comboBranch.Text != "(no branch)")
                 sRez = comboBranch.Text;
 
-            // SHA and tag replace the branch, while date, revisions back and branches back are
+            // SHA, tag and branches back replace the branch, while date and revisions back are
             // appended to it.
             if (radioSHA.Checked)
             {
@@ -256,7 +256,7 @@ namespace SeldaFen.GitSccLib
                             if (radioBranchBack.Checked)
                             {
                                 if (textBranchBack.Text != "")
-                                    sRez = sRez + "@{-" + textBranchBack.Text + "}";
+                                    sRez = "@{-" + textBranchBack.Text + "}";
                             }
 
             // The ^/~ suffix is always kept after the base, so changing the base keeps the built

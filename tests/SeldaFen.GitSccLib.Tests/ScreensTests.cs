@@ -121,7 +121,7 @@ namespace SeldaFen.GitSccLib.Tests
 		public void HistoryRestrictsToChosenFilesAndSearches()
 		{
 			int restricted = -1, whole = -1, byRevision = -1, byMessage = -1;
-			string shown = null;
+			string shown = null, wholeDiff = null;
 			System.Drawing.Color notFound = System.Drawing.Color.Empty;
 			History(t.Repo, (h, lv) =>
 			{
@@ -136,6 +136,8 @@ namespace SeldaFen.GitSccLib.Tests
 				shown = Ui.Find<TextBox>(h, "txtFiles").Text;
 				Ui.Find<CheckBox>(h, "chbFiles").Checked = true;
 				whole = lv.VirtualListSize;
+				Select(lv, 0);
+				wholeDiff = Ui.Find<RichTextBox>(h, "rtbContent").Text;
 
 				TextBox search = Ui.Find<TextBox>(h, "tbSearch");
 				KeyEventArgs enter = new KeyEventArgs(Keys.Enter);
@@ -156,6 +158,7 @@ namespace SeldaFen.GitSccLib.Tests
 			Assert.Equal(1, restricted);
 			Assert.Equal("b.txt", shown);
 			Assert.Equal(3, whole);
+			Assert.Contains("+two", wholeDiff);
 			Assert.Equal(2, byRevision);
 			Assert.Equal(1, byMessage);
 			Assert.Equal(System.Drawing.Color.Red, notFound);
@@ -170,11 +173,12 @@ namespace SeldaFen.GitSccLib.Tests
 		public void HistoryViewsBlamesAndSavesAFileAtARevision()
 		{
 			string saveAs = Path.Combine(t.Dir, ".git", "saved.txt");
-			string viewed = null, beforeCancel = null;
+			string viewed = null, beforeCancel = null, rootDiff = null;
 			History(t.Repo, (h, lv) =>
 			{
 				Select(lv, 2);
-				PickFile("a.txt", true);
+				rootDiff = Ui.Find<RichTextBox>(h, "rtbContent").Text;
+				PickFile("a.txt", false);
 				Ui.Find<Button>(h, "btnView").PerformClick();
 				viewed = ToolOutput();
 				PickFile("a.txt", true);
@@ -196,6 +200,7 @@ namespace SeldaFen.GitSccLib.Tests
 				Ui.Find<Button>(h, "btnView").PerformClick();
 				h.Close();
 			});
+			Assert.Contains("+one", rootDiff);
 			Assert.Equal("one\n", viewed);
 			Assert.Equal(beforeCancel, ToolOutput());
 			string blame = ToolOutput().Substring(viewed.Length);
@@ -288,10 +293,11 @@ namespace SeldaFen.GitSccLib.Tests
 					text = Ui.Find<TextBox>(f, "txtDiff").Text;
 					f.Close();
 				});
-				using (DiffComplexForm d = new DiffComplexForm(a, Rev("HEAD~2"), "HEAD", null, t.Repo))
+				// A commit text and a date with a space, as the revision builder makes them.
+				using (DiffComplexForm d = new DiffComplexForm(a, ":/first", "HEAD@{2099-01-01 00:00:00}", null, t.Repo))
 					Assert.Equal(DialogResult.OK, d.ShowDialog(null));
 			});
-			Assert.Equal("HEAD:" + a + " - " + Rev("HEAD~2") + ":" + a, title);
+			Assert.Equal("HEAD@{2099-01-01 00:00:00}:" + a + " - :/first:" + a, title);
 			Assert.Contains("-two\r\n+one", text);
 		}
 
@@ -319,6 +325,9 @@ namespace SeldaFen.GitSccLib.Tests
 					Ui.When<InputBox>(ib => Ui.Find<Button>(ib, "btnOK").PerformClick());
 					Ui.Find<Button>(r, "butAddBranch").PerformClick();
 					Ui.Find<Button>(r, "butDeleteLast").PerformClick();
+					// One branch back is topic, checked out before the current branch.
+					Ui.Find<RadioButton>(r, "radioBranchBack").Checked = true;
+					Ui.Find<TextBox>(r, "textBranchBack").Text = "1";
 					Ui.When<RevisionConstructor>(x => Ui.Find<TextBox>(x, "labRezRevision").Text.StartsWith("found"), x =>
 					{
 						status = Ui.Find<TextBox>(x, "labRezRevision").Text;
@@ -332,7 +341,7 @@ namespace SeldaFen.GitSccLib.Tests
 				}
 			});
 			Assert.False(emptyAccepted);
-			Assert.Equal("topic~2^1", result);
+			Assert.Equal("@{-1}~2^1", result);
 			Assert.StartsWith("found ( " + Rev("topic~2^1") + " )\r\ncommit " + Rev("topic~2^1"), status);
 			Assert.Contains("first", status);
 		}
