@@ -81,95 +81,95 @@ namespace IdeHost
 			int rc;
 			switch (command)
 			{
-			case "rename":
-				string file = Arg(), newName = Arg();
-				rc = Module1.SccRenameBridge(context, hWnd, Block(file), Block(newName));
-				if (rc == 0)
-					File.Move(file, newName);
-				Console.WriteLine("rename: {0}", rc);
-				break;
-			case "diff":
-			case "dirdiff":
-				int flags = Quick() ? (int)DiffOptions.SCC_DIFF_QUICK_DIFF : 0;
-				if (command == "diff")
-					rc = Module1.SccDiffBridge(context, hWnd, Block(Arg()), flags, null);
-				else
-					rc = Module1.SccDirDiffBridge(context, hWnd, Block(Arg()), flags, null);
-				Console.WriteLine("{0}: {1}", command, rc);
-				break;
-			case "properties":
-				Console.WriteLine("properties: {0}", Module1.SccPropertiesBridge(context, hWnd, Block(Arg())));
-				break;
-			case "events":
-				std.NativeBlock28* fileName = Block(null);
-				int status, remaining;
-				do
-				{
-					rc = Module1.SccGetEventsBridge(context, fileName, &status, &remaining);
-					Console.WriteLine("events: {0} file={1} status={2} remaining={3}", rc, Text(fileName), (SccStatus)status, remaining);
-				}
-				while (rc == 0 && remaining > 0);
-				break;
-			case "options":
-				void* options;
-				rc = Module1.SccGetCommandOptionsBridge(context, hWnd, SccCommand.SCC_COMMAND_OPTIONS, &options);
-				Console.WriteLine("options: {0} options={1}", rc, options == null ? "null" : "set");
-				break;
-			case "checkoptions":
-				Console.WriteLine("checkoptions: {0}", Module1.SccCheckCommandBridge(context, hWnd, (SccCommand)Enum.Parse(typeof(SccCommand), Arg())));
-				break;
-			case "useroption":
-				int value;
-				rc = Module1.SccGetUserOptionBridge(context, (int)Enum.Parse(typeof(SccUserOptions), Arg()), &value);
-				Console.WriteLine("useroption: {0} value={1}", rc, value);
-				break;
-			case "setoption":
-				int option = (int)Enum.Parse(typeof(SccOptions), Arg());
-				Console.WriteLine("setoption: {0}", Module1.SccSetOptionBridge(context, option, (int)Enum.Parse(typeof(SccOptValues), Arg())));
-				break;
-			case "subproject":
-				std.NativeBlock28* user = Block(null);
-				std.NativeBlock28* auxProjPath = Block(null);
-				std.NativeBlock28* subProjPath = Block(null);
-				rc = Module1.SccCreateSubProjectBridge(context, hWnd, user, Block(Arg()), Block(Arg()), auxProjPath, subProjPath);
-				Console.WriteLine("subproject: {0} user={1} auxProjPath={2} subProjPath={3}", rc, Text(user), Text(auxProjPath), Text(subProjPath));
-				break;
-			case "parent":
-				std.NativeBlock28* user2 = Block(null);
-				std.NativeBlock28* auxProjPath2 = Block(null);
-				std.NativeBlock28* parentProjPath = Block(null);
-				rc = Module1.SccGetParentProjectPathBridge(context, hWnd, user2, Block(Arg()), auxProjPath2, parentProjPath);
-				Console.WriteLine("parent: {0} user={1} auxProjPath={2} parentProjPath={3}", rc, Text(user2), Text(auxProjPath2), Text(parentProjPath));
-				break;
-			case "batch":
-				Console.WriteLine("batch: begin {0}", Module1.SccBeginBatchBridge());
-				Console.WriteLine("batch: end {0}", Module1.SccEndBatchBridge());
-				break;
-			case "close":
-				Console.WriteLine("close: {0}", Module1.SccCloseProjectBridge(context));
-				break;
-			case "install":
-				string dll = Arg();
-				bool setAsDefault = next < args.Length && args[next] == "default";
-				if (setAsDefault)
-					next++;
-				Module1.SccInstallBridge(hWnd, Block(dll), setAsDefault);
-				Console.WriteLine("install: done");
-				break;
-			case "uninstall":
-				Module1.SccUninstallBridge(hWnd);
-				Console.WriteLine("uninstall: done");
-				break;
-			case "frontend":
-				Module1.SccFrontendBridge(hWnd);
-				Console.WriteLine("frontend: done");
-				break;
-			case "log":
-				Module1.LogSccMessage(Block(Arg()));
-				Console.WriteLine("log: done, log file {0}", Log.LogFile);
-				break;
-			default:
-				throw new ArgumentException("unknown command: " + command);
+				case "rename":
+					string file = Arg(), newName = Arg();
+					rc = Module1.SccRenameBridge(context, hWnd, Block(file), Block(newName));
+					if (rc == 0)
+						File.Move(file, newName);
+					Console.WriteLine("rename: {0}", rc);
+					break;
+				case "diff":
+				case "dirdiff":
+					int flags = Quick() ? (int)DiffOptions.SCC_DIFF_QUICK_DIFF : 0;
+					if (command == "diff")
+						rc = Module1.SccDiffBridge(context, hWnd, Block(Arg()), flags, null);
+					else
+						rc = Module1.SccDirDiffBridge(context, hWnd, Block(Arg()), flags, null);
+					Console.WriteLine("{0}: {1}", command, rc);
+					break;
+				case "properties":
+					Console.WriteLine("properties: {0}", Module1.SccPropertiesBridge(context, hWnd, Block(Arg())));
+					break;
+				case "events":
+					std.NativeBlock28* fileName = Block(null);
+					int status, remaining;
+					do
+					{
+						rc = Module1.SccGetEventsBridge(context, fileName, &status, &remaining);
+						Console.WriteLine("events: {0} file={1} status={2} remaining={3}", rc, Text(fileName), (SccStatus)status, remaining);
+					}
+					while (rc == 0 && remaining > 0);
+					break;
+				case "options":
+					void* options;
+					rc = Module1.SccGetCommandOptionsBridge(context, hWnd, SccCommand.SCC_COMMAND_OPTIONS, &options);
+					Console.WriteLine("options: {0} options={1}", rc, options == null ? "null" : "set");
+					break;
+				case "checkoptions":
+					Console.WriteLine("checkoptions: {0}", Module1.SccCheckCommandBridge(context, hWnd, (SccCommand)Enum.Parse(typeof(SccCommand), Arg())));
+					break;
+				case "useroption":
+					int value;
+					rc = Module1.SccGetUserOptionBridge(context, (int)Enum.Parse(typeof(SccUserOptions), Arg()), &value);
+					Console.WriteLine("useroption: {0} value={1}", rc, value);
+					break;
+				case "setoption":
+					int option = (int)Enum.Parse(typeof(SccOptions), Arg());
+					Console.WriteLine("setoption: {0}", Module1.SccSetOptionBridge(context, option, (int)Enum.Parse(typeof(SccOptValues), Arg())));
+					break;
+				case "subproject":
+					std.NativeBlock28* user = Block(null);
+					std.NativeBlock28* auxProjPath = Block(null);
+					std.NativeBlock28* subProjPath = Block(null);
+					rc = Module1.SccCreateSubProjectBridge(context, hWnd, user, Block(Arg()), Block(Arg()), auxProjPath, subProjPath);
+					Console.WriteLine("subproject: {0} user={1} auxProjPath={2} subProjPath={3}", rc, Text(user), Text(auxProjPath), Text(subProjPath));
+					break;
+				case "parent":
+					std.NativeBlock28* user2 = Block(null);
+					std.NativeBlock28* auxProjPath2 = Block(null);
+					std.NativeBlock28* parentProjPath = Block(null);
+					rc = Module1.SccGetParentProjectPathBridge(context, hWnd, user2, Block(Arg()), auxProjPath2, parentProjPath);
+					Console.WriteLine("parent: {0} user={1} auxProjPath={2} parentProjPath={3}", rc, Text(user2), Text(auxProjPath2), Text(parentProjPath));
+					break;
+				case "batch":
+					Console.WriteLine("batch: begin {0}", Module1.SccBeginBatchBridge());
+					Console.WriteLine("batch: end {0}", Module1.SccEndBatchBridge());
+					break;
+				case "close":
+					Console.WriteLine("close: {0}", Module1.SccCloseProjectBridge(context));
+					break;
+				case "install":
+					string dll = Arg();
+					bool setAsDefault = next < args.Length && args[next] == "default";
+					if (setAsDefault)
+						next++;
+					Module1.SccInstallBridge(hWnd, Block(dll), setAsDefault);
+					Console.WriteLine("install: done");
+					break;
+				case "uninstall":
+					Module1.SccUninstallBridge(hWnd);
+					Console.WriteLine("uninstall: done");
+					break;
+				case "frontend":
+					Module1.SccFrontendBridge(hWnd);
+					Console.WriteLine("frontend: done");
+					break;
+				case "log":
+					Module1.LogSccMessage(Block(Arg()));
+					Console.WriteLine("log: done, log file {0}", Log.LogFile);
+					break;
+				default:
+					throw new ArgumentException("unknown command: " + command);
 			}
 		}
 
