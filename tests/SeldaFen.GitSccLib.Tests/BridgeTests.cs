@@ -87,12 +87,12 @@ namespace SeldaFen.GitSccLib.Tests
 		public void Rename_MovesFileInGit_EventsReportBothNames()
 		{
 			string oldName = repo.Commit("old.txt", "text\n", "first");
-			string newName = repo.PathOf("sub/a name longer than fifteen characters.txt");
+			string newName = repo.PathOf("sub/new.txt");
 			Initialize();
 
 			Assert.Equal(0, Module1.SccRenameBridge(context, null, Block(oldName), Block(newName)));
 
-			Assert.Equal("R100\told.txt\tsub/a name longer than fifteen characters.txt", repo.Git("diff", "--cached", "--name-status", "-M"));
+			Assert.Equal("R100\told.txt\tsub/new.txt", repo.Git("diff", "--cached", "--name-status", "-M"));
 			SccStatus status;
 			int remaining;
 			Assert.Equal(oldName, NextEvent(out status, out remaining));

@@ -157,6 +157,7 @@ namespace SeldaFen.GitSccLib.Tests
 		[Fact]
 		public void QuotesArgumentsAndKeepsTheLengthLimit()
 		{
+			new TempRepo().Dispose();	// sets Config.GitExePath, which Launcher reads
 			Launcher l = new Launcher();
 			Assert.True(l.AppendArgument("plain", "with space", "", "a\"b"));
 			Assert.Equal("plain \"with space\" \"\" a\\\"b", l.Arguments);
