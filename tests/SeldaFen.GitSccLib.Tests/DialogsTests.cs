@@ -11,14 +11,17 @@ namespace SeldaFen.GitSccLib.Tests
 	/// </summary>
 	public class DialogsTests
 	{
-		/// <summary>Shows the form modally and runs the step on it once it is visible.</summary>
-		static DialogResult Show<T>(T form, Action<T> step) where T : Form
+		/// <summary>
+		/// Makes the form on the UI thread (a form made on another thread breaks Mono's later
+		/// cross-thread calls), shows it modally and runs the step on it once it is visible.
+		/// </summary>
+		static DialogResult Show<T>(Func<T> make, Action<T> step) where T : Form
 		{
 			DialogResult result = DialogResult.None;
 			Ui.Run(delegate
 			{
 				Ui.When<T>(step);
-				using (form)
+				using (T form = make())
 					result = form.ShowDialog();
 			});
 			return result;
@@ -34,7 +37,7 @@ namespace SeldaFen.GitSccLib.Tests
 				List<string> errors = new List<string>();
 				bool addWithoutUrl = true;
 				string listed = null, urlShown = null;
-				Show(new RemotesForm(t.Repo), f =>
+				Show(() => new RemotesForm(t.Repo), f =>
 				{
 					ListView list = Ui.Find<ListView>(f, "lvRemotes");
 					TextBox name = Ui.Find<TextBox>(f, "txtName"), url = Ui.Find<TextBox>(f, "txtUrl");
@@ -75,11 +78,12 @@ namespace SeldaFen.GitSccLib.Tests
 				string a = t.Commit("a.txt", "a\n", "a");
 				string b = t.Commit("sub/b.txt", "b\n", "b");
 				t.Write("untracked.txt", "u\n");
-				LsFilesForm form = new LsFilesForm(t.Repo);
+				LsFilesForm form = null;
 				List<string> names = new List<string>();
 				bool okBeforePick = true;
-				DialogResult result = Show(form, f =>
+				DialogResult result = Show(() => new LsFilesForm(t.Repo), f =>
 				{
+					form = f;
 					foreach (ListViewItem item in Ui.Find<ListView>(f, "lvFiles").Items)
 						names.Add(item.Text);
 					okBeforePick = Ui.Find<Button>(f, "btnOK").Enabled;
@@ -96,10 +100,11 @@ namespace SeldaFen.GitSccLib.Tests
 		[Fact]
 		public void ChangeUserFormEditsNameAndEmail()
 		{
-			ChangeUserForm form = new ChangeUserForm(null);
+			ChangeUserForm form = null;
 			bool okWithoutEmail = true;
-			DialogResult result = Show(form, f =>
+			DialogResult result = Show(() => new ChangeUserForm(null), f =>
 			{
+				form = f;
 				f.User = "Jane Doe";
 				f.Email = "";
 				okWithoutEmail = Ui.Find<Button>(f, "btnOK").Enabled;
