@@ -33,9 +33,9 @@ namespace SeldaFen.GitSccLib
 
             if (data.StartsWith(NoBranch) || data.StartsWith("(HEAD detached ")) {
                 Name = NoBranch;
-                // Skips the placeholder up to its ")" and the single separator after it. The next
+                // Skips the placeholder up to its ")" and the column padding after it. The next
                 // space-delimited word is the sha1, and the remainder is the comment.
-                data = data.Substring(data.IndexOf(')') + 2);
+                data = data.Substring(data.IndexOf(')') + 1).TrimStart(' ');
                 int index = data.IndexOf(' ');
                 if (index == -1) {
                     throw new GitException("Invalid branch list item format.");

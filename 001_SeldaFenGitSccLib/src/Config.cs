@@ -1000,8 +1000,8 @@ namespace SeldaFen.GitSccLib
 		private static void DelKeyCurrentUser(string keyName)
 		{
 			// The path must match the per-user key that SetValue builds, so it has to stay in step
-			// with UserKey.
-			Registry.CurrentUser.DeleteSubKey(@"Software\" + CompanyName + @"\" + ProductName + @"\" + keyName);
+			// with UserKey. A key that was never written is nothing to delete.
+			Registry.CurrentUser.DeleteSubKey(@"Software\" + CompanyName + @"\" + ProductName + @"\" + keyName, false);
 		}
 
 	}

@@ -265,15 +265,16 @@ namespace SeldaFen.GitSccLib
         private void cmbTool_SelectedIndexChanged(object sender, EventArgs e)
         {
             tool.Tool = (DiffToolKind)cmbTool.SelectedIndex;
-            // Ancestor file and revision controls are usable only for 3-way tools.
+            // Ancestor file and revision controls are usable only for 3-way tools, and the
+            // command boxes only for external ones.
             cmbFile3.Enabled = btnFile3.Enabled =
-                cmbRev3.Enabled = btnRev3.Enabled =
-                txt3way.Enabled = tool.Is3Way;
+                cmbRev3.Enabled = btnRev3.Enabled = tool.Is3Way;
             txtPath.Text = tool.FileName;
             txt2way.Text = tool.Arguments;
             txt3way.Text = tool.Is3Way ? tool.Arguments3Way : "";
             txtPath.Enabled = btnPath.Enabled =
-                txt2way.Enabled = txt3way.Enabled = tool.IsExternal;
+                txt2way.Enabled = tool.IsExternal;
+            txt3way.Enabled = tool.Is3Way && tool.IsExternal;
         }
 
         private void chkShift_CheckedChanged(object sender, EventArgs e)

@@ -327,7 +327,9 @@ namespace SeldaFen.GitSccLib
 			command.AppendArgument("log");
 			command.Execute();
 
-			string sep = "commit ";
+			// Headers start a line; the message lines git indents, so a "commit " inside a
+			// message (a revert's "This reverts commit ...") is not taken for one.
+			string sep = "\ncommit ";
 			int prevpos = 0;
 			int currentpos = 0;
 			// 1 is a first-pass marker: while nextpos is still 1, prevpos stays 0 so the first
@@ -353,7 +355,8 @@ namespace SeldaFen.GitSccLib
 			{
 				if (nextpos != 1)
 					prevpos = nextpos;
-				currentpos = prevpos + sep.Length;
+				// The hash follows the header's space; the first header has no newline before it.
+				currentpos = command.StandardOutput.IndexOf(' ', prevpos) + 1;
 				// The search starts 40 characters past the hash start, so the hash itself is
 				// skipped before looking for the next "commit ".
 				nextpos = command.StandardOutput.IndexOf(sep, currentpos + 40);

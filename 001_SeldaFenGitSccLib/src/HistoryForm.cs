@@ -892,14 +892,14 @@ namespace SeldaFen.GitSccLib
 		{
 			StringFormat s = StringFormat.GenericDefault;
 			s.Trimming = StringTrimming.EllipsisCharacter;
-			e.Graphics.Clip = new Region(e.Bounds);
+			e.Graphics.SetClip(e.Bounds);
 			if (e.ItemIndex % 2 == 0) e.Graphics.FillRectangle(Brushes.WhiteSmoke, e.Bounds);
-			if (e.Item.Selected && lvHistory.ContainsFocus) e.Graphics.FillRectangle(new SolidBrush(SystemColors.ActiveCaption), e.Bounds);
-			if (e.Item.Selected && lvHistory.ContainsFocus == false) e.Graphics.FillRectangle(new SolidBrush(SystemColors.GradientInactiveCaption), e.Bounds);
+			if (e.Item.Selected && lvHistory.ContainsFocus) e.Graphics.FillRectangle(SystemBrushes.ActiveCaption, e.Bounds);
+			if (e.Item.Selected && lvHistory.ContainsFocus == false) e.Graphics.FillRectangle(SystemBrushes.GradientInactiveCaption, e.Bounds);
 			if (e.ColumnIndex > 1)
 			{
-				if (e.Item.Selected) e.Graphics.DrawString(e.SubItem.Text, SystemFonts.DefaultFont, new SolidBrush(SystemColors.ActiveCaptionText), e.Bounds, s);
-				else e.Graphics.DrawString(e.SubItem.Text, SystemFonts.DefaultFont, new SolidBrush(SystemColors.WindowText), e.Bounds, s);
+				if (e.Item.Selected) e.Graphics.DrawString(e.SubItem.Text, SystemFonts.DefaultFont, SystemBrushes.ActiveCaptionText, e.Bounds, s);
+				else e.Graphics.DrawString(e.SubItem.Text, SystemFonts.DefaultFont, SystemBrushes.WindowText, e.Bounds, s);
 				return;
 			}
 			PointF p;
@@ -919,7 +919,7 @@ namespace SeldaFen.GitSccLib
 						SizeF S = e.Graphics.MeasureString(s1.TrimStart('~'), this.Font, e.Bounds.Size);
 						e.Graphics.FillRectangle(Brushes.Gold, p.X, p.Y, S.Width, S.Height - 2);
 						e.Graphics.DrawString(s1.TrimStart('~'), Font, Brushes.Black, p, s);
-						e.Graphics.DrawRectangle(new Pen(Brushes.Black, 1), p.X, p.Y, S.Width, S.Height - 2);
+						e.Graphics.DrawRectangle(Pens.Black, p.X, p.Y, S.Width, S.Height - 2);
 						p += new SizeF(S.Width + 5, 0);
 					}
 					if (s1.IndexOf('`', 0) == 0)
@@ -927,7 +927,7 @@ namespace SeldaFen.GitSccLib
 						SizeF S = e.Graphics.MeasureString(s1.TrimStart('`'), this.Font, e.Bounds.Size);
 						e.Graphics.FillRectangle(Brushes.LawnGreen, p.X, p.Y, S.Width, S.Height - 2);
 						e.Graphics.DrawString(s1.TrimStart('`'), Font, Brushes.Black, p, s);
-						e.Graphics.DrawRectangle(new Pen(Brushes.Black, 1), p.X, p.Y, S.Width, S.Height - 2);
+						e.Graphics.DrawRectangle(Pens.Black, p.X, p.Y, S.Width, S.Height - 2);
 						p += new SizeF(S.Width + 5, 0);
 					}
 					if (s1.IndexOf('^', 0) == 0)
@@ -943,7 +943,7 @@ namespace SeldaFen.GitSccLib
 						e.Graphics.FillRectangle(Brushes.LawnGreen, p.X + S.Width, p.Y, U.Width, U.Height - 2);
 						SizeF K = e.Graphics.MeasureString(s1.TrimStart('^'), this.Font, e.Bounds.Size);
 						e.Graphics.DrawString(s1.TrimStart('^'), Font, Brushes.Black, p, s);
-						e.Graphics.DrawRectangle(new Pen(Brushes.Black, 1), p.X, p.Y, K.Width - 1, K.Height - 2);
+						e.Graphics.DrawRectangle(Pens.Black, p.X, p.Y, K.Width - 1, K.Height - 2);
 						p += new SizeF(K.Width + 5, 0);
 					}
 				}
@@ -1431,7 +1431,8 @@ namespace SeldaFen.GitSccLib
 					return;
 				}
 				// Tag starts as null, and null + string gives the string, so every entry gets a
-				// leading '|' (and the text a leading "; "). Both are trimmed below.
+				// leading '|' (and the text a leading "; "). Both are trimmed below; a ref of no
+				// listed kind (refs/stash) leaves a null Tag as it is.
 				if (lvDict.TryGetValue(i.Sha1, out temp))
 				{
 					if (i.Name.IndexOf("refs/tags") == 0)
@@ -1449,7 +1450,7 @@ namespace SeldaFen.GitSccLib
 						temp.SubItems[1].Tag = temp.SubItems[1].Tag + "|^" + i.ShortName;
 						temp.SubItems[1].Text = temp.SubItems[1].Text + ";  " + i.ShortName;
 					}
-					temp.SubItems[1].Tag = temp.SubItems[1].Tag.ToString().TrimStart('|');
+					temp.SubItems[1].Tag = temp.SubItems[1].Tag?.ToString().TrimStart('|');
 					temp.SubItems[1].Text = temp.SubItems[1].Text.TrimStart(';', ' ');
 				}
 			}

@@ -170,7 +170,7 @@ namespace SeldaFen.GitSccLib
             {
                 Status |= FileStatus.Modified;
             }
-            else if (data[0] == 'D')
+            else if (data[0] == 'R')
             {
                 Status |= FileStatus.Deleted;
             }

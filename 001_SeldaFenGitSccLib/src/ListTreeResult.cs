@@ -49,9 +49,8 @@ namespace SeldaFen.GitSccLib
             }
             Mode = parts[0];
             Sha1 = parts[2];
-            // int.Parse fails when the size column is not a number, as with "-" for entries
-            // without a size.
-            Size = int.Parse(parts[3]);
+            // Entries without a size (a submodule's "-") keep 0.
+            int.TryParse(parts[3], out Size);
         }
     }
 }

@@ -187,7 +187,8 @@ namespace SeldaFen.GitSccLib
 
             /// <summary>
             /// Closing the stream after writing gives the child EOF on stdin; without it, a child
-            /// that reads to the end would hang.
+            /// that reads to the end would hang. A child that exits without reading all its input
+            /// breaks the pipe; the rest of the input is then dropped, and its exit code tells.
             /// </summary>
             private void ThreadProc()
             {
@@ -195,9 +196,12 @@ namespace SeldaFen.GitSccLib
                 {
                     stream.Write(data, 0, data.Length);
                 }
+                catch (IOException)
+                {
+                }
                 finally
                 {
-                    stream.Close();
+                    try { stream.Close(); } catch (IOException) { }
                 }
             }
         }
@@ -464,7 +468,11 @@ namespace SeldaFen.GitSccLib
                 out pi
                 ))
             {
-                throw new Win32Exception(Marshal.GetLastWin32Error());
+                int error = Marshal.GetLastWin32Error();
+                // No child holds the pipes, so all six ends are closed here.
+                foreach (SafeFileHandle pipe in new SafeFileHandle[] { stdInRead, stdInWrite, stdOutRead, stdOutWrite, stdErrRead, stdErrWrite })
+                    pipe.Close();
+                throw new Win32Exception(error);
             }
 
             SafeWaitHandle hProcess = new SafeWaitHandle(pi.hProcess, true);
@@ -531,6 +539,8 @@ namespace SeldaFen.GitSccLib
             {
                 throw new Win32Exception(Marshal.GetLastWin32Error());
             }
+            hProcess.Close();
+            hThread.Close();
 
         }
 

@@ -362,9 +362,9 @@ namespace SeldaFen.GitSccLib
             {
                 using (InputBox ib = new InputBox("Add Grandfather.", "Add Number of Grandfather.", "1", true))
                 {
-                    ib.ShowDialog(this);
-                    // ~n goes n generations back along first parents.
-                    m_sRevStruct = m_sRevStruct + "~" + ib.m_sRez;
+                    // ~n goes n generations back along first parents; Cancel adds nothing.
+                    if (ib.ShowDialog(this) == DialogResult.OK)
+                        m_sRevStruct = m_sRevStruct + "~" + ib.m_sRez;
                 }
             }
             catch (Exception ex)
@@ -383,9 +383,9 @@ namespace SeldaFen.GitSccLib
             {
                 using (InputBox ib = new InputBox("Add Parent.", "Add number of Parent.", "1", true))
                 {
-                    ib.ShowDialog(this);
-                    // ^n picks the n-th parent of a merge.
-                    m_sRevStruct = m_sRevStruct + "^" + ib.m_sRez;
+                    // ^n picks the n-th parent of a merge; Cancel adds nothing.
+                    if (ib.ShowDialog(this) == DialogResult.OK)
+                        m_sRevStruct = m_sRevStruct + "^" + ib.m_sRez;
                 }
             }
             catch (Exception ex)
@@ -484,15 +484,14 @@ namespace SeldaFen.GitSccLib
                 for (Int32 im = 0; im < arrNumber.Length; im++)
                 {
                     // Steps are read right to left, so arrNumber[0] is the last sign in the text.
-                    // Everything between a sign and the next one (or the end) must be digits, or
-                    // Int32.Parse throws. Example: "master~2^3" gives arrNumber = { -3, 2 }, sX =
-                    // 10 + 36 + 24 = 70, sY = 10 + 12 + 24 = 46.
+                    // Everything between a sign and the next one (or the end) is the count.
+                    // Example: "master~2^3" gives arrNumber = { -3, 2 }, sX = 10 + 36 + 24 = 70,
+                    // sY = 10 + 12 + 24 = 46.
                     l = textRezRevision.Text.LastIndexOf(sLetters[im], lLen - 1);
-                    // A sign with no digits after it counts as 1, as git reads a bare ^ or ~.
-                    if (l >= lLen - 1)
+                    // A sign with no digits after it counts as 1, as git reads a bare ^ or ~; so
+                    // does one followed by other text, such as the peel suffix of "^{commit}".
+                    if (l >= lLen - 1 || !Int32.TryParse(textRezRevision.Text.Substring(l + 1, lLen - l - 1), out n))
                         n = 1;
-                    else
-                        n = Int32.Parse(textRezRevision.Text.Substring(l + 1, lLen - l - 1));
 
                     arrNumber[im] = n;
 
@@ -509,12 +508,12 @@ namespace SeldaFen.GitSccLib
 
             // Each call rescales the old bitmap to the panel, then grows it when the path comes
             // within 20 px of an edge. The AutoSize picture box follows the image, so the panel
-            // scrolls.
-            pictureBox.Image = new Bitmap(pictureBox.Image, panel.Size.Width - 15, panel.Size.Height - 15);
+            // scrolls. Each replaced bitmap is disposed.
+            using (Image old = pictureBox.Image) pictureBox.Image = new Bitmap(old, panel.Size.Width - 15, panel.Size.Height - 15);
             if (sX + 20 > pictureBox.Image.Size.Width)
-                pictureBox.Image = new Bitmap(pictureBox.Image, sX + 40, pictureBox.Image.Size.Height);
+                using (Image old = pictureBox.Image) pictureBox.Image = new Bitmap(old, sX + 40, old.Size.Height);
             if (sY + 20 > pictureBox.Image.Size.Height)
-                pictureBox.Image = new Bitmap(pictureBox.Image, pictureBox.Image.Size.Width, sY + 40);
+                using (Image old = pictureBox.Image) pictureBox.Image = new Bitmap(old, old.Size.Width, sY + 40);
 
             using (Graphics g = Graphics.FromImage(pictureBox.Image))
             {
@@ -538,7 +537,7 @@ namespace SeldaFen.GitSccLib
                         {
                             lx = sX + idX;
                             ly = sY + idY;
-                            g.DrawLine(new Pen(Brushes.Blue, 1), sX, sY, lx, ly);
+                            g.DrawLine(Pens.Blue, sX, sY, lx, ly);
                             g.FillEllipse(Brushes.Blue, lx - iR, ly - iR, iR * 2, iR * 2);
                             sX = lx;
                             sY = ly;
@@ -554,12 +553,12 @@ namespace SeldaFen.GitSccLib
                         for (int ij = 0; ij < -1 * arrNumber[ii]; ij++)
                         {
                             g.FillEllipse(Brushes.Blue, sX - iR, sY - iR, iR * 2, iR * 2);
-                            g.DrawLine(new Pen(Brushes.Blue, 1), sX, sY, sX + idX, sY + idY);
+                            g.DrawLine(Pens.Blue, sX, sY, sX + idX, sY + idY);
                             sX += idX;
                         }
 
                         sY += idY;
-                        g.DrawLine(new Pen(Brushes.Blue, 1), lx1, ly1, sX, sY);
+                        g.DrawLine(Pens.Blue, lx1, ly1, sX, sY);
                         g.FillEllipse(Brushes.Blue, sX - iR, sY - iR, iR * 2, iR * 2);
                     }
                 }
@@ -945,7 +944,7 @@ namespace SeldaFen.GitSccLib
             this.AcceptButton = this.btnOk;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.CancelButton = this.btnCancel;
+            this.CancelButton = this.button1;
             this.ClientSize = new System.Drawing.Size(414, 599);
             this.Controls.Add(this.button1);
             this.Controls.Add(this.labRezRevision);

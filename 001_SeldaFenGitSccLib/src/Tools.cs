@@ -30,11 +30,12 @@ namespace SeldaFen.GitSccLib
 				throw new ArgumentException("\"" + root + "\" is not an absolute path", "root");
 
 			// Both paths are normalised so that segments like ".." do not defeat the prefix test.
-			// The test is case-insensitive.
+			// The test is case-insensitive, and whole folder names are compared: "C:\repo2" is
+			// not under "C:\repo".
 			path = Path.GetFullPath(path);
 			root = Path.GetFullPath(root);
 
-			if (!path.StartsWith(root, StringComparison.OrdinalIgnoreCase))
+			if (!(path + Path.DirectorySeparatorChar).StartsWith(root.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
 				throw new ArgumentException("\"" + path + "\" located outside of \"" + root + "\"", "path");
 
 			// Strips the root and the separators around it: "C:\repo\src\a.cs" under "C:\repo"
@@ -68,7 +69,7 @@ namespace SeldaFen.GitSccLib
 			if (text == null || limit < ellipsis.Length + 2)
 				return text;
 
-			if (text.Length <= (limit - ellipsis.Length))
+			if (text.Length <= limit)
 				return text;
 
 			// Keeps equal halves: with limit 20 and " ... " (5 chars), 7 chars stay at each end,

@@ -33,13 +33,24 @@ namespace SeldaFen.GitSccLib.Tests
 				string changed = t.Commit("changed.txt", "one\n", "second");
 				File.WriteAllText(changed, "two\n");
 				string unknown = t.Write("unknown.txt", "new\n");
+				string removed = t.Commit("removed.txt", "one\n", "third");
+				File.Delete(removed);
 
 				ListFilesResult all = GitCommand.ListFiles(t.Dir);
 				Assert.True(all[kept].IsCached);
 				Assert.False(all[kept].IsModified);
 				Assert.True(all[changed].IsModified);
 				Assert.True(all[unknown].IsUnknown);
+				Assert.True(all[removed].IsDeleted);
+				Assert.False(all[kept].IsDeleted);
 				Assert.Equal(40, all[kept].Sha1.Length);
+
+				// A submodule's entry has no size.
+				t.Git("update-index", "--add", "--cacheinfo", "160000," + GitCommand.RevParse("HEAD", t.Dir) + ",sub");
+				t.Git("commit", "-q", "-m", "submodule");
+				ListTreeResult tree = GitCommand.ListTree("HEAD", t.Dir);
+				Assert.Equal(0, tree[t.PathOf("sub")].Size);
+				Assert.Equal(4, tree[kept].Size);
 
 				ListFilesResult one = GitCommand.StatusFile(changed, t.Dir);
 				Assert.Single(one);
@@ -63,6 +74,13 @@ namespace SeldaFen.GitSccLib.Tests
 				Assert.Equal(log[1].commit, log[0].parents[0]);
 				Assert.Empty(log[1].parents);
 				Assert.Single(GitCommand.Log(new string[] { file }, false, t.Dir), i => i.subject == "first commit");
+
+				// "commit " in a message is no header.
+				GitCommand.Commit(new string[] { file }, "third\n\nThis reverts commit " + log[0].commit + ".", t.Dir);
+				string[][] list = GitCommand.GetCommitList(t.Dir);
+				Assert.Equal(3, list[0].Length);
+				Assert.EndsWith(" --> " + log[1].commit, list[0][2]);
+				Assert.Contains("This reverts commit", list[1][0]);
 			}
 		}
 
@@ -90,6 +108,14 @@ namespace SeldaFen.GitSccLib.Tests
 				Assert.Equal(head, topic.Sha1);
 				Assert.Equal("Test User", topic.Author.Name);
 				Assert.Equal("first", topic.Subject);
+
+				// Detached, with a longer name widening the name column.
+				GitCommand.CreateBranch("a-branch-with-a-much-longer-name", "HEAD", t.Dir);
+				t.Git("checkout", "-q", "--detach");
+				BranchInfo detached = Array.Find(GitCommand.GetBranchList(t.Dir, false), b => b.IsCurrent);
+				Assert.Equal("(no branch)", detached.Name);
+				Assert.Equal(head, detached.Sha1);
+				Assert.Equal("first", detached.Comment);
 			}
 		}
 
@@ -184,6 +210,7 @@ namespace SeldaFen.GitSccLib.Tests
 				Assert.Equal("Dir/none.txt", Launcher.PreparePathForGit(t.PathOf("Dir/none.txt"), t.Dir, null));
 				Assert.Equal("", Launcher.PreparePathForGit(t.Dir, t.Dir, null));
 				Assert.Throws<ArgumentException>(() => Launcher.PreparePathForGit("/elsewhere/x", t.Dir, null));
+				Assert.Throws<ArgumentException>(() => Launcher.PreparePathForGit(t.Dir + "-sibling/x", t.Dir, null));
 			}
 		}
 
@@ -216,6 +243,14 @@ namespace SeldaFen.GitSccLib.Tests
 				string[] names = GitCommand.NameRev(new string[] { head, head }, t.Dir);
 				Assert.Equal(2, names.Length);
 				Assert.Contains(names[0], new string[] { "master", "main", "topic" });
+
+				// A child that exits without reading its input: the rest is dropped.
+				Launcher l = new Launcher();
+				l.WorkingDirectory = t.Dir;
+				l.StandardInput = new string('x', 1 << 20);
+				l.AppendArgument("rev-parse", "HEAD");
+				l.Execute();
+				Assert.Equal(head, l.StandardOutput.Trim());
 			}
 		}
 

@@ -179,6 +179,12 @@ namespace SeldaFen.GitSccLib.Tests
 							foreach (GridItem item in category.GridItems)
 								if (item.Label == "Trust Exit Code" && category.Label == "Merge Tool")
 									item.PropertyDescriptor.SetValue(grid.SelectedObject, !old);
+								else if (item.PropertyDescriptor.Name == "ResetWindowLayot")
+								{
+									// The second reset finds no saved layout left.
+									item.PropertyDescriptor.SetValue(grid.SelectedObject, ResetWindowLayotBehaviour.Yes);
+									item.PropertyDescriptor.SetValue(grid.SelectedObject, ResetWindowLayotBehaviour.Yes);
+								}
 						Ui.Find<Button>(f, "btnOK").PerformClick();
 					});
 					ok = scc.SccGetCommandOptions(null, SccCommand.SCC_COMMAND_OPTIONS, ref options);

@@ -98,21 +98,34 @@ namespace SeldaFen.GitSccLib.Tests
 		[Fact]
 		public void HistoryListsCommitsOfAllBranchesAndReturnsTheChosenOne()
 		{
+			// A stash (two commits), and a tag that comes after it among the refs.
+			t.Git("tag", "v1", "HEAD~1");
+			File.WriteAllText(a, "stashed\n");
+			t.Git("stash", "-q");
 			HistoryForm form = null;
 			int rows = -1, all = -1;
+			string labels = null;
 			DialogResult result = History(t.Repo, (h, lv) =>
 			{
 				form = h;
 				rows = lv.VirtualListSize;
 				Ui.Find<CheckBox>(h, "cbAll").Checked = true;
 				all = lv.VirtualListSize;
+				System.ComponentModel.BackgroundWorker refs = (System.ComponentModel.BackgroundWorker)typeof(HistoryForm)
+					.GetField("bgwBranches", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(h);
+				while (refs.IsBusy)
+					Application.DoEvents();
+				for (int i = 0; i < all; i++)
+					if (lv.Items[i].SubItems[2].Text == Rev("v1"))
+						labels = lv.Items[i].SubItems[1].Text;
 				Ui.Find<CheckBox>(h, "cbAll").Checked = false;
 				Assert.False(Ui.Find<Button>(h, "btnOk").Enabled);
 				Select(lv, 1);
 				Ui.Find<Button>(h, "btnOk").PerformClick();
 			});
 			Assert.Equal(3, rows);
-			Assert.Equal(4, all);
+			Assert.Equal(6, all);
+			Assert.Equal("v1", labels);
 			Assert.Equal(DialogResult.OK, result);
 			Assert.Equal(Rev("HEAD~1"), form.m_Commit);
 		}
@@ -296,6 +309,14 @@ namespace SeldaFen.GitSccLib.Tests
 			{
 				Ui.When<RevisionConstructor>(r =>
 				{
+					// A peel suffix after a sign is drawn as one step when the form repaints (the
+					// text's own handler, which reports errors in a box, is held off meanwhile).
+					TextBox rez = Ui.Find<TextBox>(r, "textRezRevision");
+					EventHandler changed = (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), r, "textRezRevision_TextChanged");
+					rez.TextChanged -= changed;
+					rez.Text = "topic^{commit}";
+					Ui.Call(r, "RevisionConstructor_Paint", r, null);
+					rez.TextChanged += changed;
 					Ui.Find<ComboBox>(r, "comboBranch").Text = "topic";
 					Ui.When<InputBox>(ib =>
 					{
@@ -306,6 +327,11 @@ namespace SeldaFen.GitSccLib.Tests
 						Ui.Find<Button>(ib, "btnOK").PerformClick();
 					});
 					Ui.Find<Button>(r, "butAddParent").PerformClick();
+					// Cancelled, neither adds a step.
+					Ui.When<InputBox>(ib => ib.Close());
+					Ui.Find<Button>(r, "butAddParent").PerformClick();
+					Ui.When<InputBox>(ib => ib.Close());
+					Ui.Find<Button>(r, "butAddBranch").PerformClick();
 					Ui.When<InputBox>(ib => Ui.Find<Button>(ib, "btnOK").PerformClick());
 					Ui.Find<Button>(r, "butAddBranch").PerformClick();
 					Ui.When<InputBox>(ib => Ui.Find<Button>(ib, "btnOK").PerformClick());

@@ -260,12 +260,13 @@ namespace SeldaFen.GitSccLib.Tests
 			using (TempRepo t = TwoBranches())
 			{
 				t.Git("tag", "v1");
+				t.Git("branch", "fix/tag/one");
 				S s = new S()
 					.Next("Manage.Manage", p => S.Check(p, "rbnDelete"))
 					.Next("Manage.Delete", p =>
 					{
 						ListView list = Ui.Find<ListView>(p, "lbBranches");
-						Assert.Equal(2, list.Items.Count);
+						Assert.Equal(3, list.Items.Count);
 						foreach (ListViewItem item in list.Items)
 							item.Checked = true;
 					})
@@ -468,11 +469,13 @@ namespace SeldaFen.GitSccLib.Tests
 				}
 			}
 		}
+
+		static string openTasks;
 			/// <summary>
 		/// Runs the Open-from-source-control wizard (from its Start, or from the front end's button
 		/// when local is given) with the source and destination set on its first page and the given
 		/// steps for the branch page, then picks app.sln (at the root or in a folder) as the project
-		/// file; returns the project folder it reports.
+		/// file; returns the project folder it reports, and its Complete page's tasks in openTasks.
 		/// </summary>
 		static string Open(S s, Action<WizardPage> branch, string local)
 		{
@@ -491,7 +494,8 @@ namespace SeldaFen.GitSccLib.Tests
 							S.Click(f, "btnOK");
 						});
 						S.Click(p, "btnFiles");
-					});
+					})
+					.On<WizardPage>("OpenProject.Complete", null, p => openTasks = Ui.Find<Label>(p, "lblTasks").Text);
 				Finish(s, "OpenProject.Complete", false);
 				if (local == null)
 				{
@@ -521,7 +525,7 @@ namespace SeldaFen.GitSccLib.Tests
 				t.Commit("sub/app.sln", "solution\n", "project");
 				t.Git("push", "-q", bare.Dir, "master", "topic");
 				string local = Path.Combine(bare.Dir, "clone");
-				bool[] enabled = new bool[2];
+				bool[] enabled = new bool[3];
 				S s = new S().Next("OpenProject.OpenProject", p =>
 				{
 					S.SetText(p, "cmbRepository", "file://" + bare.Dir);
@@ -535,9 +539,14 @@ namespace SeldaFen.GitSccLib.Tests
 					enabled[0] = NextEnabled(p);
 					S.SetText(p, "tbName", "bad name");
 					enabled[1] = NextEnabled(p);
+					// Unticked, the bad name no longer holds Next back.
+					Ui.Find<CheckBox>(p, "cbNew").Checked = false;
+					enabled[2] = !NextEnabled(p);
+					Ui.Find<CheckBox>(p, "cbNew").Checked = true;
 					S.SetText(p, "tbName", "Fromtopic");
 				}, null);
-				Assert.Equal(new bool[2], enabled);
+				Assert.Equal(new bool[3], enabled);
+				Assert.Contains("Created new branch", openTasks);
 				Assert.Equal(Path.Combine(local, "sub"), path);
 				Assert.Equal("", bare.Git("-C", local, "status", "--porcelain"));
 				Assert.Equal("Fromtopic", bare.Git("-C", local, "symbolic-ref", "--short", "HEAD"));
@@ -572,6 +581,8 @@ namespace SeldaFen.GitSccLib.Tests
 				try
 				{
 					Assert.Equal(new bool[] { false, false, true }, enabled);
+					// The current branch, with the disabled new-branch box still ticked.
+					Assert.DoesNotContain("Created new branch", openTasks);
 					Assert.False(File.Exists(Path.Combine(local, "old.txt")));
 					Assert.Equal("master", t.Git("-C", local, "symbolic-ref", "--short", "HEAD"));
 					Assert.Equal(t.Git("rev-parse", "HEAD"), t.Git("-C", local, "rev-parse", "HEAD"));

@@ -125,11 +125,11 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.OpenProject
 				}
 				catch
 				{
-					// Text that does not parse as a URI is ignored silently, which leaves the
-					// previous status message on screen.
-					return;
+					// Text that does not parse as a URI (git's host:path form) skips only the ssh
+					// test below; git still checks it.
+					uri = null;
 				}
-				if (uri.Scheme == "ssh" && uri.PathAndQuery == "/" && !uri.OriginalString.EndsWith("/"))
+				if (uri != null && uri.Scheme == "ssh" && uri.PathAndQuery == "/" && !uri.OriginalString.EndsWith("/"))
 				{
 					throw new Exception("Invalid URL: server-side path to the repository is not specified.");
 				}

@@ -137,10 +137,10 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.OpenProject
                 Data.Branch = cbTag.Text;
             }
 
-            if (cbNew.Checked)
+            if (cbNew.Enabled && cbNew.Checked)
             {
-                // Only read while cbNew is checked; otherwise null marks that no new branch is
-                // created.
+                // Only read while cbNew is checked and enabled (the current branch disables it);
+                // otherwise null marks that no new branch is created.
                 Data.NewName = tbName.Text;
             }
             else
@@ -274,10 +274,9 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.OpenProject
         {
             tbName.Enabled = cbNew.Checked;
 
-            if (cbNew.Checked)
-            {
-                check();
-            }
+            // An unticked box drops the name's error mark; check() sets it again while ticked.
+            errorProvider.SetError(tbName, "");
+            check();
         }
 
         private void tbName_TextChanged(object sender, EventArgs e)
@@ -294,7 +293,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.OpenProject
         {
             btnNext.Enabled = true;
 
-            if (cbNew.Checked && tbName.Text.Length == 0)
+            if (cbNew.Enabled && cbNew.Checked && tbName.Text.Length == 0)
             {
                 btnNext.Enabled = false;
             }
@@ -304,7 +303,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.OpenProject
                 btnNext.Enabled = false;
             }
 
-            if (cbNew.Checked)
+            if (cbNew.Enabled && cbNew.Checked)
             {
                 
                 // An empty name is left to the length test above, so no error icon appears just

@@ -92,6 +92,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Conflict
 		private void btnNext_Click(object sender, EventArgs e)
 		{
 			Data.Message = txtComment.Text;
+			SaveRecentMessages();
 			Wizard.SetPage(new Progress(Wizard, null));
 		}
 

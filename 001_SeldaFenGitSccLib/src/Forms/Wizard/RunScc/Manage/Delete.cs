@@ -35,8 +35,8 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Manage
 			var brL = new List<string>();
 			foreach (ListViewItem i in lbBranches.CheckedItems)
 			{
-				if (i.Text.IndexOf("tag/") == -1) { brL.Add(i.Text); }
-				else { tgL.Add((i.Text.Replace("tag/", ""))); }
+				if (!i.Text.StartsWith("tag/")) { brL.Add(i.Text); }
+				else { tgL.Add(i.Text.Substring(4)); }
 			}
 			Data.Branches = brL.ToArray();
 			Data.Tags = tgL.ToArray();

@@ -72,9 +72,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Manage
                     if (one.IsCurrent)
                     {
                         cmbTBList.Items.Add(one.Name + " (is current)");
-                        // FindString matches by prefix, so a shorter branch name that is a prefix
-                        // of the current one may be selected instead.
-                        cmbTBList.SelectedIndex = cmbTBList.FindString(one.Name);
+                        cmbTBList.SelectedIndex = cmbTBList.FindStringExact(one.Name + " (is current)");
                     }
                     else
                     {
@@ -296,8 +294,8 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Manage
             {
                 // Tag entries drop their 4-character "tag/" prefix, e.g. "tag/v1" gives "v1";
                 // branch entries drop the current-branch suffix.
-                if (cmbTBList.Text.Contains("tag/"))
-                    Parent = cmbTBList.Text.Substring(cmbTBList.Text[0] == 't' ? 4 : 2);
+                if (cmbTBList.Text.StartsWith("tag/"))
+                    Parent = cmbTBList.Text.Substring(4);
                 else
                     Parent = cmbTBList.Text.Replace(" (is current)", "");
             }

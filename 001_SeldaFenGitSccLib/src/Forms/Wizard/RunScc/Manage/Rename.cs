@@ -170,9 +170,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Manage
                         // The marker suffix is part of the item text; btnNext_Click strips it
                         // before using the name.
                         cmbTBList.Items.Add(item.Name + " (is current)");
-                        // FindString does a prefix match, so it may select an earlier entry whose
-                        // name begins with the current branch name.
-                        cmbTBList.SelectedIndex = cmbTBList.FindString(item.Name);
+                        cmbTBList.SelectedIndex = cmbTBList.FindStringExact(item.Name + " (is current)");
                     } else {
                         cmbTBList.Items.Add(item.Name);
                     }

@@ -47,8 +47,9 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Publish
 					break;
 				}
 			}
-			// Buttons are re-enabled even after a failure so the user can leave the page.
-			btnNext.Enabled = true;
+			// Back and Cancel are re-enabled even after a failure so the user can leave the page;
+			// Next needs a checked branch.
+			btnNext.Enabled = lbBranches.CheckedItems.Count != 0;
 			btnCancel.Enabled = true;
 			btnBack.Enabled = true;
 

@@ -16,13 +16,14 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Publish
 					// If the current branch cannot be read, the wizard starts at the Current page
 					// with Current set to null instead of the Publish page.
 					param.Current = SeldaFen.GitSccLib.GitCommand.GetCurrentBranch(param.Repo.WorkTree);
-					wizard.Start(new Publish(wizard, null));
 				}
 				catch 
 				{
 					param.Current = null;
 					wizard.Start(new Current(wizard, null));
+					return;
 				}
+				wizard.Start(new Publish(wizard, null));
 			}
 		}
 	}
