@@ -9,8 +9,8 @@ namespace SeldaFen.GitSccLib
     {
         /// <summary>
         /// Placeholder name that appears in branch output in place of a branch name when HEAD is
-        /// detached; newer git writes "(HEAD detached at ...)" or "(HEAD detached from ...)",
-        /// which is read as the same placeholder.
+        /// detached; newer git writes "(HEAD detached at ...)" or "(HEAD detached from ...)", and
+        /// "(no branch, rebasing ...)" during a rebase, which are read as the same placeholder.
         /// </summary>
         private const string NoBranch = "(no branch)";
 
@@ -31,7 +31,7 @@ namespace SeldaFen.GitSccLib
                 data = data.Substring(2);
             }
 
-            if (data.StartsWith(NoBranch) || data.StartsWith("(HEAD detached ")) {
+            if (data.StartsWith("(no branch") || data.StartsWith("(HEAD detached ")) {
                 Name = NoBranch;
                 // Skips the placeholder up to its ")" and the column padding after it. The next
                 // space-delimited word is the sha1, and the remainder is the comment.

@@ -116,6 +116,14 @@ namespace SeldaFen.GitSccLib.Tests
 				Assert.Equal("(no branch)", detached.Name);
 				Assert.Equal(head, detached.Sha1);
 				Assert.Equal("first", detached.Comment);
+
+				// A rebase stopped by a conflict.
+				t.Git("checkout", "-q", "topic");
+				t.Commit("a.txt", "topic\n", "on topic");
+				t.Git("checkout", "-q", "-b", "other", head);
+				t.Commit("a.txt", "other\n", "other");
+				Assert.Throws<GitException>(() => t.Git("rebase", "topic"));
+				Assert.Equal("(no branch)", Array.Find(GitCommand.GetBranchList(t.Dir, false), b => b.IsCurrent).Name);
 			}
 		}
 
