@@ -1557,7 +1557,8 @@ namespace SeldaFen.GitSccLib
 		{
 			Launcher command = new Launcher();
 			command.WorkingDirectory = path;
-			command.AppendArgument("update-ref", "--no-deref", "HEAD", obj);
+			// HEAD takes the commit that obj names, also when obj is an annotated tag.
+			command.AppendArgument("update-ref", "--no-deref", "HEAD", obj + "^{commit}");
 			command.Execute();
 		}
 

@@ -984,7 +984,8 @@ namespace SeldaFen.GitSccLib
 					if (idx[e.ItemIndex][j] == 2)
 					{
 						int q = 0;
-						for (; idx[e.ItemIndex][q] != 1; q++) ;
+						// The row's dot is a 1, or a 5 where the commit is a root.
+						for (; idx[e.ItemIndex][q] != 1 && idx[e.ItemIndex][q] != 5; q++) ;
 						e.Graphics.DrawLine(new Pen(brush[k]), e.Bounds.Location + new Size(5 + 10 * j, 0), e.Bounds.Location + new Size(6 + 10 * q, (e.Bounds.Bottom - e.Bounds.Top) / 2 - 1));
 					}
 					if (idx[e.ItemIndex][j] == 3)

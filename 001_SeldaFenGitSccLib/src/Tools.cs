@@ -190,8 +190,12 @@ namespace SeldaFen.GitSccLib
 					file.Attributes = attr & ~FileAttributes.ReadOnly;
 				file.Delete();
 			}
+			// A link to a folder is removed itself; what it points at is left alone.
 			foreach (DirectoryInfo subdir in dir.GetDirectories())
-				DeleteDirectory(subdir);
+				if ((subdir.Attributes & FileAttributes.ReparsePoint) != 0)
+					subdir.Delete();
+				else
+					DeleteDirectory(subdir);
 			if (dir.Parent != null)
 			{
 				FileAttributes attr = dir.Attributes;

@@ -57,15 +57,28 @@ namespace SeldaFen.GitSccLib.Tests
 			return File.Exists(toolLog) ? File.ReadAllText(toolLog) : "";
 		}
 
-		/// <summary>Shows the history, runs the step on it once it has loaded, and returns what ShowDialog gave.</summary>
+		/// <summary>
+		/// Shows the history, runs the step on it once it has loaded, and returns what ShowDialog
+		/// gave. An exception the list's own painting raises from the message loop is ignored, as
+		/// Mono's modal error dialog would hang the test; a step draws the rows it checks itself.
+		/// </summary>
 		static DialogResult History(Repository repo, Action<HistoryForm, ListView> step)
 		{
 			DialogResult result = DialogResult.None;
+			System.Threading.ThreadExceptionEventHandler ignore = delegate { };
 			Ui.Run(delegate
 			{
+				Application.ThreadException += ignore;
 				Ui.When<HistoryForm>(h => step(h, Ui.Find<ListView>(h, "lvHistory")));
-				using (HistoryForm h = new HistoryForm(repo))
-					result = h.ShowDialog();
+				try
+				{
+					using (HistoryForm h = new HistoryForm(repo))
+						result = h.ShowDialog();
+				}
+				finally
+				{
+					Application.ThreadException -= ignore;
+				}
 			});
 			return result;
 		}
@@ -98,7 +111,11 @@ namespace SeldaFen.GitSccLib.Tests
 		[Fact]
 		public void HistoryListsCommitsOfAllBranchesAndReturnsTheChosenOne()
 		{
-			// A stash (two commits), and a tag that comes after it among the refs.
+			// A stash (two commits), a tag that comes after it among the refs, and a second
+			// branch off the root commit.
+			t.Git("checkout", "-q", "-b", "side", "HEAD~2");
+			t.Commit("d.txt", "dee\n", "on side");
+			t.Git("checkout", "-q", "-");
 			t.Git("tag", "v1", "HEAD~1");
 			File.WriteAllText(a, "stashed\n");
 			t.Git("stash", "-q");
@@ -113,18 +130,28 @@ namespace SeldaFen.GitSccLib.Tests
 				all = lv.VirtualListSize;
 				System.ComponentModel.BackgroundWorker refs = (System.ComponentModel.BackgroundWorker)typeof(HistoryForm)
 					.GetField("bgwBranches", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(h);
-				while (refs.IsBusy)
+				System.ComponentModel.BackgroundWorker graph = (System.ComponentModel.BackgroundWorker)typeof(HistoryForm)
+					.GetField("bgwGraph", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(h);
+				while (refs.IsBusy || graph.IsBusy)
 					Application.DoEvents();
 				for (int i = 0; i < all; i++)
+				{
 					if (lv.Items[i].SubItems[2].Text == Rev("v1"))
 						labels = lv.Items[i].SubItems[1].Text;
+					// The root's row, where both branches end, is drawn.
+					if (lv.Items[i].SubItems[2].Text == Rev("HEAD~2"))
+						using (System.Drawing.Bitmap b = new System.Drawing.Bitmap(100, 20))
+						using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(b))
+							Ui.Call(h, "lvHistory_DrawSubItem", lv, new DrawListViewSubItemEventArgs(g, new System.Drawing.Rectangle(0, 0, 100, 20),
+								lv.Items[i], lv.Items[i].SubItems[0], i, 0, lv.Columns[0], 0));
+				}
 				Ui.Find<CheckBox>(h, "cbAll").Checked = false;
 				Assert.False(Ui.Find<Button>(h, "btnOk").Enabled);
 				Select(lv, 1);
 				Ui.Find<Button>(h, "btnOk").PerformClick();
 			});
 			Assert.Equal(3, rows);
-			Assert.Equal(6, all);
+			Assert.Equal(7, all);
 			Assert.Equal("v1", labels);
 			Assert.Equal(DialogResult.OK, result);
 			Assert.Equal(Rev("HEAD~1"), form.m_Commit);

@@ -475,27 +475,35 @@ namespace SeldaFen.GitSccLib.Tests
 		/// Runs the Open-from-source-control wizard (from its Start, or from the front end's button
 		/// when local is given) with the source and destination set on its first page and the given
 		/// steps for the branch page, then picks app.sln (at the root or in a folder) as the project
-		/// file; returns the project folder it reports, and its Complete page's tasks in openTasks.
+		/// file, and, given again, goes back from Complete to pick that file instead; returns the
+		/// project folder it reports, and its Complete page's tasks in openTasks.
 		/// </summary>
-		static string Open(S s, Action<WizardPage> branch, string local)
+		static string Open(S s, Action<WizardPage> branch, string local, string again = null)
 		{
 			string[] recent = { string.Join("|", Config.RecentRepositories), string.Join("|", Config.RecentPaths) };
+			string[] before = new string[1];
+			Action<WizardPage, string> pick = (p, name) =>
+			{
+				before[0] = Ui.Find<TextBox>(p, "tbFiles").Text;
+				Ui.When<LsFilesForm>(f =>
+				{
+					foreach (ListViewItem i in Ui.Find<ListView>(f, "lvFiles").Items)
+						i.Selected = i.Text.EndsWith(name);
+					S.Click(f, "btnOK");
+				});
+				S.Click(p, "btnFiles");
+			};
 			try
 			{
 				s.Next("OpenProject.ProgressClone")
 					.Next("OpenProject.Switch", branch)
 					.Next("OpenProject.ProgressSwitch")
-					.Next("OpenProject.Select", p =>
-					{
-						Ui.When<LsFilesForm>(f =>
-						{
-							foreach (ListViewItem i in Ui.Find<ListView>(f, "lvFiles").Items)
-								i.Selected = i.Text.EndsWith("app.sln");
-							S.Click(f, "btnOK");
-						});
-						S.Click(p, "btnFiles");
-					})
-					.On<WizardPage>("OpenProject.Complete", null, p => openTasks = Ui.Find<Label>(p, "lblTasks").Text);
+					.Next("OpenProject.Select", p => pick(p, "app.sln"));
+				if (again != null)
+					s.On<WizardPage>("OpenProject.Complete", null, p => S.Click(p, "btnBack"))
+						.On<WizardPage>("OpenProject.Select", null, p => pick(p, again))
+						.On<WizardPage>("OpenProject.Select", p => Ui.Find<TextBox>(p, "tbFiles").Text != before[0], p => S.Click(p, "btnNext"));
+				s.On<WizardPage>("OpenProject.Complete", null, p => openTasks = Ui.Find<Label>(p, "lblTasks").Text);
 				Finish(s, "OpenProject.Complete", false);
 				if (local == null)
 				{
@@ -515,6 +523,16 @@ namespace SeldaFen.GitSccLib.Tests
 			}
 		}
 
+		/// <summary>A script whose first page sets the clone of bare into local.</summary>
+		static S CloneInto(TempRepo bare, string local)
+		{
+			return new S().Next("OpenProject.OpenProject", p =>
+			{
+				S.SetText(p, "cmbRepository", "file://" + bare.Dir);
+				S.SetText(p, "cmbLocalPath", local);
+			});
+		}
+
 		[Fact]
 		public void ClonesIntoANewFolderOnANewBranchCheckingTheName()
 		{
@@ -525,13 +543,8 @@ namespace SeldaFen.GitSccLib.Tests
 				t.Commit("sub/app.sln", "solution\n", "project");
 				t.Git("push", "-q", bare.Dir, "master", "topic");
 				string local = Path.Combine(bare.Dir, "clone");
-				bool[] enabled = new bool[3];
-				S s = new S().Next("OpenProject.OpenProject", p =>
-				{
-					S.SetText(p, "cmbRepository", "file://" + bare.Dir);
-					S.SetText(p, "cmbLocalPath", local);
-				});
-				string path = Open(s, p =>
+				bool[] enabled = new bool[4];
+				string path = Open(CloneInto(bare, local), p =>
 				{
 					S.Check(p, "rbnTracBranch");
 					Select(p, "cbTracBranch", "origin/topic");
@@ -539,18 +552,42 @@ namespace SeldaFen.GitSccLib.Tests
 					enabled[0] = NextEnabled(p);
 					S.SetText(p, "tbName", "bad name");
 					enabled[1] = NextEnabled(p);
+					// The clone has no tags.
+					enabled[3] = Ui.Find<RadioButton>(p, "rbnTag").Enabled;
 					// Unticked, the bad name no longer holds Next back.
 					Ui.Find<CheckBox>(p, "cbNew").Checked = false;
 					enabled[2] = !NextEnabled(p);
 					Ui.Find<CheckBox>(p, "cbNew").Checked = true;
 					S.SetText(p, "tbName", "Fromtopic");
 				}, null);
-				Assert.Equal(new bool[3], enabled);
+				Assert.Equal(new bool[4], enabled);
 				Assert.Contains("Created new branch", openTasks);
 				Assert.Equal(Path.Combine(local, "sub"), path);
 				Assert.Equal("", bare.Git("-C", local, "status", "--porcelain"));
 				Assert.Equal("Fromtopic", bare.Git("-C", local, "symbolic-ref", "--short", "HEAD"));
 				Assert.Equal(t.Git("rev-parse", "topic"), bare.Git("-C", local, "rev-parse", "HEAD"));
+			}
+		}
+
+		[Fact]
+		public void ClonesAtAnAnnotatedTagAndPicksTheProjectAgain()
+		{
+			using (TempRepo t = TwoBranches())
+			using (TempRepo bare = new TempRepo(true))
+			{
+				t.Commit("sub/app.sln", "solution\n", "project");
+				t.Git("tag", "-a", "v1", "-m", "release");
+				t.Git("push", "-q", bare.Dir, "master", "v1");
+				string local = Path.Combine(bare.Dir, "clone");
+				string path = Open(CloneInto(bare, local), p =>
+				{
+					S.Check(p, "rbnTag");
+					Select(p, "cbTag", "v1");
+					Ui.Find<CheckBox>(p, "cbNew").Checked = false;
+				}, null, "a.txt");
+				Assert.Equal(local, path);
+				Assert.Equal(t.Git("rev-parse", "v1^{commit}"), bare.Git("-C", local, "rev-parse", "HEAD"));
+				Assert.Equal("HEAD", bare.Git("-C", local, "rev-parse", "--abbrev-ref", "HEAD"));
 			}
 		}
 
@@ -562,6 +599,10 @@ namespace SeldaFen.GitSccLib.Tests
 				t.Commit("app.sln", "solution\n", "project");
 				string local = TempRepo.NewDir();
 				File.WriteAllText(Path.Combine(local, "old.txt"), "old\n");
+				// A link in the folder to be replaced: the folder it points at stays.
+				string outside = TempRepo.NewDir();
+				File.WriteAllText(Path.Combine(outside, "kept.txt"), "kept\n");
+				System.Diagnostics.Process.Start("ln", "-s " + outside + " " + Path.Combine(local, "link")).WaitForExit();
 				bool[] enabled = new bool[3];
 				S s = new S()
 					.OnForm(f => f is FrontendForm, f => Ui.Find<Button>(f, "btnOpenProject").PerformClick())
@@ -584,12 +625,14 @@ namespace SeldaFen.GitSccLib.Tests
 					// The current branch, with the disabled new-branch box still ticked.
 					Assert.DoesNotContain("Created new branch", openTasks);
 					Assert.False(File.Exists(Path.Combine(local, "old.txt")));
+					Assert.True(File.Exists(Path.Combine(outside, "kept.txt")));
 					Assert.Equal("master", t.Git("-C", local, "symbolic-ref", "--short", "HEAD"));
 					Assert.Equal(t.Git("rev-parse", "HEAD"), t.Git("-C", local, "rev-parse", "HEAD"));
 				}
 				finally
 				{
 					Directory.Delete(local, true);
+					Directory.Delete(outside, true);
 				}
 			}
 		}

@@ -349,6 +349,21 @@ namespace SeldaFen.GitSccLib.Tests
 			CheckResolved();
 		}
 
+		[Fact]
+		public void ConflictWizardCommitsAMergeResolvedBeforeItOpened()
+		{
+			MakeConflict();
+			PullIntoConflict();
+			repo.Write("a.txt", "mine a\n");
+			repo.Write("b.txt", "theirs b\n");
+			repo.Git("add", "a.txt", "b.txt");
+			string[] result = new string[1];
+			S s = new S().Next("Conflict.Conflict").Next("Conflict.Message").Next("Conflict.Progress");
+			Complete(s, false, result).Run(delegate { return Forms.Wizard.RunScc.Conflict.Wizard.Start(repo.Repo); });
+			Finished(s);
+			CheckResolved();
+		}
+
 		/// <summary>
 		/// The window's close box goes through the page's Cancel, which asks before leaving the
 		/// conflicts unresolved.

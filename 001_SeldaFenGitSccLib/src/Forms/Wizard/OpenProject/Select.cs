@@ -63,13 +63,14 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.OpenProject {
         private void btnFiles_Click(object sender, EventArgs e) {
             using (var form = new LsFilesForm(repo)) {
                 form.Text = "Please, select path to your project files";
-                form.SelectedFile = Path.Combine(Data.Local,Data.ProjName);
+                form.SelectedFile = Path.Combine(repo.WorkTree,Data.ProjName);
                 if (form.ShowDialog(this) != DialogResult.OK)
                     return;
                 // Keeps only the folder of the picked file; the file name itself is dropped.
                 tbFiles.Text = Path.GetDirectoryName(form.SelectedFile);
-                // ProjName becomes the chosen folder relative to the clone root.
-                Data.ProjName = Tools.GetRelativePath(tbFiles.Text, Data.Local);
+                // ProjName becomes the chosen folder relative to the clone root (Data.Local is the
+                // chosen folder once Next has run, when Complete's Back returns here).
+                Data.ProjName = Tools.GetRelativePath(tbFiles.Text, repo.WorkTree);
             }
         }
 

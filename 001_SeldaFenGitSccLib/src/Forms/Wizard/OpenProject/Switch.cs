@@ -87,7 +87,9 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.OpenProject
 
                 foreach (String Tag in Rez)
                 {
-                    cbTag.Items.Add(Tag);
+                    // The empty entry a trailing newline gives is skipped.
+                    if (Tag != "")
+                        cbTag.Items.Add(Tag);
                 }
 
                 if (cbTag.Items.Count > 0)

@@ -62,7 +62,8 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Conflict
 		public override void Init()
 		{
 			base.Init();
-			RefreshFileList(null);
+			// Files solved before the wizard opened leave Next on.
+			btnNext.Enabled = RefreshFileList(null) && !HasConflicts();
 		}
 		private void LaunchMergeTool(string file)
 		{
