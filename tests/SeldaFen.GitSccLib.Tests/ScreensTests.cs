@@ -119,6 +119,7 @@ namespace SeldaFen.GitSccLib.Tests
 			t.Git("tag", "v1", "HEAD~1");
 			File.WriteAllText(a, "stashed\n");
 			t.Git("stash", "-q");
+			string tagged = Rev("v1"), root = Rev("HEAD~2");
 			HistoryForm form = null;
 			int rows = -1, all = -1;
 			string labels = null;
@@ -128,18 +129,16 @@ namespace SeldaFen.GitSccLib.Tests
 				rows = lv.VirtualListSize;
 				Ui.Find<CheckBox>(h, "cbAll").Checked = true;
 				all = lv.VirtualListSize;
-				System.ComponentModel.BackgroundWorker refs = (System.ComponentModel.BackgroundWorker)typeof(HistoryForm)
-					.GetField("bgwBranches", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(h);
-				System.ComponentModel.BackgroundWorker graph = (System.ComponentModel.BackgroundWorker)typeof(HistoryForm)
-					.GetField("bgwGraph", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(h);
+				System.ComponentModel.BackgroundWorker refs = Field<System.ComponentModel.BackgroundWorker>(h, "bgwBranches");
+				System.ComponentModel.BackgroundWorker graph = Field<System.ComponentModel.BackgroundWorker>(h, "bgwGraph");
 				while (refs.IsBusy || graph.IsBusy)
 					Application.DoEvents();
 				for (int i = 0; i < all; i++)
 				{
-					if (lv.Items[i].SubItems[2].Text == Rev("v1"))
+					if (lv.Items[i].SubItems[2].Text == tagged)
 						labels = lv.Items[i].SubItems[1].Text;
 					// The root's row, where both branches end, is drawn.
-					if (lv.Items[i].SubItems[2].Text == Rev("HEAD~2"))
+					if (lv.Items[i].SubItems[2].Text == root)
 						using (System.Drawing.Bitmap b = new System.Drawing.Bitmap(100, 20))
 						using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(b))
 							Ui.Call(h, "lvHistory_DrawSubItem", lv, new DrawListViewSubItemEventArgs(g, new System.Drawing.Rectangle(0, 0, 100, 20),
@@ -184,7 +183,7 @@ namespace SeldaFen.GitSccLib.Tests
 				search.Text = "HEAD~2";
 				Ui.Call(h, "tbSearch_KeyUp", search, enter);
 				byRevision = lv.SelectedIndices[0];
-				ContextMenuStrip menu = FindMenu(h);
+				ContextMenuStrip menu = Field<ContextMenuStrip>(h, "mnuSearch");
 				Ui.Call(h, "mnuSearch_ItemClicked", menu, new ToolStripItemClickedEventArgs(menu.Items[4]));
 				Select(lv, 0);
 				search.Text = "sec";
@@ -204,9 +203,10 @@ namespace SeldaFen.GitSccLib.Tests
 			Assert.Equal(System.Drawing.Color.Red, notFound);
 		}
 
-		static ContextMenuStrip FindMenu(HistoryForm h)
+		/// <summary>A private field of the history form.</summary>
+		static T Field<T>(HistoryForm h, string name)
 		{
-			return (ContextMenuStrip)typeof(HistoryForm).GetField("mnuSearch", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(h);
+			return (T)typeof(HistoryForm).GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(h);
 		}
 
 		[Fact]
