@@ -140,10 +140,10 @@ namespace SeldaFen.GitSccLib
 			// git ends the output with a newline, which is trimmed off.
 			return command.StandardOutput.TrimEnd('\n');
 		}
-		public static BranchInfo[] GetBranchList(String m_GitDir, Boolean remote)
+		public static BranchInfo[] GetBranchList(String path, Boolean remote)
 		{
 			Launcher command = new Launcher();
-			command.WorkingDirectory = m_GitDir;
+			command.WorkingDirectory = path;
 			command.AppendArgument("branch");
 			command.AppendArgument("-v");
 			command.AppendArgument("--no-abbrev");
@@ -248,19 +248,19 @@ namespace SeldaFen.GitSccLib
 			}
 			command.Execute();
 		}
-		public static void DeleteBranch(String m_GitDir, String branch)
+		public static void DeleteBranch(String path, String branch)
 		{
 			Launcher command = new Launcher();
-			command.WorkingDirectory = m_GitDir;
+			command.WorkingDirectory = path;
 			command.AppendArgument("branch");
 			command.AppendArgument("-D");
 			command.AppendArgument(branch);
 			command.Execute();
 		}
-		public static void RenameBranch(String m_GitDir, String oldbranchname, String newbranchname)
+		public static void RenameBranch(String path, String oldbranchname, String newbranchname)
 		{
 			Launcher command = new Launcher();
-			command.WorkingDirectory = m_GitDir;
+			command.WorkingDirectory = path;
 			command.AppendArgument("branch");
 			command.AppendArgument("-m");
 			command.AppendArgument(oldbranchname);
@@ -269,19 +269,19 @@ namespace SeldaFen.GitSccLib
 		}
 		#endregion
 		#region Tag Commands
-		public static string[] GetTagList(String m_GitDir)
+		public static string[] GetTagList(String path)
 		{
 			Launcher command = new Launcher();
-			command.WorkingDirectory = m_GitDir;
+			command.WorkingDirectory = path;
 			command.AppendArgument("tag");
 			command.Execute();
 			// The trailing newline of git's output leaves a final empty string in the array.
 			return command.StandardOutput.Split('\n');
 		}
-		public static void NewTag(String m_GitDir, String newTag, String parent, string annotate)
+		public static void NewTag(String path, String newTag, String parent, string annotate)
 		{
             Launcher command = new Launcher();
-			command.WorkingDirectory = m_GitDir;
+			command.WorkingDirectory = path;
 			command.AppendArgument("tag");
 			// A non-blank annotation makes the tag annotated (-a) with that message. Otherwise a
 			// lightweight tag is created.
@@ -295,10 +295,10 @@ namespace SeldaFen.GitSccLib
             command.AppendArgument(parent);
 			command.Execute();
 		}
-		public static void DeleteTag(String m_GitDir, String tag)
+		public static void DeleteTag(String path, String tag)
 		{
 			Launcher command = new Launcher();
-			command.WorkingDirectory = m_GitDir;
+			command.WorkingDirectory = path;
 			command.AppendArgument("tag");
 			command.AppendArgument("-d");
 			command.AppendArgument(tag);
@@ -308,10 +308,10 @@ namespace SeldaFen.GitSccLib
 		#endregion
 		#region Commit History therefore Commit retrieving functions
 	
-		public static string GetLog(string sSHA1, string m_GitDir)
+		public static string GetLog(string sSHA1, string path)
 		{
 			Launcher command = new Launcher();
-			command.WorkingDirectory = m_GitDir;
+			command.WorkingDirectory = path;
 			command.AppendArgument("log");
 			// The caller joins its arguments with \" \" (RevisionConstructor: -1\" \"SHA), so the
 			// text goes in quoted but unescaped, as two arguments.
@@ -320,10 +320,10 @@ namespace SeldaFen.GitSccLib
 			return command.StandardOutput;
 		}
 
-		public static string[][] GetCommitList(string m_GitDir)
+		public static string[][] GetCommitList(string path)
 		{
 			Launcher command = new Launcher();
-			command.WorkingDirectory = m_GitDir;
+			command.WorkingDirectory = path;
 			command.AppendArgument("log");
 			command.Execute();
 
@@ -367,7 +367,7 @@ namespace SeldaFen.GitSccLib
 				// Reads the 40 hex characters that follow "commit ". This relies on full-length
 				// SHA-1 hashes in the log header.
 				string rev = command.StandardOutput.Substring(currentpos, 40);
-				string name = NameRev(rev, m_GitDir);
+				string name = NameRev(rev, path);
 				// Each entry pairs its name-rev name with its hash, e.g. "master~2 --> 3f2a…".
 				// Note that this runs one git process per commit.
 				outArray[0][itemCount++] = name + " --> " + rev;
@@ -1456,14 +1456,14 @@ namespace SeldaFen.GitSccLib
             command.WorkingDirectory = path;
             command.AppendArgument("symbolic-ref", "HEAD");
             command.Execute();
-            string x = command.StandardOutput.TrimEnd('\n');
+            string headRef = command.StandardOutput.TrimEnd('\n');
             const string prefix = "refs/heads/";
             // symbolic-ref fails on a detached HEAD. A symbolic HEAD outside refs/heads is
             // rejected here.
-            if (!x.StartsWith(prefix))
+            if (!headRef.StartsWith(prefix))
                 throw new GitException("HEAD not found below refs/heads.");
             // Turns "refs/heads/feature/x" into "feature/x".
-            return x.Substring(prefix.Length);
+            return headRef.Substring(prefix.Length);
         }
 
 
