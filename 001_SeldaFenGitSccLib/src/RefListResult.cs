@@ -186,28 +186,28 @@ namespace SeldaFen.GitSccLib
         /// </summary>
         public RefListItem(string data)
         {
-            string[] sout = data.Split(new char[] { '\0' });
-            Name = sout[0];
-            ShortName = sout[1];
-            Type = GetRefType(sout[2]);
-            if (!int.TryParse(sout[3], out Size)) {
+            string[] fields = data.Split(new char[] { '\0' });
+            Name = fields[0];
+            ShortName = fields[1];
+            Type = GetRefType(fields[2]);
+            if (!int.TryParse(fields[3], out Size)) {
                 throw new GitException("Invalid object size in ref list.");
             }
-            Sha1 = sout[4];
+            Sha1 = fields[4];
             // Tree and parent fields matter only for commits, and object/type/tag only for
             // annotated tags; the other header stays null.
             if (Type == ObjectType.Commit) {
-                CommitHeader = new CommitInfo(sout[5], sout[6]);
+                CommitHeader = new CommitInfo(fields[5], fields[6]);
             } else if (Type == ObjectType.Tag) {
                 // For a tag the type is that of the tagged object, and an unknown type throws.
-                TagHeader = new TagInfo(sout[7], GetRefType(sout[8]), sout[9]);
+                TagHeader = new TagInfo(fields[7], GetRefType(fields[8]), fields[9]);
             }
             // All three person records are always built; fields that do not apply come out empty,
             // with a MinValue date.
-            Author = new AuthorInfo(sout[10], sout[11], sout[12]);
-            Committer = new AuthorInfo(sout[13], sout[14], sout[15]);
-            Tagger = new AuthorInfo(sout[16], sout[17], sout[18]);
-            byte[] bytes = System.Text.Encoding.Default.GetBytes(sout[19]);
+            Author = new AuthorInfo(fields[10], fields[11], fields[12]);
+            Committer = new AuthorInfo(fields[13], fields[14], fields[15]);
+            Tagger = new AuthorInfo(fields[16], fields[17], fields[18]);
+            byte[] bytes = System.Text.Encoding.Default.GetBytes(fields[19]);
             Subject = System.Text.Encoding.UTF8.GetString(bytes);
         }
 
