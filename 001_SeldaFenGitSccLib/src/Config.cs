@@ -47,10 +47,10 @@ namespace SeldaFen.GitSccLib
 		{
 			CompanyName = "SeldaFen Software";
 			ProductName = "GitSCC";
-			// This is the roaming per-user folder, despite the local variable name. The local,
+			// This is the roaming per-user folder. The local,
 			// non-roaming folder is read separately below.
-			var commonAppData = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-			ApplicationData = Tools.PathCombine(commonAppData, CompanyName, ProductName);
+			var roamingAppData = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+			ApplicationData = Tools.PathCombine(roamingAppData, CompanyName, ProductName);
 			var localAppData = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
 			LocalApplicationData = Tools.PathCombine(localAppData, CompanyName, ProductName);
 			// The product key under HKCU holds all writable settings. Only the "\" forms in
