@@ -77,7 +77,7 @@ namespace SeldaFen.GitSccLib
 		/// <summary>
 		/// 0x10 | 0x20 | 0x40 = 0x70, so masking with this finds any of the three quick-diff modes.
 		/// </summary>
-		SCC_DIFF_QUICK_DIFF = (0x10 | 0x20 | 0x40),
+		SCC_DIFF_QUICK_DIFF = (SCC_DIFF_QD_CONTENTS | SCC_DIFF_QD_CHECKSUM | SCC_DIFF_QD_TIME),
 	}
 
 	public enum DiffTarget

@@ -140,10 +140,9 @@ namespace SeldaFen.GitSccLib
 
 		public static bool IsUri(string uri)
 		{
-			Uri _uri;
 			try
 			{
-				_uri = new Uri(uri);
+				new Uri(uri);
 				return true;
 			}
 			catch { return false; }
