@@ -89,7 +89,7 @@ namespace SeldaFen.GitSccLib
 
 		//--------------------------------------------------------------
 
-		// Substitute %BASE%, %MINE%, %THEIRS%, and %MERGED% macros in ExternalMergeTool.Arguments
+		// Substitute %BASE%, %MINE%, %THEIRS%, and %MERGED% macros in MergeTool.Arguments
 		private string SubstituteArgs(string bas, string mine, string theirs, string merged)
 		{
 			string args = Arguments;
@@ -111,7 +111,7 @@ namespace SeldaFen.GitSccLib
 		/// <param name="merged">path to the merged version of file.</param>
 		/// <returns>returns true if merge completed succesfully (process exit code was zero)</returns>
 		/// <remarks>
-		/// Arguments of ExternalMergeTool instance contains four macros:
+		/// Arguments of MergeTool instance contains four macros:
 		///   %BASE%   - full path to the BASE version of file.
 		///   %MINE%   - full path to the MINE version of file.
 		///   %THEIRS% - full path to the THEIRS version of file.
