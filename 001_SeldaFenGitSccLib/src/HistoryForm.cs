@@ -46,15 +46,15 @@ namespace SeldaFen.GitSccLib
 		private ProgressBar pBar;
 		private System.Windows.Forms.Button btnSearchType;
 		private System.Windows.Forms.ContextMenuStrip mnuSearch;
-		private System.Windows.Forms.Panel panel1;
+		private System.Windows.Forms.Panel pnlSearch;
 		private System.Windows.Forms.TextBox tbSearch;
 		private LogResult log;
 		private System.ComponentModel.BackgroundWorker bgwBranches;
-		private RefListResult tags;
+		private RefListResult refList;
 		private ListViewItem[] lvCache;
 		private Dictionary<String, ListViewItem> lvDict;
 		private int sIdx = 0;
-		private bool sflag = false;
+		private bool searchForward = false;
 		private CheckBox chbFiles;
 
 		protected override void Dispose(bool disposing)
@@ -81,7 +81,7 @@ namespace SeldaFen.GitSccLib
 			this.author = new System.Windows.Forms.ColumnHeader();
 			this.date = new System.Windows.Forms.ColumnHeader();
 			this.subject = new System.Windows.Forms.ColumnHeader();
-			this.panel1 = new System.Windows.Forms.Panel();
+			this.pnlSearch = new System.Windows.Forms.Panel();
 			this.btnSearchType = new System.Windows.Forms.Button();
 			this.txRow = new System.Windows.Forms.Label();
 			this.txS = new System.Windows.Forms.Label();
@@ -109,7 +109,7 @@ namespace SeldaFen.GitSccLib
 			this.splitContainer2.Panel1.SuspendLayout();
 			this.splitContainer2.Panel2.SuspendLayout();
 			this.splitContainer2.SuspendLayout();
-			this.panel1.SuspendLayout();
+			this.pnlSearch.SuspendLayout();
 			this.SuspendLayout();
 			// 
 			// btnClose
@@ -176,7 +176,7 @@ namespace SeldaFen.GitSccLib
 			// 
 			// splitContainer2.Panel2
 			// 
-			this.splitContainer2.Panel2.Controls.Add(this.panel1);
+			this.splitContainer2.Panel2.Controls.Add(this.pnlSearch);
 			this.splitContainer2.Panel2.Controls.Add(this.txRow);
 			this.splitContainer2.Panel2.Controls.Add(this.txS);
 			this.splitContainer2.Panel2.Controls.Add(this.txbRow);
@@ -246,16 +246,16 @@ namespace SeldaFen.GitSccLib
 			this.subject.Text = "Message";
 			this.subject.Width = 170;
 			// 
-			// panel1
+			// pnlSearch
 			// 
-			this.panel1.BackColor = System.Drawing.SystemColors.Window;
-			this.panel1.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.panel1.Controls.Add(this.tbSearch);
-			this.panel1.Controls.Add(this.btnSearchType);
-			this.panel1.Location = new System.Drawing.Point(3, 7);
-			this.panel1.Name = "panel1";
-			this.panel1.Size = new System.Drawing.Size(234, 20);
-			this.panel1.TabIndex = 15;
+			this.pnlSearch.BackColor = System.Drawing.SystemColors.Window;
+			this.pnlSearch.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+			this.pnlSearch.Controls.Add(this.tbSearch);
+			this.pnlSearch.Controls.Add(this.btnSearchType);
+			this.pnlSearch.Location = new System.Drawing.Point(3, 7);
+			this.pnlSearch.Name = "pnlSearch";
+			this.pnlSearch.Size = new System.Drawing.Size(234, 20);
+			this.pnlSearch.TabIndex = 15;
 			// 
 			// btnSearchType
 			// 
@@ -520,8 +520,8 @@ namespace SeldaFen.GitSccLib
 			this.splitContainer2.Panel2.ResumeLayout(false);
 			this.splitContainer2.Panel2.PerformLayout();
 			this.splitContainer2.ResumeLayout(false);
-			this.panel1.ResumeLayout(false);
-			this.panel1.PerformLayout();
+			this.pnlSearch.ResumeLayout(false);
+			this.pnlSearch.PerformLayout();
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}
@@ -549,7 +549,7 @@ namespace SeldaFen.GitSccLib
 			try
 			{
 				// Refs are read once here, not on each ReloadHistory.
-				tags = GitCommand.GetRefList(Repo.WorkTree);
+				refList = GitCommand.GetRefList(Repo.WorkTree);
 			}
 			catch (Exception e) { GitSCC.ShowError(this, e.Message); }
 		}
@@ -784,14 +784,14 @@ namespace SeldaFen.GitSccLib
 
 		private void btnFiles_Click(object sender, EventArgs e)
 		{
-			using (LsFilesForm lessF = new LsFilesForm(Repo))
+			using (LsFilesForm lsFilesForm = new LsFilesForm(Repo))
 			{
-				lessF.CheckBoxes = true;
-				lessF.CheckedFiles = Files;
-				if (Files.Length == 1) lessF.SelectedFile = Files[0];
-				if (lessF.ShowDialog() == DialogResult.OK)
+				lsFilesForm.CheckBoxes = true;
+				lsFilesForm.CheckedFiles = Files;
+				if (Files.Length == 1) lsFilesForm.SelectedFile = Files[0];
+				if (lsFilesForm.ShowDialog() == DialogResult.OK)
 				{
-					Files = lessF.CheckedFiles;
+					Files = lsFilesForm.CheckedFiles;
 					ReloadHistory();
 				}
 			}
@@ -983,16 +983,16 @@ namespace SeldaFen.GitSccLib
 					}
 					if (idx[e.ItemIndex][j] == 2)
 					{
-						int q = 0;
+						int dotLane = 0;
 						// The row's dot is a 1, or a 5 where the commit is a root.
-						for (; idx[e.ItemIndex][q] != 1 && idx[e.ItemIndex][q] != 5; q++) ;
-						e.Graphics.DrawLine(new Pen(brush[k]), e.Bounds.Location + new Size(5 + 10 * j, 0), e.Bounds.Location + new Size(6 + 10 * q, (e.Bounds.Bottom - e.Bounds.Top) / 2 - 1));
+						for (; idx[e.ItemIndex][dotLane] != 1 && idx[e.ItemIndex][dotLane] != 5; dotLane++) ;
+						e.Graphics.DrawLine(new Pen(brush[k]), e.Bounds.Location + new Size(5 + 10 * j, 0), e.Bounds.Location + new Size(6 + 10 * dotLane, (e.Bounds.Bottom - e.Bounds.Top) / 2 - 1));
 					}
 					if (idx[e.ItemIndex][j] == 3)
 					{
-						int gn = 0;
-						for (; idx[e.ItemIndex][gn] != 1; gn++) ;
-						e.Graphics.DrawLine(new Pen(brush[k]), e.Bounds.Location + new Size(7 + 10 * gn, (e.Bounds.Bottom - e.Bounds.Top) / 2 - 1), e.Bounds.Location + new Size(5 + 10 * j, (e.Bounds.Bottom - e.Bounds.Top) / 2 - 1));
+						int dotLane = 0;
+						for (; idx[e.ItemIndex][dotLane] != 1; dotLane++) ;
+						e.Graphics.DrawLine(new Pen(brush[k]), e.Bounds.Location + new Size(7 + 10 * dotLane, (e.Bounds.Bottom - e.Bounds.Top) / 2 - 1), e.Bounds.Location + new Size(5 + 10 * j, (e.Bounds.Bottom - e.Bounds.Top) / 2 - 1));
 						e.Graphics.DrawLine(new Pen(brush[k]), e.Bounds.Location + new Size(5 + 10 * j, (e.Bounds.Bottom - e.Bounds.Top) / 2 - 1), e.Bounds.Location + new Size(5 + 10 * j, e.Bounds.Bottom - e.Bounds.Top));
 					}
 					if (idx[e.ItemIndex][j] == 4)
@@ -1176,7 +1176,7 @@ namespace SeldaFen.GitSccLib
 		{
 			// Holds first parents that some lane has already reached. A later child reaching the
 			// same parent gets code 2 and stops, so two lanes join into one dot.
-			List<string> strs = new List<String>();
+			List<string> reachedParents = new List<String>();
 			idx.Add(new List<int>(0));
 			while (idx.Count < log.Count + 1) idx.Add(new List<int>(0));
 			for (int i = 0; i < log.Count; i++)
@@ -1227,12 +1227,12 @@ namespace SeldaFen.GitSccLib
 						// reaches the first parent.
 						if (log[j].commit == log[i].parents[0])
 						{
-							if (strs.Contains(log[i].parents[0]))
+							if (reachedParents.Contains(log[i].parents[0]))
 							{
 								idx[j][k] = 2;
 								break;
 							}
-							strs.Add(log[i].parents[0]);
+							reachedParents.Add(log[i].parents[0]);
 							if (log[j].parents.Length == 0)
 							{
 								idx[j][k] = 5;
@@ -1294,17 +1294,17 @@ namespace SeldaFen.GitSccLib
 				{
 					// For a commit with no parents, a lone dot (6) is placed in the first free
 					// lane only when no dot or join already sits on this row.
-					bool ff = true;
+					bool noDotOrJoin = true;
 					for (; k < idx[i].Count - 1; k++)
 					{
 						if (idx[i][k] == 1 || idx[i][k] == 2 || idx[i][k] == 3 || idx[i][k] == 5)
 						{
-							ff = false;
+							noDotOrJoin = false;
 							break;
 						}
 					}
 					k = 0;
-					if (ff)
+					if (noDotOrJoin)
 					{
 						for (; idx[i][k] != 0 && k < idx[i].Count - 1; k++) ;
 						idx[i][k] = 6;
@@ -1388,17 +1388,17 @@ namespace SeldaFen.GitSccLib
 				{
 					sSearch = tbSearch.Text;
 					if (lvHistory.SelectedIndices.Count != 0)
-						if (sflag == true)
+						if (searchForward)
 							n = lvHistory.SelectedIndices[(lvHistory.SelectedIndices.Count - 1)] + 1;
 						else
 							n = lvHistory.SelectedIndices[(lvHistory.SelectedIndices.Count - 1)] - 1;
 				}
 				while (lvCache[n].SubItems[sSearchIdx].Text.IndexOf(sSearch, 0) != 0 && n < lvCache.Length)
 				{
-					if (sflag == true)
+					if (searchForward)
 						n++;
 					else
-						n += -1;
+						n--;
 				}
 			}
 			catch
@@ -1423,8 +1423,8 @@ namespace SeldaFen.GitSccLib
 
 		private void bgwBranches_DoWork(object sender, DoWorkEventArgs e)
 		{
-			ListViewItem temp;
-			foreach (RefListItem i in tags)
+			ListViewItem row;
+			foreach (RefListItem i in refList)
 			{
 				if (bgwBranches.CancellationPending)
 				{
@@ -1434,25 +1434,25 @@ namespace SeldaFen.GitSccLib
 				// Tag starts as null, and null + string gives the string, so every entry gets a
 				// leading '|' (and the text a leading "; "). Both are trimmed below; a ref of no
 				// listed kind (refs/stash) leaves a null Tag as it is.
-				if (lvDict.TryGetValue(i.Sha1, out temp))
+				if (lvDict.TryGetValue(i.Sha1, out row))
 				{
 					if (i.Name.IndexOf("refs/tags") == 0)
 					{
-						temp.SubItems[1].Tag = temp.SubItems[1].Tag + "|~" + i.ShortName;
-						temp.SubItems[1].Text = temp.SubItems[1].Text + ";  " + i.ShortName;
+						row.SubItems[1].Tag = row.SubItems[1].Tag + "|~" + i.ShortName;
+						row.SubItems[1].Text = row.SubItems[1].Text + ";  " + i.ShortName;
 					}
 					else if (i.Name.IndexOf("refs/heads") == 0)
 					{
-						temp.SubItems[1].Tag = temp.SubItems[1].Tag + "|`" + i.ShortName;
-						temp.SubItems[1].Text = temp.SubItems[1].Text + ";  " + i.ShortName;
+						row.SubItems[1].Tag = row.SubItems[1].Tag + "|`" + i.ShortName;
+						row.SubItems[1].Text = row.SubItems[1].Text + ";  " + i.ShortName;
 					}
 					else if (i.Name.IndexOf("refs/remotes") >= 0)
 					{
-						temp.SubItems[1].Tag = temp.SubItems[1].Tag + "|^" + i.ShortName;
-						temp.SubItems[1].Text = temp.SubItems[1].Text + ";  " + i.ShortName;
+						row.SubItems[1].Tag = row.SubItems[1].Tag + "|^" + i.ShortName;
+						row.SubItems[1].Text = row.SubItems[1].Text + ";  " + i.ShortName;
 					}
-					temp.SubItems[1].Tag = temp.SubItems[1].Tag?.ToString().TrimStart('|');
-					temp.SubItems[1].Text = temp.SubItems[1].Text.TrimStart(';', ' ');
+					row.SubItems[1].Tag = row.SubItems[1].Tag?.ToString().TrimStart('|');
+					row.SubItems[1].Text = row.SubItems[1].Text.TrimStart(';', ' ');
 				}
 			}
 		}
@@ -1491,12 +1491,12 @@ namespace SeldaFen.GitSccLib
 			{
 				if (e.KeyCode == Keys.N && e.Control)
 				{
-					sflag = true;
+					searchForward = true;
 					Search();
 				}
 				if (e.KeyCode == Keys.B && e.Control)
 				{
-					sflag = false;
+					searchForward = false;
 					Search();
 				}
 			}
@@ -1506,7 +1506,7 @@ namespace SeldaFen.GitSccLib
 		{
 			if (e.KeyCode == Keys.Enter && tbSearch.Text.Length != 0)
 			{
-				sflag = true;
+				searchForward = true;
 				Search();
 			}
 		}
