@@ -220,7 +220,7 @@ namespace SeldaFen.GitSccLib
         {
             // A setting of 0 picks from the commit history, any other value from the revision
             // constructor.
-            if (Config.DefRevSel == 0)
+            if (Config.DefRevSel == DefaultRevSelect.HistDialog)
             {
                 using (HistoryForm frm = new HistoryForm(Repo))
                 {

@@ -1071,7 +1071,7 @@ namespace SeldaFen.GitSccLib
 			Config.SaveFormState(this);
 			// Bounds are stored only in the Normal state, so maximized bounds are never saved as
 			// the restore size.
-			if (WindowState.ToString() == "Normal") Config.SaveFormCoords(this);
+			if (WindowState == FormWindowState.Normal) Config.SaveFormCoords(this);
 		}
 
 		private void btnDiffs_Click(object sender, EventArgs e)
@@ -1127,7 +1127,7 @@ namespace SeldaFen.GitSccLib
 				String[] coords = c.Split(',');
 				if (coords.Length == 12)
 				{
-					if (this.WindowState.ToString() == "Normal")
+					if (this.WindowState == FormWindowState.Normal)
 					{
 						// A saved position more than 5 px above or left of the screen, or within
 						// 16 px of the primary monitor's right or bottom edge, is ignored and the

@@ -118,7 +118,6 @@ namespace SeldaFen.GitSccLib
                         comboBranch.Items.Add(bi[i].Name);
                 }
 
-                bi = null;
                 bi = GitCommand.GetBranchList(m_GitDir, true);
                 for (i = 0; i < bi.Length; i++)
                 {

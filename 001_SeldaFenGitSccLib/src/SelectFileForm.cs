@@ -37,7 +37,7 @@ namespace SeldaFen.GitSccLib {
 		}
 
 		private void SelectFileList_SelectedIndexChanged(object sender, EventArgs e) {
-			btnOK.Enabled = SelectFileList.SelectedItem == null ? false : true;
+			btnOK.Enabled = SelectFileList.SelectedItem != null;
 		}
 
 		private void SelectFileList_DoubleClick(object sender, EventArgs e) {
@@ -50,7 +50,7 @@ namespace SeldaFen.GitSccLib {
 
 			// Bounds are saved only in the Normal state, so the bounds of a maximized window never
 			// overwrite the restored size.
-			if (this.WindowState.ToString() == "Normal") {
+			if (this.WindowState == FormWindowState.Normal) {
 				Config.SaveFormCoords(this);
 			}
 		}
@@ -122,7 +122,7 @@ private void SelectFileForm_FormClosing(object sender, FormClosingEventArgs e) {
 				}
 
 				string[] xy = c.Split(new char[] { ',' });
-				if (xy.Length == 4 && this.WindowState.ToString() == "Normal") {
+				if (xy.Length == 4 && this.WindowState == FormWindowState.Normal) {
 					// Position is restored only if the saved top-left is no further than 5 px
 					// off-screen and leaves at least 16 px of the primary monitor. For example, x
 					// = 1910 on a 1920-wide monitor leaves 10 px, so the form is centered instead.
