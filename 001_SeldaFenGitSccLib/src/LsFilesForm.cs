@@ -14,7 +14,7 @@ namespace SeldaFen.GitSccLib
 	{
 		private IContainer components;
 		private ListView lvFiles;
-		private ColumnHeader columnHeader1;
+		private ColumnHeader colFile;
 		private Button btnOK;
 		private Button btnCancel;
 
@@ -119,7 +119,7 @@ namespace SeldaFen.GitSccLib
 		private void InitializeComponent()
 		{
 			this.lvFiles = new System.Windows.Forms.ListView();
-			this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
+			this.colFile = new System.Windows.Forms.ColumnHeader();
 			this.btnOK = new System.Windows.Forms.Button();
 			this.btnCancel = new System.Windows.Forms.Button();
 			this.SuspendLayout();
@@ -130,7 +130,7 @@ namespace SeldaFen.GitSccLib
 						| System.Windows.Forms.AnchorStyles.Left)
 						| System.Windows.Forms.AnchorStyles.Right)));
 			this.lvFiles.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-			this.columnHeader1});
+			this.colFile});
 			this.lvFiles.FullRowSelect = true;
 			this.lvFiles.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.None;
 			this.lvFiles.HideSelection = false;
@@ -144,10 +144,10 @@ namespace SeldaFen.GitSccLib
 			this.lvFiles.SelectedIndexChanged += new System.EventHandler(this.lvFiles_SelectedIndexChanged);
 			this.lvFiles.DoubleClick += new System.EventHandler(this.lvFiles_DoubleClick);
 			// 
-			// columnHeader1
+			// colFile
 			// 
-			this.columnHeader1.Text = "File";
-			this.columnHeader1.Width = 360;
+			this.colFile.Text = "File";
+			this.colFile.Width = 360;
 			// 
 			// btnOK
 			// 

@@ -14,8 +14,8 @@ namespace SeldaFen.GitSccLib
 		private Repository Repo;
 		private IContainer components;
 		private ListView lvRemotes;
-		private ColumnHeader columnHeader1;
-		private ColumnHeader columnHeader2;
+		private ColumnHeader colName;
+		private ColumnHeader colUrl;
 		private Label lblName;
 		private TextBox txtName;
 		private Label lblUrl;
@@ -128,8 +128,8 @@ namespace SeldaFen.GitSccLib
 		private void InitializeComponent()
 		{
 			this.lvRemotes = new System.Windows.Forms.ListView();
-			this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
-			this.columnHeader2 = new System.Windows.Forms.ColumnHeader();
+			this.colName = new System.Windows.Forms.ColumnHeader();
+			this.colUrl = new System.Windows.Forms.ColumnHeader();
 			this.lblName = new System.Windows.Forms.Label();
 			this.txtName = new System.Windows.Forms.TextBox();
 			this.lblUrl = new System.Windows.Forms.Label();
@@ -146,8 +146,8 @@ namespace SeldaFen.GitSccLib
 						| System.Windows.Forms.AnchorStyles.Left)
 						| System.Windows.Forms.AnchorStyles.Right)));
 			this.lvRemotes.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-			this.columnHeader1,
-			this.columnHeader2});
+			this.colName,
+			this.colUrl});
 			this.lvRemotes.FullRowSelect = true;
 			this.lvRemotes.HideSelection = false;
 			this.lvRemotes.Location = new System.Drawing.Point(12, 12);
@@ -159,15 +159,15 @@ namespace SeldaFen.GitSccLib
 			this.lvRemotes.View = System.Windows.Forms.View.Details;
 			this.lvRemotes.SelectedIndexChanged += new System.EventHandler(this.lvRemotes_SelectedIndexChanged);
 			// 
-			// columnHeader1
+			// colName
 			// 
-			this.columnHeader1.Text = "Name";
-			this.columnHeader1.Width = 100;
+			this.colName.Text = "Name";
+			this.colName.Width = 100;
 			// 
-			// columnHeader2
+			// colUrl
 			// 
-			this.columnHeader2.Text = "URL";
-			this.columnHeader2.Width = 320;
+			this.colUrl.Text = "URL";
+			this.colUrl.Width = 320;
 			// 
 			// lblName
 			// 
