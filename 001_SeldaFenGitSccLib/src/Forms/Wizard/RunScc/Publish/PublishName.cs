@@ -14,7 +14,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Publish
         private System.Windows.Forms.Label lblName;
         private System.Windows.Forms.Label lblUrl;
         private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog;
-		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.Label lblUrlCaption;
 		private System.Windows.Forms.Label lblNameHelp;
 		private System.Windows.Forms.ErrorProvider errorProvider;
 		private System.Windows.Forms.CheckBox chbErase;
@@ -40,7 +40,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Publish
 			this.lblName = new System.Windows.Forms.Label();
 			this.lblUrl = new System.Windows.Forms.Label();
 			this.folderBrowserDialog = new System.Windows.Forms.FolderBrowserDialog();
-			this.label1 = new System.Windows.Forms.Label();
+			this.lblUrlCaption = new System.Windows.Forms.Label();
 			this.lblNameHelp = new System.Windows.Forms.Label();
 			this.errorProvider = new System.Windows.Forms.ErrorProvider(this.components);
 			this.chbErase = new System.Windows.Forms.CheckBox();
@@ -64,7 +64,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Publish
 			this.panBody.Controls.Add(this.btnRemote);
 			this.panBody.Controls.Add(this.chbErase);
 			this.panBody.Controls.Add(this.lblNameHelp);
-			this.panBody.Controls.Add(this.label1);
+			this.panBody.Controls.Add(this.lblUrlCaption);
 			this.panBody.Controls.Add(this.lblUrl);
 			this.panBody.Controls.Add(this.lblName);
 			this.panBody.Controls.Add(this.btnSelectFile);
@@ -102,8 +102,8 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Publish
 			this.cmbUrl.Name = "cmbUrl";
 			this.cmbUrl.Size = new System.Drawing.Size(290, 21);
 			this.cmbUrl.TabIndex = 5;
-			this.cmbUrl.SelectedIndexChanged += new System.EventHandler(this.cmbURI_SelectedIndexChanged);
-			this.cmbUrl.TextChanged += new System.EventHandler(this.cmbURI_TextChanged);
+			this.cmbUrl.SelectedIndexChanged += new System.EventHandler(this.cmbUrl_SelectedIndexChanged);
+			this.cmbUrl.TextChanged += new System.EventHandler(this.cmbUrl_TextChanged);
 			// 
 			// lblName
 			// 
@@ -123,14 +123,14 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Publish
 			this.lblUrl.Text = "Type URL of remote server with ssh and git installed or path to local or network folder:";
 			this.lblUrl.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			// 
-			// label1
+			// lblUrlCaption
 			// 
-			this.label1.AutoSize = true;
-			this.label1.Location = new System.Drawing.Point(56, 110);
-			this.label1.Name = "label1";
-			this.label1.Size = new System.Drawing.Size(32, 13);
-			this.label1.TabIndex = 9;
-			this.label1.Text = "URL:";
+			this.lblUrlCaption.AutoSize = true;
+			this.lblUrlCaption.Location = new System.Drawing.Point(56, 110);
+			this.lblUrlCaption.Name = "lblUrlCaption";
+			this.lblUrlCaption.Size = new System.Drawing.Size(32, 13);
+			this.lblUrlCaption.TabIndex = 9;
+			this.lblUrlCaption.Text = "URL:";
 			// 
 			// lblNameHelp
 			// 
@@ -248,23 +248,23 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Publish
 
 		private void txtName_TextChanged(object sender, EventArgs e)
 		{
-			check();
+			CheckNameAndUrl();
 		}
 
-		private void cmbURI_SelectedIndexChanged(object sender, EventArgs e)
+		private void cmbUrl_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			check();
+			CheckNameAndUrl();
 		}
 
-		private void cmbURI_TextChanged(object sender, EventArgs e)
+		private void cmbUrl_TextChanged(object sender, EventArgs e)
 		{
-			check();
+			CheckNameAndUrl();
 		}
 		/// <summary>
 		/// Shared validator for both fields. An empty name raises no error mark but still keeps
 		/// Next disabled; a non-empty name must be valid and the URL must parse.
 		/// </summary>
-		private void check()
+		private void CheckNameAndUrl()
 		{
 			string remoteName = txtName.Text;
 			if ((remoteName != "") && !Tools.IsValidRemoteName(remoteName))
