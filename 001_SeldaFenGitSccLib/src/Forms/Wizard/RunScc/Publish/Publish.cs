@@ -57,7 +57,6 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Publish
 
 		void btnNext_Click(object sender, EventArgs e)
 		{
-			Data.Branches = new string[lbBranches.CheckedItems.Count];
 			List<string> branches = new List<string>();
 			foreach(ListViewItem item in lbBranches.CheckedItems)
 			{
