@@ -31,13 +31,13 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Manage
         /// </summary>
         protected override string GetResult()
         {
-            string M1 = "You have successfully completed the OBJ Wizard.";
-            string M2 = "The OBJ Wizard completed with errors.";
+            string succeeded = "You have successfully completed the OBJ Wizard.";
+            string failed = "The OBJ Wizard completed with errors.";
 
             if (data.Success)
-                return M1.Replace("OBJ", data.OpKind);
+                return succeeded.Replace("OBJ", data.OpKind);
             else
-                return M2.Replace("OBJ", data.OpKind);
+                return failed.Replace("OBJ", data.OpKind);
         }
 
         /// <summary>
@@ -48,7 +48,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Manage
             if (!data.Success)
                 return null;
 
-            List<string> L = new List<string>();
+            List<string> tasks = new List<string>();
 
             // OpKind is compared as exact strings. Any value other than "Create" or "Delete" is
             // reported as a rename.
@@ -56,32 +56,32 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Manage
             {
                 if (data.Refs == SlRefs.Branch)
                 {
-                    L.Add("Create a new branch");
+                    tasks.Add("Create a new branch");
 
-                    if (data.Curr)
-                        L.Add("Set current a new branch");
+                    if (data.SwitchToNew)
+                        tasks.Add("Set current a new branch");
                 }
                 else
-                    L.Add("Create a new tag");
+                    tasks.Add("Create a new tag");
             }
             else if (data.OpKind == "Delete")
             {
                 // Zero-length arrays add no line, so deleting only tags lists only tag tasks.
                 // Branches and Tags must not be null here.
                 if (data.Branches.Length == 1)
-                    L.Add("Delete the branch");
+                    tasks.Add("Delete the branch");
                 else if (data.Branches.Length > 1)
-                    L.Add("Delete the several branches");
+                    tasks.Add("Delete the several branches");
 
                 if (data.Tags.Length == 1)
-                    L.Add("Delete the tag");
+                    tasks.Add("Delete the tag");
                 else if (data.Tags.Length > 1)
-                    L.Add("Delete the several tags");
+                    tasks.Add("Delete the several tags");
             }
             else
-                L.Add("Rename the branch");
+                tasks.Add("Rename the branch");
 
-            return L.ToArray();
+            return tasks.ToArray();
         }
 
         private void btnNext_Click(object sender, EventArgs e)

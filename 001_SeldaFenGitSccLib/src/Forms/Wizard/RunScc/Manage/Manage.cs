@@ -15,21 +15,21 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Manage
 		/// </summary>
 		void btnNext_Click(object sender, EventArgs e)
 		{
-			if (rbnCreate.Checked == true)
+			if (rbnCreate.Checked)
 			{
 				Data.OpKind = "Create";
 				Wizard.SetPage(new SelectNew(Wizard, this));
 				return;
 			}
 
-			if (rbnDelete.Checked == true)
+			if (rbnDelete.Checked)
 			{
 				Data.OpKind = "Delete";
 				Wizard.SetPage(new Delete(Wizard, this));
 				return;
 			}
 
-			if (rbnRename.Checked == true)
+			if (rbnRename.Checked)
 			{
 				Data.OpKind = "Rename";
 				Wizard.SetPage(new Rename(Wizard, this));

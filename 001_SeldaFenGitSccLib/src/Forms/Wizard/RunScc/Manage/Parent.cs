@@ -36,16 +36,16 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Manage
         public override void Init()
         {
             base.Init();
-            // Seeds Data.Curr from the checkbox, since the change handler only fires when the user
+            // Seeds Data.SwitchToNew from the checkbox, since the change handler only fires when the user
             // toggles it.
-            Data.Curr = chbCurrent.Checked;
+            Data.SwitchToNew = chbCurrent.Checked;
             btnBack.Enabled = false;
             btnCancel.Enabled = false;
             btnNext.Enabled = false;
 
-            // Refs equal to 0 means a branch; any other value means a tag, for which switching to
+            // Refs equal to Branch means a branch; any other value means a tag, for which switching to
             // it does not apply.
-            if (Data.Refs == 0)
+            if (Data.Refs == SlRefs.Branch)
             {
                 lblSelect.Text = "Select the start-point for the branch:";
                 // Replace only works once, on the designer text that still holds the OBJ
@@ -285,23 +285,23 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Manage
 
         private void btnNext_Click(object sender, EventArgs e)
         {
-            String Parent = "";
+            String parent = "";
             if (rbnComParent.Checked)
             {
-                Parent = tbArbitCom.Text;
+                parent = tbArbitCom.Text;
             }
             else
             {
                 // Tag entries drop their 4-character "tag/" prefix, e.g. "tag/v1" gives "v1";
                 // branch entries drop the current-branch suffix.
                 if (cmbTBList.Text.StartsWith("tag/"))
-                    Parent = cmbTBList.Text.Substring(4);
+                    parent = cmbTBList.Text.Substring(4);
                 else
-                    Parent = cmbTBList.Text.Replace(" (is current)", "");
+                    parent = cmbTBList.Text.Replace(" (is current)", "");
             }
             // The start point is stored in Data before the Progress page is built, because that
             // page reads it from Data.
-            Data.Parrent = Parent;
+            Data.Parent = parent;
 
             Wizard.SetPage( new Progress( Wizard, null ) );
         }
@@ -320,12 +320,12 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Manage
         }
 
         /// <summary>
-        /// Keeps Data.Curr in step with the checkbox so the choice holds without reading the
+        /// Keeps Data.SwitchToNew in step with the checkbox so the choice holds without reading the
         /// control later.
         /// </summary>
         private void chbCurrent_CheckedChanged(object sender, EventArgs e)
         {
-            Data.Curr = chbCurrent.Checked;
+            Data.SwitchToNew = chbCurrent.Checked;
         }
 
 

@@ -51,12 +51,12 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Manage
                 if (data.Refs == SlRefs.Branch)
                 {
                     ReportDetails("Creating new branch \"" + data.OpName + "\" …");
-                    GitCommand.CreateBranch(data.OpName, data.Parrent, data.Repo.GitDir);
+                    GitCommand.CreateBranch(data.OpName, data.Parent, data.Repo.GitDir);
                     ReportDetails(" OK" + Environment.NewLine);
 
-                    // After creating a branch, data.Curr decides whether to also switch to it. The
+                    // After creating a branch, data.SwitchToNew decides whether to also switch to it. The
                     // branch is created before the switch, so a failed switch leaves it in place.
-                    if (data.Curr)
+                    if (data.SwitchToNew)
                     {
                         // Success is set before the switch and cleared again only if the switch
                         // throws.
@@ -91,9 +91,9 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Manage
                     // Lightweight tags pass an empty message. Annotated tags pass data.Annot. If
                     // Refs is neither, no tag call is made, but OK is still reported.
                     if (data.Refs == SlRefs.Tag)
-                        GitCommand.NewTag(data.Repo.GitDir, data.OpName, data.Parrent, "");
+                        GitCommand.NewTag(data.Repo.GitDir, data.OpName, data.Parent, "");
                     else if (data.Refs == SlRefs.AnnTag)
-                        GitCommand.NewTag(data.Repo.GitDir, data.OpName, data.Parrent, data.Annot);
+                        GitCommand.NewTag(data.Repo.GitDir, data.OpName, data.Parent, data.Annot);
 
                     // Reached only if the tag call did not throw. Any exception jumps to the outer
                     // catch, which marks the operation failed.

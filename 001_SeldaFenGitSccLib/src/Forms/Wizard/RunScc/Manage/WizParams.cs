@@ -11,10 +11,10 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Manage
 		public string OpKind;
 		public string OpName;
 		public string NewName;
-		public string Parrent;
+		public string Parent;
 		public SlRefs Refs;
 		public string Annot;
-		public bool Curr;
+		public bool SwitchToNew;
 		public string[] Branches;
 		public string[] Tags;
 	}
