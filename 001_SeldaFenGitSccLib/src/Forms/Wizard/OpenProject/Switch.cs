@@ -53,12 +53,12 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.OpenProject
             {
                 cbTracBranch.Items.Clear();
 
-                RefListResult Rez = GitCommand.GetRefList(Data.Local);
-                RefListResult RemoteBranchesRez = Rez.GetRemoteBranches();
+                RefListResult refs = GitCommand.GetRefList(Data.Local);
+                RefListResult remoteBranches = refs.GetRemoteBranches();
 
-                foreach (RefListItem Item in RemoteBranchesRez)
+                foreach (RefListItem item in remoteBranches)
                 {
-                    cbTracBranch.Items.Add(Item.ShortName);
+                    cbTracBranch.Items.Add(item.ShortName);
                 }
 
                 // Selecting index 0 raises SelectedIndexChanged, which fills tbName with a
@@ -83,13 +83,13 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.OpenProject
             {
                 cbTag.Items.Clear();
 
-                String[] Rez = GitCommand.GetTagList(Data.Local);
+                String[] tags = GitCommand.GetTagList(Data.Local);
 
-                foreach (String Tag in Rez)
+                foreach (String tag in tags)
                 {
                     // The empty entry a trailing newline gives is skipped.
-                    if (Tag != "")
-                        cbTag.Items.Add(Tag);
+                    if (tag != "")
+                        cbTag.Items.Add(tag);
                 }
 
                 if (cbTag.Items.Count > 0)

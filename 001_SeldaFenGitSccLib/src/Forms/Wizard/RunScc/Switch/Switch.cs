@@ -15,16 +15,16 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Switch
         {
             // Stays null when GetCurrentBranch throws, for example on a detached HEAD. In that
             // case the label reads "No branch" and no local branch is filtered out.
-            string sCurBraneh = null;
+            string currentBranch = null;
             try
             {
-                sCurBraneh = GitCommand.GetCurrentBranch(Data.Repo.WorkTree);
+                currentBranch = GitCommand.GetCurrentBranch(Data.Repo.WorkTree);
             }
             catch
             {
                  //It has no any branches and HEAD detached
             }
-            label1.Text = sCurBraneh ?? "No branch";
+            label1.Text = currentBranch ?? "No branch";
 
             try
             {
@@ -33,7 +33,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Switch
                 {
                     // Skips the current branch, since switching to it would change nothing. If
                     // there is no current branch, every local branch is listed.
-                    if (item.ShortName != sCurBraneh)
+                    if (item.ShortName != currentBranch)
                     {
                         comboLocBranch.Items.Add(item);//Skip current branch
                     }
