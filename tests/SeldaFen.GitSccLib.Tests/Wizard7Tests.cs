@@ -461,7 +461,7 @@ namespace SeldaFen.GitSccLib.Tests
 					{
 						state[0] = NextEnabled(p);
 						state[1] = Ui.Find<RadioButton>(p, "rbnFetch").Enabled;
-						state[2] = !Ui.Find<Label>(p, "lblerrror").Visible;
+						state[2] = !Ui.Find<Label>(p, "lblError").Visible;
 						S.Click(p, "btnCancel");
 					});
 					Run(s, () => SVN.Wizard.Start(plain.Repo));

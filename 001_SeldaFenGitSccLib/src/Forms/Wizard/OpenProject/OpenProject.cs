@@ -9,7 +9,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.OpenProject
 		private System.ComponentModel.IContainer components;
 		private ComboBox cmbRepository;
 		private Button btnSelectRepository;
-		private Label lblREpo;
+		private Label lblRepo;
 		private ComboBox cmbLocalPath;
 		private Button btnSelectPath;
 		private Label lblPath;
@@ -166,7 +166,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.OpenProject
 			this.btnSelectRepository = new System.Windows.Forms.Button();
 			this.cmbLocalPath = new System.Windows.Forms.ComboBox();
 			this.btnSelectPath = new System.Windows.Forms.Button();
-			this.lblREpo = new System.Windows.Forms.Label();
+			this.lblRepo = new System.Windows.Forms.Label();
 			this.lblPath = new System.Windows.Forms.Label();
 			this.folderBrowserDialog = new System.Windows.Forms.FolderBrowserDialog();
 			this.txtStatus = new System.Windows.Forms.Label();
@@ -191,7 +191,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.OpenProject
 			this.panBody.Controls.Add(this.btnCheck);
 			this.panBody.Controls.Add(this.txtStatus);
 			this.panBody.Controls.Add(this.lblPath);
-			this.panBody.Controls.Add(this.lblREpo);
+			this.panBody.Controls.Add(this.lblRepo);
 			this.panBody.Controls.Add(this.cmbLocalPath);
 			this.panBody.Controls.Add(this.btnSelectPath);
 			this.panBody.Controls.Add(this.cmbRepository);
@@ -244,14 +244,14 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.OpenProject
 			this.btnSelectPath.UseVisualStyleBackColor = true;
 			this.btnSelectPath.Click += new System.EventHandler(this.btnSelectPath_Click);
 			// 
-			// lblREpo
+			// lblRepo
 			// 
-			this.lblREpo.AutoSize = true;
-			this.lblREpo.Location = new System.Drawing.Point(43, 13);
-			this.lblREpo.Name = "lblREpo";
-			this.lblREpo.Size = new System.Drawing.Size(97, 13);
-			this.lblREpo.TabIndex = 7;
-			this.lblREpo.Text = "Source Repository:";
+			this.lblRepo.AutoSize = true;
+			this.lblRepo.Location = new System.Drawing.Point(43, 13);
+			this.lblRepo.Name = "lblRepo";
+			this.lblRepo.Size = new System.Drawing.Size(97, 13);
+			this.lblRepo.TabIndex = 7;
+			this.lblRepo.Text = "Source Repository:";
 			// 
 			// lblPath
 			// 

@@ -35,7 +35,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.SVN
             this.lblDcommit = new System.Windows.Forms.Label();
             this.lblBranchTask = new System.Windows.Forms.Label();
             this.rbnDcommit = new System.Windows.Forms.RadioButton();
-            this.lblerrror = new System.Windows.Forms.Label();
+            this.lblError = new System.Windows.Forms.Label();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox)).BeginInit();
             this.panBody.SuspendLayout();
             this.SuspendLayout();
@@ -46,7 +46,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.SVN
             // 
             // panBody
             // 
-            this.panBody.Controls.Add(this.lblerrror);
+            this.panBody.Controls.Add(this.lblError);
             this.panBody.Controls.Add(this.lblRebase);
             this.panBody.Controls.Add(this.rbnRebase);
             this.panBody.Controls.Add(this.lblFetch);
@@ -126,16 +126,16 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.SVN
             this.rbnDcommit.Text = "Dcommit";
             this.rbnDcommit.UseVisualStyleBackColor = true;
             // 
-            // lblerrror
+            // lblError
             // 
-            this.lblerrror.AutoSize = true;
-            this.lblerrror.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-            this.lblerrror.Location = new System.Drawing.Point(43, 167);
-            this.lblerrror.Name = "lblerrror";
-            this.lblerrror.Size = new System.Drawing.Size(254, 13);
-            this.lblerrror.TabIndex = 35;
-            this.lblerrror.Text = "This project is not related to svn repository.";
-            this.lblerrror.Visible = false;
+            this.lblError.AutoSize = true;
+            this.lblError.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.lblError.Location = new System.Drawing.Point(43, 167);
+            this.lblError.Name = "lblError";
+            this.lblError.Size = new System.Drawing.Size(254, 13);
+            this.lblError.TabIndex = 35;
+            this.lblError.Text = "This project is not related to svn repository.";
+            this.lblError.Visible = false;
             // 
             // SvnManage
             // 
@@ -157,7 +157,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.SVN
         private System.Windows.Forms.Label lblDcommit;
         private System.Windows.Forms.Label lblBranchTask;
         private System.Windows.Forms.RadioButton rbnDcommit;
-        private System.Windows.Forms.Label lblerrror;
+        private System.Windows.Forms.Label lblError;
 
     }
 }

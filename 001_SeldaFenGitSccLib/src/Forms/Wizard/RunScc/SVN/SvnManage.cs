@@ -39,7 +39,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.SVN
                 this.lblRebase.Enabled = false;
 
                 // Stays hidden in the designer and is shown only when the probe fails.
-                this.lblerrror.Visible = true;
+                this.lblError.Visible = true;
 
                 // With every option disabled, Next is turned off so no operation can be chosen.
                 this.btnNext.Enabled = false;
