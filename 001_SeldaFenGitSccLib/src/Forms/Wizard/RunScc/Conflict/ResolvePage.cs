@@ -109,7 +109,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Conflict
           // The alert stays null only on the path that returns early, so the question is never
           // shown without text.
           string alert = null;
-          if (hasConflicts && needsMerge == true)
+          if (hasConflicts && needsMerge)
           {
               alert = "You still have conflicts! You can close this wizard and " +
                       "return back later. But note that your working copy most " +

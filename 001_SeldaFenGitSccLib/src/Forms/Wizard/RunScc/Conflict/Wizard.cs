@@ -9,8 +9,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Conflict
 			var wizparam = new WizParams { Repo = repo };
 			using (var wiz = new WizardManager(wizparam) { Text = "Conflict resolution Wizard" })
 			{
-				DialogResult rez = wiz.Start(new Conflict(wiz, null));
-				return rez == DialogResult.OK;
+				return wiz.Start(new Conflict(wiz, null)) == DialogResult.OK;
 			}
 		}
 

@@ -44,9 +44,9 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.ManageRepository
 				lvPaths.BeginUpdate();
 				foreach (RemoteListItem remote in remotes)
 				{
-					var subitem = lvPaths.Items.Add(remote.Name);
+					var item = lvPaths.Items.Add(remote.Name);
 					// The push URL is shown when set, otherwise the fetch URL.
-					subitem.SubItems.Add((remote.PushUrl.Length != 0 ? remote.PushUrl : remote.FetchUrl));
+					item.SubItems.Add(remote.PushUrl.Length != 0 ? remote.PushUrl : remote.FetchUrl);
 				}
 				lvPaths.EndUpdate();
 

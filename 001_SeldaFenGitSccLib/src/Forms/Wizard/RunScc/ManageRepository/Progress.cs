@@ -160,7 +160,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.ManageRepository
                     ReportDetails("Set user name \"" + data.Name + "\" and email \"" + data.Email + "\" …");
                     // With Global false the values go to this repository's config; otherwise the
                     // overload without a directory is used for the global setting.
-                    if (data.Global == false)
+                    if (!data.Global)
                     {
                         GitCommand.SetVariable("user.name", data.Name, data.Repo.GitDir);
                         // If setting the name succeeds but the email fails, the new name stays

@@ -14,7 +14,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Merge
 
 		protected override string GetResult()
 		{
-			if(data.Success == true)
+			if(data.Success)
 				return "You have successfully completed the Merge Wizard.";
 			else
 				return "The Merge Wizard completed with errors.";
@@ -26,12 +26,12 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Merge
 		/// </summary>
 		protected override string[] GetTasks()
 		{
-			if(data.Success == false)
+			if(!data.Success)
 				return null;
 
 			List<string> list = new List<string>();
 			list.Add("Merged branches");
-			if(data.Conflict == true)
+			if(data.Conflict)
 				list.Add("Resolved conflicts");
 			list.Add("Commited the result of the merge");
 
@@ -43,7 +43,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Merge
 		/// </summary>
 		protected override bool CanSaveShortcut()
 		{
-			return data.Shortcut == false && data.Success == true;
+			return !data.Shortcut && data.Success;
 		}
 
 		void btnNext_Click(object sender, System.EventArgs e)
