@@ -156,7 +156,7 @@ namespace SeldaFen.GitSccLib
         {
             try
             {
-                // Только для проверки. Данный код выбрасывает исключение, если uri ошибочен.
+                // Only a check: this throws if the uri is not valid.
                 GitCommand.GetRemoteRefList(uri);
                 return true;
             }

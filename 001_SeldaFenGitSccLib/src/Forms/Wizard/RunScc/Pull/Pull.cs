@@ -64,7 +64,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Pull
 				Wizard.SetPage(new PullSource(Wizard, null));
 			}
 
-			// Marca como já tendo sido inicializado
+			// Marks the page as already initialized
 			_init = true;
 		}
 

@@ -42,7 +42,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Templates {
 		}
 
 		/// <summary>
-		/// リモートの一覧を表示
+		/// Shows the list of remotes
 		/// </summary>
 		void FillRemoteList(ListView lv, bool push, Repository repo) {
 			lv.Items.Clear();
@@ -81,7 +81,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Templates {
 		}
 
 		/// <summary>
-		/// 初期化処理
+		/// Initializes the page
 		/// </summary>
 		public override void Init() {
 			base.Init();
@@ -90,7 +90,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Templates {
 		}
 
 		/// <summary>
-		/// 選択が変更された
+		/// The selection changed
 		/// </summary>
 		private void lvRemotes_SelectedIndexChanged(object sender, EventArgs e) {
 			// btnNext_Click reads SelectedItems[0], so Next must stay disabled while nothing is
