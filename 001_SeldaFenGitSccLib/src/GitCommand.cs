@@ -775,7 +775,7 @@ namespace SeldaFen.GitSccLib
 			command.Execute();
 		}
 
-		public static void Rebase(string path)
+		public static void SvnRebase(string path)
 		{
 			Launcher command = new Launcher();
 			command.WorkingDirectory = path;

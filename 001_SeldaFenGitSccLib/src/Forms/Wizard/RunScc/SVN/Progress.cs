@@ -176,7 +176,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.SVN
 			try
 			{
 				ReportDetails("Rebase …");
-				GitCommand.Rebase(data.Repo.WorkTree);
+				GitCommand.SvnRebase(data.Repo.WorkTree);
 				ReportDetails(" OK" + Environment.NewLine);
 
 				data.Success = true;
