@@ -235,7 +235,7 @@ namespace SeldaFen.GitSccLib
                 using (RevisionConstructor frm = new RevisionConstructor(Repo.WorkTree))
                 {
                     if (frm.ShowDialog(this) == DialogResult.OK)
-                        cmbRev.Text = frm.m_sRezRevisin;
+                        cmbRev.Text = frm.m_sRezRevision;
                 }
             }
         }

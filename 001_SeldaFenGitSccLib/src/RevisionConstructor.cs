@@ -18,7 +18,7 @@ namespace SeldaFen.GitSccLib
         /// <summary>
         /// Set only when OK is clicked, otherwise it stays empty.
         /// </summary>
-        public String m_sRezRevisin = "";
+        public String m_sRezRevision = "";
 
         //Graph parameteres
         private int iX = 10;       //initail x
@@ -136,7 +136,7 @@ namespace SeldaFen.GitSccLib
 
         private void butOk_Click(object sender, EventArgs e)
         {
-            m_sRezRevisin = textRezRevision.Text;
+            m_sRezRevision = textRezRevision.Text;
         }
 
         /// <summary>

@@ -376,7 +376,7 @@ namespace SeldaFen.GitSccLib.Tests
 				using (RevisionConstructor r = new RevisionConstructor(t.Dir))
 				{
 					r.ShowDialog();
-					result = r.m_sRezRevisin;
+					result = r.m_sRezRevision;
 				}
 			});
 			Assert.False(emptyAccepted);
@@ -404,7 +404,7 @@ namespace SeldaFen.GitSccLib.Tests
 				using (RevisionConstructor r = new RevisionConstructor(t.Dir))
 				{
 					r.ShowDialog();
-					result = r.m_sRezRevisin;
+					result = r.m_sRezRevision;
 				}
 			});
 			Assert.False(ok);

@@ -161,7 +161,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.OpenProject
                 {
                     if (dlg.ShowDialog(this) == DialogResult.OK)
                     {
-                        tbRevision.Text = dlg.m_sRezRevisin;
+                        tbRevision.Text = dlg.m_sRezRevision;
                     }
                 }
             }

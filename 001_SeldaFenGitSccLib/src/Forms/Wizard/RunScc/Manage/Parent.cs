@@ -314,7 +314,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Manage
             {
                 if (RevForm.ShowDialog(this) == DialogResult.OK)
                 {
-                    tbArbitCom.Text = RevForm.m_sRezRevisin;
+                    tbArbitCom.Text = RevForm.m_sRezRevision;
                 }
             }
         }

@@ -13,7 +13,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Merge
 				// Only an OK result replaces the revision.
 				if (rc.ShowDialog(this) == DialogResult.OK)
 				{
-					tbArbitCom.Text = rc.m_sRezRevisin;
+					tbArbitCom.Text = rc.m_sRezRevision;
 				}
 			}
 		}

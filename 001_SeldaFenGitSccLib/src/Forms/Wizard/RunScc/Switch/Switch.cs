@@ -142,7 +142,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Switch
                 {
                     if (revisionConstructorFrm.ShowDialog(this) == DialogResult.OK)
                     {
-                        textSHA1.Text = revisionConstructorFrm.m_sRezRevisin;
+                        textSHA1.Text = revisionConstructorFrm.m_sRezRevision;
                     }
                 }
             }
