@@ -622,20 +622,20 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Exit callbacks run if either of two start-up paths is in a state that still needs teardown.
+	/// True while either of two start-up paths (per-process, native) has not run yet.
 	/// The second path also requires the start-up state to be 0.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool ShouldRunExitCallbacks()
+	internal static bool NeedsInitialization()
 	{
-		return ((byte)((((ue()) && (!Module1.jr))) ? 1 : 0) != 0 
-			|| (byte)((((uf()) && (!Module1.jt && (int)Module1.__native_startup_state == 0))) ? 1 : 0) != 0);
+		return ((byte)((((HasPerProcess()) && (!Module1.InitializedPerProcess))) ? 1 : 0) != 0 
+			|| (byte)((((HasNative()) && (!Module1.InitializedNative && (int)Module1.__native_startup_state == 0))) ? 1 : 0) != 0);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsStartupComplete()
 	{
-		return Module1.js;
+		return Module1.InitializedVtables;
 	}
 
 	internal static void ResetAppDomainHookCount()
@@ -680,7 +680,7 @@ internal partial class Module1
 	internal unsafe static void FailAppDomainInit(b.LanguageSupport* support)
 	{
 		Module1.SetNativeHandleMessage((NativeHandle*)support, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-		Module1.ui();
+		Module1.InitializeDefaultDomain();
 	}
 
 	/// <summary>
@@ -700,21 +700,21 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Process-exit path. The native CRT exit (_cexit) runs only if the kc flag is set, and the
-	/// flag is then cleared along with the start-up state. A second call therefore skips the CRT
-	/// exit.
+	/// Process-exit path. The native CRT exit (_cexit) runs only if InitializedNativeFromCCTOR is
+	/// set, and the flag is then cleared along with the start-up state. A second call therefore
+	/// skips the CRT exit.
 	/// </summary>
 	internal unsafe static int OnProcessExit(void* cookie)
 	{
 		Module1._exit_callback();
-		Module1.jr = false;
-		if (Module1.kc) 
+		Module1.InitializedPerProcess = false;
+		if (Module1.InitializedNativeFromCCTOR) 
 		{
 			Module1._cexit();
 			Module1.__native_startup_state = (__enative_startup_state)0;
-			Module1.kc = false;
+			Module1.InitializedNativeFromCCTOR = false;
 		}
-		Module1.jt = false;
+		Module1.InitializedNative = false;
 		return 0;
 	}
 
@@ -732,11 +732,11 @@ internal partial class Module1
 			{
 				// As in ReleaseAppDomainAndReport, the last-holder test is taken before the
 				// callback, and teardown runs only for the final reference.
-				bool flag = Interlocked.Decrement(ref Module1.ju) == 0;
+				bool flag = Interlocked.Decrement(ref Module1.AppDomainCount) == 0;
 				Module1._app_exit_callback();
 				if (flag) 
 				{
-					Module1.uz();
+					Module1.UninitializeDefaultDomain();
 				}
 			}
 		}
@@ -756,7 +756,7 @@ internal partial class Module1
 			bool flag;
 			// The count is decremented before the callback runs. Whether this call is the last
 			// holder must be decided first, because the callback itself can change shared state.
-			if ((byte)(((Interlocked.Decrement(ref Module1.ju) == 0)) ? 1 : 0) != 0) 
+			if ((byte)(((Interlocked.Decrement(ref Module1.AppDomainCount) == 0)) ? 1 : 0) != 0) 
 			{
 				flag = true;
 			}
@@ -767,7 +767,7 @@ internal partial class Module1
 			Module1.RunAppExitCallback();
 			if (flag) 
 			{
-				Module1.uz();
+				Module1.UninitializeDefaultDomain();
 			}
 		}
 		catch (Exception ex) 
@@ -802,10 +802,10 @@ internal partial class Module1
 			}
 			finally
 			{
-				Interlocked.Increment(ref Module1.ju);
+				Interlocked.Increment(ref Module1.AppDomainCount);
 				flag = true;
 			}
-			Module1.uw(support);
+			Module1.InitializeLanguageSupport(support);
 		}
 		catch (Exception ex)
 		{
@@ -956,10 +956,10 @@ internal partial class Module1
 			}
 			// Each node's first 4 bytes hold the next-node pointer. The head advances before the
 			// node is destroyed, so the list is never read through freed memory.
-			while (Module1.ly != null) 
+			while (Module1._Fac_head != null) 
 			{
-				std._Fac_node* node = Module1.ly;
-				Module1.ly = (std._Fac_node*)(*(int*)Module1.ly);
+				std._Fac_node* node = Module1._Fac_head;
+				Module1._Fac_head = (std._Fac_node*)(*(int*)Module1._Fac_head);
 				// Flag 1 frees the node memory as well as destroying it.
 				Module1.DestroyFacNode(node, 1u);
 			}
@@ -979,7 +979,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void* DestroyFacNode(std._Fac_node* node, uint _Flags)
 	{
-		Module1.wb(node);
+		Module1.FacNodeDestructor(node);
 		if ((_Flags & 1u) != 0u) 
 		{
 			Module1.delete(node);
@@ -993,7 +993,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void RegisterFacet(std.locale.facet* _Facptrarg)
 	{
-		if (Module1.ly == null) 
+		if (Module1._Fac_head == null) 
 		{
 			Module1._AtModuleExit_m(&Module1._Fac_tidy_m);
 		}
@@ -1005,10 +1005,10 @@ internal partial class Module1
 		try
 		{
 			// If allocation fails and returns null, head becomes null and the existing list is
-			// dropped from ly.
+			// dropped from _Fac_head.
 			if (node != null) 
 			{
-				*(int*)node = (int)Module1.ly;
+				*(int*)node = (int)Module1._Fac_head;
 				*(int*)((uint*)node + 1) = (int)_Facptrarg;
 				head = node;
 			}
@@ -1027,7 +1027,7 @@ internal partial class Module1
 				Module1.delete(node);
 			}
 		}
-		Module1.ly = head;
+		Module1._Fac_head = head;
 	}
 
 	[SpecialName]
@@ -1054,7 +1054,7 @@ internal partial class Module1
 	internal unsafe static void SetManagedStateObject(object value)
 	{
 		Module1.ManagedStateHandle = null;
-		Module1.wj(value);
+		Module1.SetManagedStateLock(value);
 	}
 
 	[DebuggerStepThrough]
@@ -1062,7 +1062,7 @@ internal partial class Module1
 	internal static bool HasManagedState()
 	{
 		int result;
-		if (Module1.wk() == null) 
+		if (Module1.GetManagedStateLock() == null) 
 		{
 			result = 0;
 		}
@@ -1085,7 +1085,7 @@ internal partial class Module1
 		{
 			object val = new object();
 			Module1.ManagedStateHandle = null;
-			Module1.wj(val);
+			Module1.SetManagedStateLock(val);
 			Module1.ManagedRefCount = 0;
 		}
 		Module1.ManagedRefCount++;
@@ -1101,20 +1101,20 @@ internal partial class Module1
 		Module1.ManagedRefCount--;
 		if (Module1.ManagedRefCount == 0) 
 		{
-			Module1.wl();
+			Module1.FreeManagedStateLock();
 		}
 	}
 
 	[DebuggerStepThrough]
 	internal static void LockManagedState()
 	{
-		Monitor.Enter(Module1.wk());
+		Monitor.Enter(Module1.GetManagedStateLock());
 	}
 
 	[DebuggerStepThrough]
 	internal static void UnlockManagedState()
 	{
-		Monitor.Exit(Module1.wk());
+		Monitor.Exit(Module1.GetManagedStateLock());
 	}
 
 	/// <summary>
@@ -1128,7 +1128,7 @@ internal partial class Module1
 		bool result = false;
 		if (Module1.HasManagedState()) 
 		{
-			Monitor.Enter(Module1.wk());
+			Monitor.Enter(Module1.GetManagedStateLock());
 			result = true;
 		}
 		return result;
@@ -1141,7 +1141,7 @@ internal partial class Module1
 		bool result = false;
 		if (Module1.HasManagedState()) 
 		{
-			Monitor.Exit(Module1.wk());
+			Monitor.Exit(Module1.GetManagedStateLock());
 			result = true;
 		}
 		return result;
@@ -1161,7 +1161,7 @@ internal partial class Module1
 		Module1.ManagedRefCount--;
 		if (Module1.ManagedRefCount == 0) 
 		{
-			Module1.wl();
+			Module1.FreeManagedStateLock();
 		}
 	}
 
@@ -1178,9 +1178,9 @@ internal partial class Module1
 		if (Module1.EnsureAndCheckManagedState() == ready) 
 		{
 			IntPtr intPtr = Marshal.AllocHGlobal(128);
-			Module1.nl = (delegate*<void>*)Module1._encode_pointer(intPtr.ToPointer());
-			Module1.nm = Module1.nl;
-			Module1.nk = 32u;
+			Module1.__onexitbegin_m = (delegate*<void>*)Module1._encode_pointer(intPtr.ToPointer());
+			Module1.__onexitend_m = Module1.__onexitbegin_m;
+			Module1.__exit_list_size = 32u;
 			result = 1;
 		}
 		return result;

@@ -10,66 +10,66 @@ internal partial class Module1
 	internal static uint __native_vcclrit_reason = uint.MaxValue;
 	internal static __enative_startup_state __native_startup_state;
 
-	// Initialized per process / vtables / native; native initialized from the module constructor.
-	internal static bool jr;
-	internal static bool js;
-	internal static bool jt;
-	internal static bool kc;
+	// Start-up flags (CCTOR: the module constructor).
+	internal static bool InitializedPerProcess;
+	internal static bool InitializedVtables;
+	internal static bool InitializedNative;
+	internal static bool InitializedNativeFromCCTOR;
 
 	// Count of app domains holding the module.
-	internal static int ju;
+	internal static int AppDomainCount;
 
 	// Head of the facet list (see RegisterFacet).
-	internal static unsafe std._Fac_node* ly;
+	internal static unsafe std._Fac_node* _Fac_head;
 
 	// Process exit list: begin, end, capacity.
-	internal static unsafe delegate*<void>* nl;
-	internal static unsafe delegate*<void>* nm;
-	internal static uint nk;
+	internal static unsafe delegate*<void>* __onexitbegin_m;
+	internal static unsafe delegate*<void>* __onexitend_m;
+	internal static uint __exit_list_size;
 
-	// Has per-process (managed) initialization: none here.
-	internal static bool ue()
+	// Per-process (managed) initialization: none here.
+	internal static bool HasPerProcess()
 	{
 		return false;
 	}
 
-	// Has native initialization: no native part here.
-	internal static bool uf()
+	// No native part here.
+	internal static bool HasNative()
 	{
 		return false;
 	}
 
-	// Initializes the default app domain: nothing to do.
-	internal static void ui()
+	// Nothing to do.
+	internal static void InitializeDefaultDomain()
 	{
 	}
 
-	// Language support initialization: nothing to do.
-	internal static unsafe void uw(b.LanguageSupport* support)
+	// Nothing to do.
+	internal static unsafe void InitializeLanguageSupport(b.LanguageSupport* support)
 	{
 	}
 
-	// Uninitializes the default domain: nothing to do.
-	internal static void uz()
+	// Nothing to do.
+	internal static void UninitializeDefaultDomain()
 	{
 	}
 
-	// Destroys a facet node; the facets are native, none here.
-	internal static unsafe void wb(std._Fac_node* node)
+	// The facets are native: none here.
+	internal static unsafe void FacNodeDestructor(std._Fac_node* node)
 	{
 	}
 
-	// The managed state object, app-domain and process exit lists: nothing is kept here.
-	internal static void wj(object value)
+	// The managed state's lock object, the app-domain and process exit lists: nothing is kept here.
+	internal static void SetManagedStateLock(object value)
 	{
 	}
 
-	internal static object wk()
+	internal static object GetManagedStateLock()
 	{
 		return null;
 	}
 
-	internal static void wl()
+	internal static void FreeManagedStateLock()
 	{
 	}
 
