@@ -573,25 +573,25 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsDllMainReasonSet()
 	{
-		return (byte)((Module1.__native_dllmain_reason != uint.MaxValue) ? 1 : 0) != 0;
+		return Module1.__native_dllmain_reason != uint.MaxValue;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsProcessAttach()
 	{
-		return (byte)((Module1.__native_dllmain_reason == 1u) ? 1 : 0) != 0;
+		return Module1.__native_dllmain_reason == 1u;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsProcessDetach()
 	{
-		return (byte)((Module1.__native_dllmain_reason == 0u) ? 1 : 0) != 0;
+		return Module1.__native_dllmain_reason == 0u;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsVcclritReasonSet()
 	{
-		return (byte)((Module1.__native_vcclrit_reason != uint.MaxValue) ? 1 : 0) != 0;
+		return Module1.__native_vcclrit_reason != uint.MaxValue;
 	}
 
 	/// <summary>
@@ -601,15 +601,15 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsNativeStateUnset()
 	{
-		if ((byte)((Module1.__native_dllmain_reason != uint.MaxValue) ? 1 : 0) == 0) 
+		if (Module1.__native_dllmain_reason == uint.MaxValue) 
 		{
 			return true;
 		}
-		if ((byte)((Module1.__native_vcclrit_reason != uint.MaxValue) ? 1 : 0) != 0) 
+		if (Module1.__native_vcclrit_reason != uint.MaxValue) 
 		{
 			return true;
 		}
-		return (byte)((Module1.__native_dllmain_reason != 1u && Module1.__native_dllmain_reason != 0u) ? 1 : 0) != 0;
+		return Module1.__native_dllmain_reason != 1u && Module1.__native_dllmain_reason != 0u;
 	}
 
 	/// <summary>
@@ -617,7 +617,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int KeepCookieAlive(void* cookie)
 	{
-		GC.KeepAlive(2147483647);
+		GC.KeepAlive(int.MaxValue);
 		return 0;
 	}
 
@@ -628,8 +628,8 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool NeedsInitialization()
 	{
-		return ((byte)((((HasPerProcess()) && (!Module1.InitializedPerProcess))) ? 1 : 0) != 0 
-			|| (byte)((((HasNative()) && (!Module1.InitializedNative && (int)Module1.__native_startup_state == 0))) ? 1 : 0) != 0);
+		return (HasPerProcess() && !Module1.InitializedPerProcess)
+			|| (HasNative() && !Module1.InitializedNative && (int)Module1.__native_startup_state == 0);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -753,17 +753,9 @@ internal partial class Module1
 	{
 		try 
 		{
-			bool flag;
 			// The count is decremented before the callback runs. Whether this call is the last
 			// holder must be decided first, because the callback itself can change shared state.
-			if ((byte)(((Interlocked.Decrement(ref Module1.AppDomainCount) == 0)) ? 1 : 0) != 0) 
-			{
-				flag = true;
-			}
-			else
-			{
-				flag = false;
-			}
+			bool flag = Interlocked.Decrement(ref Module1.AppDomainCount) == 0;
 			Module1.RunAppExitCallback();
 			if (flag) 
 			{
@@ -940,7 +932,6 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void _Fac_tidy_m()
 	{
-		uint num = 0u;
 		bool flag = false;
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try 
@@ -951,7 +942,7 @@ internal partial class Module1
 			}
 			finally
 			{
-				Module1.LockFacetSlot((int)num);
+				Module1.LockFacetSlot(0);
 				flag = true;
 			}
 			// Each node's first 4 bytes hold the next-node pointer. The head advances before the
@@ -968,7 +959,7 @@ internal partial class Module1
 		{
 			if (flag)
 			{
-				Module1.UnlockFacetSlot((int)num);
+				Module1.UnlockFacetSlot(0);
 			}
 		}
 	}
@@ -1061,16 +1052,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool HasManagedState()
 	{
-		int result;
-		if (Module1.GetManagedStateLock() == null) 
-		{
-			result = 0;
-		}
-		else
-		{
-			result = 1;
-		}
-		return (byte)result != 0;
+		return Module1.GetManagedStateLock() != null;
 	}
 
 	/// <summary>
@@ -1173,9 +1155,8 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static int _initatexit_m()
 	{
-		bool ready = true;
 		int result = 0;
-		if (Module1.EnsureAndCheckManagedState() == ready) 
+		if (Module1.EnsureAndCheckManagedState()) 
 		{
 			IntPtr intPtr = Marshal.AllocHGlobal(128);
 			Module1.__onexitbegin_m = (delegate*<void>*)Module1._encode_pointer(intPtr.ToPointer());
@@ -1193,8 +1174,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static int _initatexit_app_domain()
 	{
-		bool ready = true;
-		if (Module1.EnsureAndCheckManagedState() == ready) 
+		if (Module1.EnsureAndCheckManagedState()) 
 		{
 			IntPtr intPtr = Marshal.AllocHGlobal(128);
 			Module1.__onexitbegin_app_domain = (delegate*<void>*)Module1._encode_pointer(intPtr.ToPointer());
