@@ -1225,13 +1225,12 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int SccInitializeBridge(void** pContext, HWND__* hWnd, std.NativeBlock28* sCallerName, std.NativeBlock28* sSccName, int* nSccCaps, std.NativeBlock28* sAuxPathLabel, int* nCheckoutCommentLen, int* nCommentLen)
 	{
-		SeldaFen.GitSccLib.GitSCC gitSCC = null;
 		string comment = null;
 		string text = null;
 		SeldaFen.GitSccLib.SccCaps sccCaps;
 		int checkoutCommentLen;
 		int commentLen;
-		gitSCC = new SeldaFen.GitSccLib.GitSCC(CApiHelper.Create());
+		SeldaFen.GitSccLib.GitSCC gitSCC = new SeldaFen.GitSccLib.GitSCC(CApiHelper.Create());
 		// This is a normal (not pinned) handle. It keeps the object reachable while native code
 		// holds only the IntPtr, and the object may still move in memory. Only the handle value is
 		// stable, so native code must treat the context as opaque and never dereference it.
@@ -1241,7 +1240,7 @@ internal partial class Module1
 		// The window handle is wrapped so the library can parent its dialogs on the caller's
 		// window. The caller name is read by explicit length, like every other incoming native
 		// string in this file.
-		SeldaFen.GitSccLib.SccRtn sccRtn = gitSCC.SccInitialize(new CWindowWrapper((HWND__*)((void*)hWnd)), new string(Module1.GetNativeStringData(sCallerName), 0, (int)Module1.NativeStringSize(sCallerName)), out text, out sccCaps, out comment, out checkoutCommentLen, out commentLen);
+		SeldaFen.GitSccLib.SccRtn sccRtn = gitSCC.SccInitialize(new CWindowWrapper(hWnd), new string(Module1.GetNativeStringData(sCallerName), 0, (int)Module1.NativeStringSize(sCallerName)), out text, out sccCaps, out comment, out checkoutCommentLen, out commentLen);
 		// Managed strings go back to the native std::string buffers as ANSI. Characters that the
 		// current ANSI code page cannot represent are replaced during conversion, so names that
 		// round-trip through here can differ from the managed value.
@@ -1249,12 +1248,12 @@ internal partial class Module1
 		// The native string copies the characters out of the HGlobal buffer. That is why the
 		// buffer can be freed right after the call. Reversing these two steps would read freed
 		// memory.
-		Module1.CopyCStringAlt((std.NativeBlock28*)((void*)sSccName), (sbyte*)intPtr.ToPointer());
+		Module1.CopyCStringAlt(sSccName, (sbyte*)intPtr.ToPointer());
 		// Each StringToHGlobalAnsi must be paired with FreeHGlobal. None of these pairs sit in a
 		// try/finally, so an exception thrown from the copy leaks the buffer.
 		Marshal.FreeHGlobal(intPtr);
 		IntPtr intPtr2 = Marshal.StringToHGlobalAnsi(comment);
-		Module1.CopyCStringAlt((std.NativeBlock28*)((void*)sAuxPathLabel), (sbyte*)intPtr2.ToPointer());
+		Module1.CopyCStringAlt(sAuxPathLabel, (sbyte*)intPtr2.ToPointer());
 		Marshal.FreeHGlobal(intPtr2);
 		*nSccCaps = (int)sccCaps;
 		*nCheckoutCommentLen = checkoutCommentLen;
@@ -1271,10 +1270,9 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int SccUninitializeBridge(void* pContext)
 	{
-		SeldaFen.GitSccLib.GitSCC gitSCC = null;
 		IntPtr intPtr = new IntPtr(pContext);
 		GCHandle gcHandle = GCHandle.FromIntPtr(intPtr);
-		gitSCC = (SeldaFen.GitSccLib.GitSCC)gcHandle.Target;
+		SeldaFen.GitSccLib.GitSCC gitSCC = (SeldaFen.GitSccLib.GitSCC)gcHandle.Target;
 		SeldaFen.GitSccLib.SccRtn result = gitSCC.SccUninitialize();
 		// This must be the last use of the handle. Freeing it before SccUninitialize would let the
 		// GitSCC object become collectable while it is still running.
@@ -1299,8 +1297,7 @@ internal partial class Module1
 		{
 			gitSCC = null;
 		}
-		int result = (int)gitSCC.SccCloseProject();
-		return result;
+		return (int)gitSCC.SccCloseProject();
 	}
 
 	/// <summary>
@@ -1309,14 +1306,12 @@ internal partial class Module1
 	/// </summary>
 	internal static int SccBeginBatchBridge()
 	{
-		int result = (int)SeldaFen.GitSccLib.GitSCC.SccBeginBatch();
-		return result;
+		return (int)SeldaFen.GitSccLib.GitSCC.SccBeginBatch();
 	}
 
 	internal static int SccEndBatchBridge()
 	{
-		int result = (int)SeldaFen.GitSccLib.GitSCC.SccEndBatch();
-		return result;
+		return (int)SeldaFen.GitSccLib.GitSCC.SccEndBatch();
 	}
 
 	/// <summary>
@@ -1335,8 +1330,7 @@ internal partial class Module1
 		{
 			gitSCC = null;
 		}
-		int result = (int)gitSCC.SccRename(new CWindowWrapper((HWND__*)((void*)hWnd)), new string(Module1.GetNativeStringData(sFileName), 0, (int)Module1.NativeStringSize(sFileName)), new string(Module1.GetNativeStringData(sNewName), 0, (int)Module1.NativeStringSize(sNewName)));
-		return result;
+		return (int)gitSCC.SccRename(new CWindowWrapper(hWnd), new string(Module1.GetNativeStringData(sFileName), 0, (int)Module1.NativeStringSize(sFileName)), new string(Module1.GetNativeStringData(sNewName), 0, (int)Module1.NativeStringSize(sNewName)));
 	}
 
 	/// <summary>
@@ -1372,8 +1366,7 @@ internal partial class Module1
 		}
 		// The dwFlags bits are cast straight to DiffOptions with no validation, so undefined bits
 		// are passed on as they are.
-		int result = (int)gitSCC.SccDiff(new CWindowWrapper((HWND__*)((void*)hWnd)), new string(Module1.GetNativeStringData(sFileName), 0, (int)Module1.NativeStringSize(sFileName)), (SeldaFen.GitSccLib.DiffOptions)dwFlags, target);
-		return result;
+		return (int)gitSCC.SccDiff(new CWindowWrapper(hWnd), new string(Module1.GetNativeStringData(sFileName), 0, (int)Module1.NativeStringSize(sFileName)), (SeldaFen.GitSccLib.DiffOptions)dwFlags, target);
 	}
 
 	/// <summary>
@@ -1404,8 +1397,7 @@ internal partial class Module1
 		{
 			gitSCC = null;
 		}
-		int result = (int)gitSCC.SccDirDiff(new CWindowWrapper((HWND__*)((void*)hWnd)), new string(Module1.GetNativeStringData(sDirName), 0, (int)Module1.NativeStringSize(sDirName)), (SeldaFen.GitSccLib.DiffOptions)dwFlags, target);
-		return result;
+		return (int)gitSCC.SccDirDiff(new CWindowWrapper(hWnd), new string(Module1.GetNativeStringData(sDirName), 0, (int)Module1.NativeStringSize(sDirName)), (SeldaFen.GitSccLib.DiffOptions)dwFlags, target);
 	}
 
 	internal unsafe static int SccPropertiesBridge(void* pContext, HWND__* hWnd, std.NativeBlock28* sFileName)
@@ -1421,8 +1413,7 @@ internal partial class Module1
 		{
 			gitSCC = null;
 		}
-		int result = (int)gitSCC.SccProperties(new CWindowWrapper((HWND__*)((void*)hWnd)), new string(Module1.GetNativeStringData(sFileName), 0, (int)Module1.NativeStringSize(sFileName)));
-		return result;
+		return (int)gitSCC.SccProperties(new CWindowWrapper(hWnd), new string(Module1.GetNativeStringData(sFileName), 0, (int)Module1.NativeStringSize(sFileName)));
 	}
 
 	/// <summary>
@@ -1451,7 +1442,7 @@ internal partial class Module1
 		// A null text becomes a null pointer from StringToHGlobalAnsi. The native string then
 		// receives a null C-string, and the code gives no guard for that case.
 		intPtr = Marshal.StringToHGlobalAnsi(text);
-		Module1.CopyCStringAlt((std.NativeBlock28*)((void*)sFileName), (sbyte*)intPtr.ToPointer());
+		Module1.CopyCStringAlt(sFileName, (sbyte*)intPtr.ToPointer());
 		Marshal.FreeHGlobal(intPtr);
 		*lStatus = (int)status;
 		*nEventsRemaining = eventsRemaining;
@@ -1475,8 +1466,7 @@ internal partial class Module1
 		{
 			gitSCC = null;
 		}
-		int result = (int)gitSCC.SccCheckCommandOptions(new CWindowWrapper((HWND__*)((void*)hWnd)), nCommand);
-		return result;
+		return (int)gitSCC.SccCheckCommandOptions(new CWindowWrapper(hWnd), nCommand);
 	}
 
 	/// <summary>
@@ -1489,7 +1479,6 @@ internal partial class Module1
 		// obj starts as null and is passed by ref. The library therefore sees "no previous
 		// options" on every call, and it may set a new object or leave the value null.
 		object obj = null;
-		obj = null;
 		SeldaFen.GitSccLib.GitSCC gitSCC;
 		GCHandle gcHandle;
 		IntPtr intPtr;
@@ -1503,7 +1492,7 @@ internal partial class Module1
 		{
 			gitSCC = null;
 		}
-		SeldaFen.GitSccLib.SccRtn result = gitSCC.SccGetCommandOptions(new CWindowWrapper((HWND__*)((void*)hWnd)), nCommand, ref obj);
+		SeldaFen.GitSccLib.SccRtn result = gitSCC.SccGetCommandOptions(new CWindowWrapper(hWnd), nCommand, ref obj);
 		// A null result from the library becomes a null native pointer, never a handle to null.
 		// This lets the diff bridges treat null pvOptions as "no options".
 		if (obj != null) 
@@ -1525,7 +1514,6 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int SccGetUserOptionBridge(void* pContext, int nOption, int* lVal)
 	{
-		int result;
 		SeldaFen.GitSccLib.GitSCC gitSCC;
 		SeldaFen.GitSccLib.SccOptValues sccOptValues;
 		if (pContext != null) 
@@ -1540,8 +1528,7 @@ internal partial class Module1
 		}
 		SeldaFen.GitSccLib.SccRtn sccRtn = gitSCC.SccGetUserOption((SeldaFen.GitSccLib.SccOptions)nOption, out sccOptValues);
 		*lVal = (int)sccOptValues;
-		result = (int)sccRtn;
-		return result;
+		return (int)sccRtn;
 	}
 
 	/// <summary>
@@ -1561,8 +1548,7 @@ internal partial class Module1
 		{
 			gitSCC = null;
 		}
-		int result = (int)gitSCC.SccSetOption((SeldaFen.GitSccLib.SccOptions)nOption, (SeldaFen.GitSccLib.SccOptValues)dwVal);
-		return result;
+		return (int)gitSCC.SccSetOption((SeldaFen.GitSccLib.SccOptions)nOption, (SeldaFen.GitSccLib.SccOptValues)dwVal);
 	}
 
 	/// <summary>
@@ -1573,7 +1559,6 @@ internal partial class Module1
 	{
 		string text = null;
 		string text2 = null;
-		text = null;
 		string subProjPath = null;
 		// The input strings are copied into managed strings before the call. The native buffers
 		// are overwritten later, so reading them after the call would return the new values.
@@ -1592,17 +1577,17 @@ internal partial class Module1
 		}
 		// The parent path and the sub-project name are read only. They are passed by value and
 		// never written back.
-		SeldaFen.GitSccLib.SccRtn sccRtn = gitSCC.SccCreateSubProject(new CWindowWrapper((HWND__*)((void*)hWnd)), ref text2, new string(Module1.GetNativeStringData(sParentProjPath), 0, (int)Module1.NativeStringSize(sParentProjPath)), new string(Module1.GetNativeStringData(sSubProjName), 0, (int)Module1.NativeStringSize(sSubProjName)), ref text, out subProjPath);
+		SeldaFen.GitSccLib.SccRtn sccRtn = gitSCC.SccCreateSubProject(new CWindowWrapper(hWnd), ref text2, new string(Module1.GetNativeStringData(sParentProjPath), 0, (int)Module1.NativeStringSize(sParentProjPath)), new string(Module1.GetNativeStringData(sSubProjName), 0, (int)Module1.NativeStringSize(sSubProjName)), ref text, out subProjPath);
 		// All three outputs are written back, even on a failure result, so the caller's buffers
 		// can change whatever the library returned.
 		IntPtr intPtr2 = Marshal.StringToHGlobalAnsi(text2);
-		Module1.CopyCStringAlt((std.NativeBlock28*)((void*)sUser), (sbyte*)intPtr2.ToPointer());
+		Module1.CopyCStringAlt(sUser, (sbyte*)intPtr2.ToPointer());
 		Marshal.FreeHGlobal(intPtr2);
 		IntPtr intPtr3 = Marshal.StringToHGlobalAnsi(text);
-		Module1.CopyCStringAlt((std.NativeBlock28*)((void*)sAuxProjPath), (sbyte*)intPtr3.ToPointer());
+		Module1.CopyCStringAlt(sAuxProjPath, (sbyte*)intPtr3.ToPointer());
 		Marshal.FreeHGlobal(intPtr3);
 		IntPtr intPtr4 = Marshal.StringToHGlobalAnsi(subProjPath);
-		Module1.CopyCStringAlt((std.NativeBlock28*)((void*)sSubProjPath), (sbyte*)intPtr4.ToPointer());
+		Module1.CopyCStringAlt(sSubProjPath, (sbyte*)intPtr4.ToPointer());
 		Marshal.FreeHGlobal(intPtr4);
 		return (int)sccRtn;
 	}
@@ -1615,7 +1600,6 @@ internal partial class Module1
 	{
 		string text = null;
 		string text2 = null;
-		text = null;
 		string parentProjPath = null;
 		text = new string(Module1.GetNativeStringData(sUser), 0, (int)Module1.NativeStringSize(sUser));
 		text2 = new string(Module1.GetNativeStringData(sAuxProjPath), 0, (int)Module1.NativeStringSize(sAuxProjPath));
@@ -1632,15 +1616,15 @@ internal partial class Module1
 		}
 		// The order of ref arguments must match the library signature: user first, then the
 		// project path by value, then the auxiliary path by ref.
-		SeldaFen.GitSccLib.SccRtn sccRtn = gitSCC.SccGetParentProjectPath(new CWindowWrapper((HWND__*)((void*)hWnd)), ref text, new string(Module1.GetNativeStringData(sProjPath), 0, (int)Module1.NativeStringSize(sProjPath)), ref text2, out parentProjPath);
+		SeldaFen.GitSccLib.SccRtn sccRtn = gitSCC.SccGetParentProjectPath(new CWindowWrapper(hWnd), ref text, new string(Module1.GetNativeStringData(sProjPath), 0, (int)Module1.NativeStringSize(sProjPath)), ref text2, out parentProjPath);
 		IntPtr intPtr2 = Marshal.StringToHGlobalAnsi(text);
-		Module1.CopyCStringAlt((std.NativeBlock28*)((void*)sUser), (sbyte*)intPtr2.ToPointer());
+		Module1.CopyCStringAlt(sUser, (sbyte*)intPtr2.ToPointer());
 		Marshal.FreeHGlobal(intPtr2);
 		IntPtr intPtr3 = Marshal.StringToHGlobalAnsi(text2);
-		Module1.CopyCStringAlt((std.NativeBlock28*)((void*)sAuxProjPath), (sbyte*)intPtr3.ToPointer());
+		Module1.CopyCStringAlt(sAuxProjPath, (sbyte*)intPtr3.ToPointer());
 		Marshal.FreeHGlobal(intPtr3);
 		IntPtr intPtr4 = Marshal.StringToHGlobalAnsi(parentProjPath);
-		Module1.CopyCStringAlt((std.NativeBlock28*)((void*)sParentProjPath), (sbyte*)intPtr4.ToPointer());
+		Module1.CopyCStringAlt(sParentProjPath, (sbyte*)intPtr4.ToPointer());
 		Marshal.FreeHGlobal(intPtr4);
 		return (int)sccRtn;
 	}
@@ -1651,12 +1635,12 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void SccInstallBridge(HWND__* hWnd, std.NativeBlock28* sPathToDll, [MarshalAs(UnmanagedType.U1)] bool bSetAsDefault)
 	{
-		SeldaFen.GitSccLib.GitSCC.Install(new CWindowWrapper((HWND__*)((void*)hWnd)), new string(Module1.GetNativeStringData(sPathToDll), 0, (int)Module1.NativeStringSize(sPathToDll)), bSetAsDefault);
+		SeldaFen.GitSccLib.GitSCC.Install(new CWindowWrapper(hWnd), new string(Module1.GetNativeStringData(sPathToDll), 0, (int)Module1.NativeStringSize(sPathToDll)), bSetAsDefault);
 	}
 
 	internal unsafe static void SccUninstallBridge(HWND__* hWnd)
 	{
-		SeldaFen.GitSccLib.GitSCC.Uninstall(new CWindowWrapper((HWND__*)((void*)hWnd)));
+		SeldaFen.GitSccLib.GitSCC.Uninstall(new CWindowWrapper(hWnd));
 	}
 
 	/// <summary>
@@ -1665,7 +1649,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void SccFrontendBridge(HWND__* hWnd)
 	{
-		SeldaFen.GitSccLib.GitSCC.Frontend(new CWindowWrapper((HWND__*)((void*)hWnd)), CApiHelper.Create());
+		SeldaFen.GitSccLib.GitSCC.Frontend(new CWindowWrapper(hWnd), CApiHelper.Create());
 	}
 
 	internal unsafe static void DestroyDqBase(std.dq* t)
