@@ -1225,8 +1225,8 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int SccInitializeBridge(void** pContext, HWND__* hWnd, std.NativeBlock28* sCallerName, std.NativeBlock28* sSccName, int* nSccCaps, std.NativeBlock28* sAuxPathLabel, int* nCheckoutCommentLen, int* nCommentLen)
 	{
-		string comment = null;
-		string text = null;
+		string auxPathLabel = null;
+		string sccName = null;
 		SeldaFen.GitSccLib.SccCaps sccCaps;
 		int checkoutCommentLen;
 		int commentLen;
@@ -1240,21 +1240,21 @@ internal partial class Module1
 		// The window handle is wrapped so the library can parent its dialogs on the caller's
 		// window. The caller name is read by explicit length, like every other incoming native
 		// string in this file.
-		SeldaFen.GitSccLib.SccRtn sccRtn = gitSCC.SccInitialize(new CWindowWrapper(hWnd), new string(Module1.GetNativeStringData(sCallerName), 0, (int)Module1.NativeStringSize(sCallerName)), out text, out sccCaps, out comment, out checkoutCommentLen, out commentLen);
+		SeldaFen.GitSccLib.SccRtn sccRtn = gitSCC.SccInitialize(new CWindowWrapper(hWnd), new string(Module1.GetNativeStringData(sCallerName), 0, (int)Module1.NativeStringSize(sCallerName)), out sccName, out sccCaps, out auxPathLabel, out checkoutCommentLen, out commentLen);
 		// Managed strings go back to the native std::string buffers as ANSI. Characters that the
 		// current ANSI code page cannot represent are replaced during conversion, so names that
 		// round-trip through here can differ from the managed value.
-		IntPtr intPtr = Marshal.StringToHGlobalAnsi(text);
+		IntPtr ansiSccName = Marshal.StringToHGlobalAnsi(sccName);
 		// The native string copies the characters out of the HGlobal buffer. That is why the
 		// buffer can be freed right after the call. Reversing these two steps would read freed
 		// memory.
-		Module1.CopyCStringAlt(sSccName, (sbyte*)intPtr.ToPointer());
+		Module1.CopyCStringAlt(sSccName, (sbyte*)ansiSccName.ToPointer());
 		// Each StringToHGlobalAnsi must be paired with FreeHGlobal. None of these pairs sit in a
 		// try/finally, so an exception thrown from the copy leaks the buffer.
-		Marshal.FreeHGlobal(intPtr);
-		IntPtr intPtr2 = Marshal.StringToHGlobalAnsi(comment);
-		Module1.CopyCStringAlt(sAuxPathLabel, (sbyte*)intPtr2.ToPointer());
-		Marshal.FreeHGlobal(intPtr2);
+		Marshal.FreeHGlobal(ansiSccName);
+		IntPtr ansiAuxPathLabel = Marshal.StringToHGlobalAnsi(auxPathLabel);
+		Module1.CopyCStringAlt(sAuxPathLabel, (sbyte*)ansiAuxPathLabel.ToPointer());
+		Marshal.FreeHGlobal(ansiAuxPathLabel);
 		*nSccCaps = (int)sccCaps;
 		*nCheckoutCommentLen = checkoutCommentLen;
 		*nCommentLen = commentLen;
@@ -1423,8 +1423,8 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int SccGetEventsBridge(void* pContext, std.NativeBlock28* sFileName, int* lStatus, int* nEventsRemaining)
 	{
-		string text = null;
-		IntPtr intPtr;
+		string fileName = null;
+		IntPtr ansiFileName;
 		SeldaFen.GitSccLib.SccStatus status;
 		int eventsRemaining;
 		SeldaFen.GitSccLib.GitSCC gitSCC;
@@ -1438,12 +1438,12 @@ internal partial class Module1
 		{
 			gitSCC = null;
 		}
-		SeldaFen.GitSccLib.SccRtn result = gitSCC.SccGetEvents(out text, out status, out eventsRemaining);
-		// A null text becomes a null pointer from StringToHGlobalAnsi. The native string then
+		SeldaFen.GitSccLib.SccRtn result = gitSCC.SccGetEvents(out fileName, out status, out eventsRemaining);
+		// A null file name becomes a null pointer from StringToHGlobalAnsi. The native string then
 		// receives a null C-string, and the code gives no guard for that case.
-		intPtr = Marshal.StringToHGlobalAnsi(text);
-		Module1.CopyCStringAlt(sFileName, (sbyte*)intPtr.ToPointer());
-		Marshal.FreeHGlobal(intPtr);
+		ansiFileName = Marshal.StringToHGlobalAnsi(fileName);
+		Module1.CopyCStringAlt(sFileName, (sbyte*)ansiFileName.ToPointer());
+		Marshal.FreeHGlobal(ansiFileName);
 		*lStatus = (int)status;
 		*nEventsRemaining = eventsRemaining;
 		return (int)result;
@@ -1476,9 +1476,9 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int SccGetCommandOptionsBridge(void* pContext, HWND__* hWnd, SCCCOMMAND nCommand, void** pvOptions)
 	{
-		// obj starts as null and is passed by ref. The library therefore sees "no previous
+		// options starts as null and is passed by ref. The library therefore sees "no previous
 		// options" on every call, and it may set a new object or leave the value null.
-		object obj = null;
+		object options = null;
 		SeldaFen.GitSccLib.GitSCC gitSCC;
 		GCHandle gcHandle;
 		IntPtr intPtr;
@@ -1492,12 +1492,12 @@ internal partial class Module1
 		{
 			gitSCC = null;
 		}
-		SeldaFen.GitSccLib.SccRtn result = gitSCC.SccGetCommandOptions(new CWindowWrapper(hWnd), nCommand, ref obj);
+		SeldaFen.GitSccLib.SccRtn result = gitSCC.SccGetCommandOptions(new CWindowWrapper(hWnd), nCommand, ref options);
 		// A null result from the library becomes a null native pointer, never a handle to null.
 		// This lets the diff bridges treat null pvOptions as "no options".
-		if (obj != null) 
+		if (options != null) 
 		{
-			gcHandle = GCHandle.Alloc(obj);
+			gcHandle = GCHandle.Alloc(options);
 			intPtr = (IntPtr)gcHandle;
 			*pvOptions = intPtr.ToPointer();
 		}
@@ -1557,13 +1557,13 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int SccCreateSubProjectBridge(void* pContext, HWND__* hWnd, std.NativeBlock28* sUser, std.NativeBlock28* sParentProjPath, std.NativeBlock28* sSubProjName, std.NativeBlock28* sAuxProjPath, std.NativeBlock28* sSubProjPath)
 	{
-		string text = null;
-		string text2 = null;
+		string auxProjPath = null;
+		string user = null;
 		string subProjPath = null;
 		// The input strings are copied into managed strings before the call. The native buffers
 		// are overwritten later, so reading them after the call would return the new values.
-		text2 = new string(Module1.GetNativeStringData(sUser), 0, (int)Module1.NativeStringSize(sUser));
-		text = new string(Module1.GetNativeStringData(sAuxProjPath), 0, (int)Module1.NativeStringSize(sAuxProjPath));
+		user = new string(Module1.GetNativeStringData(sUser), 0, (int)Module1.NativeStringSize(sUser));
+		auxProjPath = new string(Module1.GetNativeStringData(sAuxProjPath), 0, (int)Module1.NativeStringSize(sAuxProjPath));
 		SeldaFen.GitSccLib.GitSCC gitSCC;
 		if (pContext != null) 
 		{
@@ -1577,18 +1577,18 @@ internal partial class Module1
 		}
 		// The parent path and the sub-project name are read only. They are passed by value and
 		// never written back.
-		SeldaFen.GitSccLib.SccRtn sccRtn = gitSCC.SccCreateSubProject(new CWindowWrapper(hWnd), ref text2, new string(Module1.GetNativeStringData(sParentProjPath), 0, (int)Module1.NativeStringSize(sParentProjPath)), new string(Module1.GetNativeStringData(sSubProjName), 0, (int)Module1.NativeStringSize(sSubProjName)), ref text, out subProjPath);
+		SeldaFen.GitSccLib.SccRtn sccRtn = gitSCC.SccCreateSubProject(new CWindowWrapper(hWnd), ref user, new string(Module1.GetNativeStringData(sParentProjPath), 0, (int)Module1.NativeStringSize(sParentProjPath)), new string(Module1.GetNativeStringData(sSubProjName), 0, (int)Module1.NativeStringSize(sSubProjName)), ref auxProjPath, out subProjPath);
 		// All three outputs are written back, even on a failure result, so the caller's buffers
 		// can change whatever the library returned.
-		IntPtr intPtr2 = Marshal.StringToHGlobalAnsi(text2);
-		Module1.CopyCStringAlt(sUser, (sbyte*)intPtr2.ToPointer());
-		Marshal.FreeHGlobal(intPtr2);
-		IntPtr intPtr3 = Marshal.StringToHGlobalAnsi(text);
-		Module1.CopyCStringAlt(sAuxProjPath, (sbyte*)intPtr3.ToPointer());
-		Marshal.FreeHGlobal(intPtr3);
-		IntPtr intPtr4 = Marshal.StringToHGlobalAnsi(subProjPath);
-		Module1.CopyCStringAlt(sSubProjPath, (sbyte*)intPtr4.ToPointer());
-		Marshal.FreeHGlobal(intPtr4);
+		IntPtr ansiUser = Marshal.StringToHGlobalAnsi(user);
+		Module1.CopyCStringAlt(sUser, (sbyte*)ansiUser.ToPointer());
+		Marshal.FreeHGlobal(ansiUser);
+		IntPtr ansiAuxProjPath = Marshal.StringToHGlobalAnsi(auxProjPath);
+		Module1.CopyCStringAlt(sAuxProjPath, (sbyte*)ansiAuxProjPath.ToPointer());
+		Marshal.FreeHGlobal(ansiAuxProjPath);
+		IntPtr ansiSubProjPath = Marshal.StringToHGlobalAnsi(subProjPath);
+		Module1.CopyCStringAlt(sSubProjPath, (sbyte*)ansiSubProjPath.ToPointer());
+		Marshal.FreeHGlobal(ansiSubProjPath);
 		return (int)sccRtn;
 	}
 
@@ -1598,11 +1598,11 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int SccGetParentProjectPathBridge(void* pContext, HWND__* hWnd, std.NativeBlock28* sUser, std.NativeBlock28* sProjPath, std.NativeBlock28* sAuxProjPath, std.NativeBlock28* sParentProjPath)
 	{
-		string text = null;
-		string text2 = null;
+		string user = null;
+		string auxProjPath = null;
 		string parentProjPath = null;
-		text = new string(Module1.GetNativeStringData(sUser), 0, (int)Module1.NativeStringSize(sUser));
-		text2 = new string(Module1.GetNativeStringData(sAuxProjPath), 0, (int)Module1.NativeStringSize(sAuxProjPath));
+		user = new string(Module1.GetNativeStringData(sUser), 0, (int)Module1.NativeStringSize(sUser));
+		auxProjPath = new string(Module1.GetNativeStringData(sAuxProjPath), 0, (int)Module1.NativeStringSize(sAuxProjPath));
 		SeldaFen.GitSccLib.GitSCC gitSCC;
 		if (pContext != null) 
 		{
@@ -1616,16 +1616,16 @@ internal partial class Module1
 		}
 		// The order of ref arguments must match the library signature: user first, then the
 		// project path by value, then the auxiliary path by ref.
-		SeldaFen.GitSccLib.SccRtn sccRtn = gitSCC.SccGetParentProjectPath(new CWindowWrapper(hWnd), ref text, new string(Module1.GetNativeStringData(sProjPath), 0, (int)Module1.NativeStringSize(sProjPath)), ref text2, out parentProjPath);
-		IntPtr intPtr2 = Marshal.StringToHGlobalAnsi(text);
-		Module1.CopyCStringAlt(sUser, (sbyte*)intPtr2.ToPointer());
-		Marshal.FreeHGlobal(intPtr2);
-		IntPtr intPtr3 = Marshal.StringToHGlobalAnsi(text2);
-		Module1.CopyCStringAlt(sAuxProjPath, (sbyte*)intPtr3.ToPointer());
-		Marshal.FreeHGlobal(intPtr3);
-		IntPtr intPtr4 = Marshal.StringToHGlobalAnsi(parentProjPath);
-		Module1.CopyCStringAlt(sParentProjPath, (sbyte*)intPtr4.ToPointer());
-		Marshal.FreeHGlobal(intPtr4);
+		SeldaFen.GitSccLib.SccRtn sccRtn = gitSCC.SccGetParentProjectPath(new CWindowWrapper(hWnd), ref user, new string(Module1.GetNativeStringData(sProjPath), 0, (int)Module1.NativeStringSize(sProjPath)), ref auxProjPath, out parentProjPath);
+		IntPtr ansiUser = Marshal.StringToHGlobalAnsi(user);
+		Module1.CopyCStringAlt(sUser, (sbyte*)ansiUser.ToPointer());
+		Marshal.FreeHGlobal(ansiUser);
+		IntPtr ansiAuxProjPath = Marshal.StringToHGlobalAnsi(auxProjPath);
+		Module1.CopyCStringAlt(sAuxProjPath, (sbyte*)ansiAuxProjPath.ToPointer());
+		Marshal.FreeHGlobal(ansiAuxProjPath);
+		IntPtr ansiParentProjPath = Marshal.StringToHGlobalAnsi(parentProjPath);
+		Module1.CopyCStringAlt(sParentProjPath, (sbyte*)ansiParentProjPath.ToPointer());
+		Marshal.FreeHGlobal(ansiParentProjPath);
 		return (int)sccRtn;
 	}
 
