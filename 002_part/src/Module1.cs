@@ -279,7 +279,7 @@ internal partial class Module1
 	public extern unsafe static int CStringAppendAnsi(CStr* p0, sbyte* p1, int p2);
 
 	[DllImport("< PseudoDll >", EntryPoint = "??4?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QAEAAV01@D@Z", CallingConvention = CallingConvention.ThisCall, PreserveSig = true, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	public extern unsafe static std.NativeBlock28* AppendNativeChar(std.NativeBlock28* p0, sbyte p1);
+	public extern unsafe static std.NativeBlock28* AssignFromChar(std.NativeBlock28* p0, sbyte p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public extern unsafe static void DestroyCString(CStr* p0);
@@ -505,7 +505,7 @@ internal partial class Module1
 	public extern unsafe static CStr* CStringAssignFromNative(CStr* p0, std.NativeBlock28* p1);
 
 	[DllImport("< PseudoDll >", EntryPoint = "?max_size@?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QBEIXZ", CallingConvention = CallingConvention.ThisCall, PreserveSig = true, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	public extern unsafe static uint NativeStringLength(std.NativeBlock28* p0);
+	public extern unsafe static uint NativeStringMaxSize(std.NativeBlock28* p0);
 
 	[DllImport("< PseudoDll >", EntryPoint = "memmove_s", CallingConvention = CallingConvention.Cdecl, PreserveSig = true, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public extern unsafe static int memmove_s(void* p0, uint p1, void* p2, uint p3);
@@ -547,7 +547,7 @@ internal partial class Module1
 	public extern unsafe static uint strlen(sbyte* p0);
 
 	[DllImport("< PseudoDll >", EntryPoint = "?assign@?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QAEAAV12@PBD@Z", CallingConvention = CallingConvention.ThisCall, PreserveSig = true, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	public extern unsafe static std.NativeBlock28* CopyCStringAlt(std.NativeBlock28* p0, sbyte* p1);
+	public extern unsafe static std.NativeBlock28* NativeStringAssign(std.NativeBlock28* p0, sbyte* p1);
 
 	[DllImport("< PseudoDll >", EntryPoint = "?_Next@_Mutex_base@std@@QAEPAU_Mtx_Data@2@XZ", CallingConvention = CallingConvention.ThisCall, PreserveSig = true, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public extern unsafe static std.NativeRef* StringIteratorNext(std.NativeRef* p0);
@@ -1248,12 +1248,12 @@ internal partial class Module1
 		// The native string copies the characters out of the HGlobal buffer. That is why the
 		// buffer can be freed right after the call. Reversing these two steps would read freed
 		// memory.
-		Module1.CopyCStringAlt(sSccName, (sbyte*)ansiSccName.ToPointer());
+		Module1.NativeStringAssign(sSccName, (sbyte*)ansiSccName.ToPointer());
 		// Each StringToHGlobalAnsi must be paired with FreeHGlobal. None of these pairs sit in a
 		// try/finally, so an exception thrown from the copy leaks the buffer.
 		Marshal.FreeHGlobal(ansiSccName);
 		IntPtr ansiAuxPathLabel = Marshal.StringToHGlobalAnsi(auxPathLabel);
-		Module1.CopyCStringAlt(sAuxPathLabel, (sbyte*)ansiAuxPathLabel.ToPointer());
+		Module1.NativeStringAssign(sAuxPathLabel, (sbyte*)ansiAuxPathLabel.ToPointer());
 		Marshal.FreeHGlobal(ansiAuxPathLabel);
 		*nSccCaps = (int)sccCaps;
 		*nCheckoutCommentLen = checkoutCommentLen;
@@ -1442,7 +1442,7 @@ internal partial class Module1
 		// A null file name becomes a null pointer from StringToHGlobalAnsi. The native string then
 		// receives a null C-string, and the code gives no guard for that case.
 		ansiFileName = Marshal.StringToHGlobalAnsi(fileName);
-		Module1.CopyCStringAlt(sFileName, (sbyte*)ansiFileName.ToPointer());
+		Module1.NativeStringAssign(sFileName, (sbyte*)ansiFileName.ToPointer());
 		Marshal.FreeHGlobal(ansiFileName);
 		*lStatus = (int)status;
 		*nEventsRemaining = eventsRemaining;
@@ -1581,13 +1581,13 @@ internal partial class Module1
 		// All three outputs are written back, even on a failure result, so the caller's buffers
 		// can change whatever the library returned.
 		IntPtr ansiUser = Marshal.StringToHGlobalAnsi(user);
-		Module1.CopyCStringAlt(sUser, (sbyte*)ansiUser.ToPointer());
+		Module1.NativeStringAssign(sUser, (sbyte*)ansiUser.ToPointer());
 		Marshal.FreeHGlobal(ansiUser);
 		IntPtr ansiAuxProjPath = Marshal.StringToHGlobalAnsi(auxProjPath);
-		Module1.CopyCStringAlt(sAuxProjPath, (sbyte*)ansiAuxProjPath.ToPointer());
+		Module1.NativeStringAssign(sAuxProjPath, (sbyte*)ansiAuxProjPath.ToPointer());
 		Marshal.FreeHGlobal(ansiAuxProjPath);
 		IntPtr ansiSubProjPath = Marshal.StringToHGlobalAnsi(subProjPath);
-		Module1.CopyCStringAlt(sSubProjPath, (sbyte*)ansiSubProjPath.ToPointer());
+		Module1.NativeStringAssign(sSubProjPath, (sbyte*)ansiSubProjPath.ToPointer());
 		Marshal.FreeHGlobal(ansiSubProjPath);
 		return (int)sccRtn;
 	}
@@ -1618,13 +1618,13 @@ internal partial class Module1
 		// project path by value, then the auxiliary path by ref.
 		SeldaFen.GitSccLib.SccRtn sccRtn = gitSCC.SccGetParentProjectPath(new CWindowWrapper(hWnd), ref user, new string(Module1.GetNativeStringData(sProjPath), 0, (int)Module1.NativeStringSize(sProjPath)), ref auxProjPath, out parentProjPath);
 		IntPtr ansiUser = Marshal.StringToHGlobalAnsi(user);
-		Module1.CopyCStringAlt(sUser, (sbyte*)ansiUser.ToPointer());
+		Module1.NativeStringAssign(sUser, (sbyte*)ansiUser.ToPointer());
 		Marshal.FreeHGlobal(ansiUser);
 		IntPtr ansiAuxProjPath = Marshal.StringToHGlobalAnsi(auxProjPath);
-		Module1.CopyCStringAlt(sAuxProjPath, (sbyte*)ansiAuxProjPath.ToPointer());
+		Module1.NativeStringAssign(sAuxProjPath, (sbyte*)ansiAuxProjPath.ToPointer());
 		Marshal.FreeHGlobal(ansiAuxProjPath);
 		IntPtr ansiParentProjPath = Marshal.StringToHGlobalAnsi(parentProjPath);
-		Module1.CopyCStringAlt(sParentProjPath, (sbyte*)ansiParentProjPath.ToPointer());
+		Module1.NativeStringAssign(sParentProjPath, (sbyte*)ansiParentProjPath.ToPointer());
 		Marshal.FreeHGlobal(ansiParentProjPath);
 		return (int)sccRtn;
 	}

@@ -199,7 +199,7 @@ namespace IdeHost
 			if (text != null)
 			{
 				IntPtr ansi = Marshal.StringToHGlobalAnsi(text);
-				Module1.CopyCStringAlt(block, (sbyte*)ansi.ToPointer());
+				Module1.NativeStringAssign(block, (sbyte*)ansi.ToPointer());
 				Marshal.FreeHGlobal(ansi);
 			}
 			return block;

@@ -31,7 +31,7 @@ namespace SeldaFen.GitSccLib.Tests
 			if (text != null)
 			{
 				IntPtr ansi = Marshal.StringToHGlobalAnsi(text);
-				Module1.CopyCStringAlt(block, (sbyte*)ansi.ToPointer());
+				Module1.NativeStringAssign(block, (sbyte*)ansi.ToPointer());
 				Marshal.FreeHGlobal(ansi);
 			}
 			return block;
