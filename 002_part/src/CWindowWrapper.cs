@@ -25,7 +25,7 @@ partial class COptNameChangeHelper
     {
         // Prints the address of the native callback pointer in hexadecimal, so two helpers can be
         // told apart in logs or a debugger.
-        return "0x" + (new IntPtr((void*)NameChangeFunc)).ToString("X");
+        return "0x" + new IntPtr(NameChangeFunc).ToString("X");
     }
 }
 
@@ -44,14 +44,8 @@ class CApiHelper
     /// </summary>
     public static SeldaFen.GitSccLib.GitSCC.ApiDelegate Create()
     {
-        CApiHelper helper = null;
-        unsafe
-        {
-            helper = new CApiHelper();
-            SeldaFen.GitSccLib.GitSCC.ApiDelegate delegat =
-                new SeldaFen.GitSccLib.GitSCC.ApiDelegate(helper.ApiCall);
-            return delegat;
-        }
+        CApiHelper helper = new CApiHelper();
+        return new SeldaFen.GitSccLib.GitSCC.ApiDelegate(helper.ApiCall);
     }
 }
 
