@@ -279,7 +279,7 @@ internal partial class Module1
 	public extern unsafe static int CStringAppendAnsi(CStr* p0, sbyte* p1, int p2);
 
 	[DllImport("< PseudoDll >", EntryPoint = "??4?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QAEAAV01@D@Z", CallingConvention = CallingConvention.ThisCall, PreserveSig = true, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	public extern unsafe static std.NativeBlock28* AppendNativeChar(std.NativeBlock28* p0, sbyte p1);
+	public extern unsafe static std.NativeBlock28* AssignFromChar(std.NativeBlock28* p0, sbyte p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public extern unsafe static void DestroyCString(CStr* p0);
@@ -505,7 +505,7 @@ internal partial class Module1
 	public extern unsafe static CStr* CStringAssignFromNative(CStr* p0, std.NativeBlock28* p1);
 
 	[DllImport("< PseudoDll >", EntryPoint = "?max_size@?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QBEIXZ", CallingConvention = CallingConvention.ThisCall, PreserveSig = true, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	public extern unsafe static uint NativeStringLength(std.NativeBlock28* p0);
+	public extern unsafe static uint NativeStringMaxSize(std.NativeBlock28* p0);
 
 	[DllImport("< PseudoDll >", EntryPoint = "memmove_s", CallingConvention = CallingConvention.Cdecl, PreserveSig = true, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public extern unsafe static int memmove_s(void* p0, uint p1, void* p2, uint p3);
@@ -547,7 +547,7 @@ internal partial class Module1
 	public extern unsafe static uint strlen(sbyte* p0);
 
 	[DllImport("< PseudoDll >", EntryPoint = "?assign@?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QAEAAV12@PBD@Z", CallingConvention = CallingConvention.ThisCall, PreserveSig = true, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	public extern unsafe static std.NativeBlock28* CopyCStringAlt(std.NativeBlock28* p0, sbyte* p1);
+	public extern unsafe static std.NativeBlock28* NativeStringAssign(std.NativeBlock28* p0, sbyte* p1);
 
 	[DllImport("< PseudoDll >", EntryPoint = "?_Next@_Mutex_base@std@@QAEPAU_Mtx_Data@2@XZ", CallingConvention = CallingConvention.ThisCall, PreserveSig = true, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	public extern unsafe static std.NativeRef* StringIteratorNext(std.NativeRef* p0);
@@ -573,25 +573,25 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsDllMainReasonSet()
 	{
-		return (byte)((Module1.__native_dllmain_reason != uint.MaxValue) ? 1 : 0) != 0;
+		return Module1.__native_dllmain_reason != uint.MaxValue;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsProcessAttach()
 	{
-		return (byte)((Module1.__native_dllmain_reason == 1u) ? 1 : 0) != 0;
+		return Module1.__native_dllmain_reason == 1u;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsProcessDetach()
 	{
-		return (byte)((Module1.__native_dllmain_reason == 0u) ? 1 : 0) != 0;
+		return Module1.__native_dllmain_reason == 0u;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsVcclritReasonSet()
 	{
-		return (byte)((Module1.__native_vcclrit_reason != uint.MaxValue) ? 1 : 0) != 0;
+		return Module1.__native_vcclrit_reason != uint.MaxValue;
 	}
 
 	/// <summary>
@@ -601,15 +601,15 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsNativeStateUnset()
 	{
-		if ((byte)((Module1.__native_dllmain_reason != uint.MaxValue) ? 1 : 0) == 0) 
+		if (Module1.__native_dllmain_reason == uint.MaxValue) 
 		{
 			return true;
 		}
-		if ((byte)((Module1.__native_vcclrit_reason != uint.MaxValue) ? 1 : 0) != 0) 
+		if (Module1.__native_vcclrit_reason != uint.MaxValue) 
 		{
 			return true;
 		}
-		return (byte)((Module1.__native_dllmain_reason != 1u && Module1.__native_dllmain_reason != 0u) ? 1 : 0) != 0;
+		return Module1.__native_dllmain_reason != 1u && Module1.__native_dllmain_reason != 0u;
 	}
 
 	/// <summary>
@@ -617,25 +617,25 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int KeepCookieAlive(void* cookie)
 	{
-		GC.KeepAlive(2147483647);
+		GC.KeepAlive(int.MaxValue);
 		return 0;
 	}
 
 	/// <summary>
-	/// Exit callbacks run if either of two start-up paths is in a state that still needs teardown.
+	/// True while either of two start-up paths (per-process, native) has not run yet.
 	/// The second path also requires the start-up state to be 0.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool ShouldRunExitCallbacks()
+	internal static bool NeedsInitialization()
 	{
-		return ((byte)((((ue()) && (!Module1.jr))) ? 1 : 0) != 0 
-			|| (byte)((((uf()) && (!Module1.jt && (int)Module1.__native_startup_state == 0))) ? 1 : 0) != 0);
+		return (HasPerProcess() && !Module1.InitializedPerProcess)
+			|| (HasNative() && !Module1.InitializedNative && (int)Module1.__native_startup_state == 0);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsStartupComplete()
 	{
-		return Module1.js;
+		return Module1.InitializedVtables;
 	}
 
 	internal static void ResetAppDomainHookCount()
@@ -680,7 +680,7 @@ internal partial class Module1
 	internal unsafe static void FailAppDomainInit(b.LanguageSupport* support)
 	{
 		Module1.SetNativeHandleMessage((NativeHandle*)support, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-		Module1.ui();
+		Module1.InitializeDefaultDomain();
 	}
 
 	/// <summary>
@@ -700,21 +700,21 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Process-exit path. The native CRT exit (_cexit) runs only if the kc flag is set, and the
-	/// flag is then cleared along with the start-up state. A second call therefore skips the CRT
-	/// exit.
+	/// Process-exit path. The native CRT exit (_cexit) runs only if InitializedNativeFromCCTOR is
+	/// set, and the flag is then cleared along with the start-up state. A second call therefore
+	/// skips the CRT exit.
 	/// </summary>
 	internal unsafe static int OnProcessExit(void* cookie)
 	{
 		Module1._exit_callback();
-		Module1.jr = false;
-		if (Module1.kc) 
+		Module1.InitializedPerProcess = false;
+		if (Module1.InitializedNativeFromCCTOR) 
 		{
 			Module1._cexit();
 			Module1.__native_startup_state = (__enative_startup_state)0;
-			Module1.kc = false;
+			Module1.InitializedNativeFromCCTOR = false;
 		}
-		Module1.jt = false;
+		Module1.InitializedNative = false;
 		return 0;
 	}
 
@@ -732,11 +732,11 @@ internal partial class Module1
 			{
 				// As in ReleaseAppDomainAndReport, the last-holder test is taken before the
 				// callback, and teardown runs only for the final reference.
-				bool flag = Interlocked.Decrement(ref Module1.ju) == 0;
+				bool flag = Interlocked.Decrement(ref Module1.AppDomainCount) == 0;
 				Module1._app_exit_callback();
 				if (flag) 
 				{
-					Module1.uz();
+					Module1.UninitializeDefaultDomain();
 				}
 			}
 		}
@@ -753,21 +753,13 @@ internal partial class Module1
 	{
 		try 
 		{
-			bool flag;
 			// The count is decremented before the callback runs. Whether this call is the last
 			// holder must be decided first, because the callback itself can change shared state.
-			if ((byte)(((Interlocked.Decrement(ref Module1.ju) == 0)) ? 1 : 0) != 0) 
-			{
-				flag = true;
-			}
-			else
-			{
-				flag = false;
-			}
+			bool flag = Interlocked.Decrement(ref Module1.AppDomainCount) == 0;
 			Module1.RunAppExitCallback();
 			if (flag) 
 			{
-				Module1.uz();
+				Module1.UninitializeDefaultDomain();
 			}
 		}
 		catch (Exception ex) 
@@ -802,10 +794,10 @@ internal partial class Module1
 			}
 			finally
 			{
-				Interlocked.Increment(ref Module1.ju);
+				Interlocked.Increment(ref Module1.AppDomainCount);
 				flag = true;
 			}
-			Module1.uw(support);
+			Module1.InitializeLanguageSupport(support);
 		}
 		catch (Exception ex)
 		{
@@ -940,7 +932,6 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void _Fac_tidy_m()
 	{
-		uint num = 0u;
 		bool flag = false;
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try 
@@ -951,15 +942,15 @@ internal partial class Module1
 			}
 			finally
 			{
-				Module1.LockFacetSlot((int)num);
+				Module1.LockFacetSlot(0);
 				flag = true;
 			}
 			// Each node's first 4 bytes hold the next-node pointer. The head advances before the
 			// node is destroyed, so the list is never read through freed memory.
-			while (Module1.ly != null) 
+			while (Module1._Fac_head != null) 
 			{
-				std._Fac_node* node = Module1.ly;
-				Module1.ly = (std._Fac_node*)(*(int*)Module1.ly);
+				std._Fac_node* node = Module1._Fac_head;
+				Module1._Fac_head = (std._Fac_node*)(*(int*)Module1._Fac_head);
 				// Flag 1 frees the node memory as well as destroying it.
 				Module1.DestroyFacNode(node, 1u);
 			}
@@ -968,7 +959,7 @@ internal partial class Module1
 		{
 			if (flag)
 			{
-				Module1.UnlockFacetSlot((int)num);
+				Module1.UnlockFacetSlot(0);
 			}
 		}
 	}
@@ -979,7 +970,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void* DestroyFacNode(std._Fac_node* node, uint _Flags)
 	{
-		Module1.wb(node);
+		Module1.FacNodeDestructor(node);
 		if ((_Flags & 1u) != 0u) 
 		{
 			Module1.delete(node);
@@ -993,7 +984,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void RegisterFacet(std.locale.facet* _Facptrarg)
 	{
-		if (Module1.ly == null) 
+		if (Module1._Fac_head == null) 
 		{
 			Module1._AtModuleExit_m(&Module1._Fac_tidy_m);
 		}
@@ -1005,10 +996,10 @@ internal partial class Module1
 		try
 		{
 			// If allocation fails and returns null, head becomes null and the existing list is
-			// dropped from ly.
+			// dropped from _Fac_head.
 			if (node != null) 
 			{
-				*(int*)node = (int)Module1.ly;
+				*(int*)node = (int)Module1._Fac_head;
 				*(int*)((uint*)node + 1) = (int)_Facptrarg;
 				head = node;
 			}
@@ -1027,7 +1018,7 @@ internal partial class Module1
 				Module1.delete(node);
 			}
 		}
-		Module1.ly = head;
+		Module1._Fac_head = head;
 	}
 
 	[SpecialName]
@@ -1054,23 +1045,14 @@ internal partial class Module1
 	internal unsafe static void SetManagedStateObject(object value)
 	{
 		Module1.ManagedStateHandle = null;
-		Module1.wj(value);
+		Module1.SetManagedStateLock(value);
 	}
 
 	[DebuggerStepThrough]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool HasManagedState()
 	{
-		int result;
-		if (Module1.wk() == null) 
-		{
-			result = 0;
-		}
-		else
-		{
-			result = 1;
-		}
-		return (byte)result != 0;
+		return Module1.GetManagedStateLock() != null;
 	}
 
 	/// <summary>
@@ -1085,7 +1067,7 @@ internal partial class Module1
 		{
 			object val = new object();
 			Module1.ManagedStateHandle = null;
-			Module1.wj(val);
+			Module1.SetManagedStateLock(val);
 			Module1.ManagedRefCount = 0;
 		}
 		Module1.ManagedRefCount++;
@@ -1101,20 +1083,20 @@ internal partial class Module1
 		Module1.ManagedRefCount--;
 		if (Module1.ManagedRefCount == 0) 
 		{
-			Module1.wl();
+			Module1.FreeManagedStateLock();
 		}
 	}
 
 	[DebuggerStepThrough]
 	internal static void LockManagedState()
 	{
-		Monitor.Enter(Module1.wk());
+		Monitor.Enter(Module1.GetManagedStateLock());
 	}
 
 	[DebuggerStepThrough]
 	internal static void UnlockManagedState()
 	{
-		Monitor.Exit(Module1.wk());
+		Monitor.Exit(Module1.GetManagedStateLock());
 	}
 
 	/// <summary>
@@ -1128,7 +1110,7 @@ internal partial class Module1
 		bool result = false;
 		if (Module1.HasManagedState()) 
 		{
-			Monitor.Enter(Module1.wk());
+			Monitor.Enter(Module1.GetManagedStateLock());
 			result = true;
 		}
 		return result;
@@ -1141,7 +1123,7 @@ internal partial class Module1
 		bool result = false;
 		if (Module1.HasManagedState()) 
 		{
-			Monitor.Exit(Module1.wk());
+			Monitor.Exit(Module1.GetManagedStateLock());
 			result = true;
 		}
 		return result;
@@ -1161,7 +1143,7 @@ internal partial class Module1
 		Module1.ManagedRefCount--;
 		if (Module1.ManagedRefCount == 0) 
 		{
-			Module1.wl();
+			Module1.FreeManagedStateLock();
 		}
 	}
 
@@ -1173,14 +1155,13 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static int _initatexit_m()
 	{
-		bool ready = true;
 		int result = 0;
-		if (Module1.EnsureAndCheckManagedState() == ready) 
+		if (Module1.EnsureAndCheckManagedState()) 
 		{
 			IntPtr intPtr = Marshal.AllocHGlobal(128);
-			Module1.nl = (delegate*<void>*)Module1._encode_pointer(intPtr.ToPointer());
-			Module1.nm = Module1.nl;
-			Module1.nk = 32u;
+			Module1.__onexitbegin_m = (delegate*<void>*)Module1._encode_pointer(intPtr.ToPointer());
+			Module1.__onexitend_m = Module1.__onexitbegin_m;
+			Module1.__exit_list_size = 32u;
 			result = 1;
 		}
 		return result;
@@ -1193,8 +1174,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static int _initatexit_app_domain()
 	{
-		bool ready = true;
-		if (Module1.EnsureAndCheckManagedState() == ready) 
+		if (Module1.EnsureAndCheckManagedState()) 
 		{
 			IntPtr intPtr = Marshal.AllocHGlobal(128);
 			Module1.__onexitbegin_app_domain = (delegate*<void>*)Module1._encode_pointer(intPtr.ToPointer());
@@ -1245,13 +1225,12 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int SccInitializeBridge(void** pContext, HWND__* hWnd, std.NativeBlock28* sCallerName, std.NativeBlock28* sSccName, int* nSccCaps, std.NativeBlock28* sAuxPathLabel, int* nCheckoutCommentLen, int* nCommentLen)
 	{
-		SeldaFen.GitSccLib.GitSCC gitSCC = null;
-		string comment = null;
-		string text = null;
+		string auxPathLabel = null;
+		string sccName = null;
 		SeldaFen.GitSccLib.SccCaps sccCaps;
 		int checkoutCommentLen;
 		int commentLen;
-		gitSCC = new SeldaFen.GitSccLib.GitSCC(CApiHelper.Create());
+		SeldaFen.GitSccLib.GitSCC gitSCC = new SeldaFen.GitSccLib.GitSCC(CApiHelper.Create());
 		// This is a normal (not pinned) handle. It keeps the object reachable while native code
 		// holds only the IntPtr, and the object may still move in memory. Only the handle value is
 		// stable, so native code must treat the context as opaque and never dereference it.
@@ -1261,21 +1240,21 @@ internal partial class Module1
 		// The window handle is wrapped so the library can parent its dialogs on the caller's
 		// window. The caller name is read by explicit length, like every other incoming native
 		// string in this file.
-		SeldaFen.GitSccLib.SccRtn sccRtn = gitSCC.SccInitialize(new CWindowWrapper((HWND__*)((void*)hWnd)), new string(Module1.GetNativeStringData(sCallerName), 0, (int)Module1.NativeStringSize(sCallerName)), out text, out sccCaps, out comment, out checkoutCommentLen, out commentLen);
+		SeldaFen.GitSccLib.SccRtn sccRtn = gitSCC.SccInitialize(new CWindowWrapper(hWnd), new string(Module1.GetNativeStringData(sCallerName), 0, (int)Module1.NativeStringSize(sCallerName)), out sccName, out sccCaps, out auxPathLabel, out checkoutCommentLen, out commentLen);
 		// Managed strings go back to the native std::string buffers as ANSI. Characters that the
 		// current ANSI code page cannot represent are replaced during conversion, so names that
 		// round-trip through here can differ from the managed value.
-		IntPtr intPtr = Marshal.StringToHGlobalAnsi(text);
+		IntPtr ansiSccName = Marshal.StringToHGlobalAnsi(sccName);
 		// The native string copies the characters out of the HGlobal buffer. That is why the
 		// buffer can be freed right after the call. Reversing these two steps would read freed
 		// memory.
-		Module1.CopyCStringAlt((std.NativeBlock28*)((void*)sSccName), (sbyte*)intPtr.ToPointer());
+		Module1.NativeStringAssign(sSccName, (sbyte*)ansiSccName.ToPointer());
 		// Each StringToHGlobalAnsi must be paired with FreeHGlobal. None of these pairs sit in a
 		// try/finally, so an exception thrown from the copy leaks the buffer.
-		Marshal.FreeHGlobal(intPtr);
-		IntPtr intPtr2 = Marshal.StringToHGlobalAnsi(comment);
-		Module1.CopyCStringAlt((std.NativeBlock28*)((void*)sAuxPathLabel), (sbyte*)intPtr2.ToPointer());
-		Marshal.FreeHGlobal(intPtr2);
+		Marshal.FreeHGlobal(ansiSccName);
+		IntPtr ansiAuxPathLabel = Marshal.StringToHGlobalAnsi(auxPathLabel);
+		Module1.NativeStringAssign(sAuxPathLabel, (sbyte*)ansiAuxPathLabel.ToPointer());
+		Marshal.FreeHGlobal(ansiAuxPathLabel);
 		*nSccCaps = (int)sccCaps;
 		*nCheckoutCommentLen = checkoutCommentLen;
 		*nCommentLen = commentLen;
@@ -1291,10 +1270,9 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int SccUninitializeBridge(void* pContext)
 	{
-		SeldaFen.GitSccLib.GitSCC gitSCC = null;
 		IntPtr intPtr = new IntPtr(pContext);
 		GCHandle gcHandle = GCHandle.FromIntPtr(intPtr);
-		gitSCC = (SeldaFen.GitSccLib.GitSCC)gcHandle.Target;
+		SeldaFen.GitSccLib.GitSCC gitSCC = (SeldaFen.GitSccLib.GitSCC)gcHandle.Target;
 		SeldaFen.GitSccLib.SccRtn result = gitSCC.SccUninitialize();
 		// This must be the last use of the handle. Freeing it before SccUninitialize would let the
 		// GitSCC object become collectable while it is still running.
@@ -1319,8 +1297,7 @@ internal partial class Module1
 		{
 			gitSCC = null;
 		}
-		int result = (int)gitSCC.SccCloseProject();
-		return result;
+		return (int)gitSCC.SccCloseProject();
 	}
 
 	/// <summary>
@@ -1329,14 +1306,12 @@ internal partial class Module1
 	/// </summary>
 	internal static int SccBeginBatchBridge()
 	{
-		int result = (int)SeldaFen.GitSccLib.GitSCC.SccBeginBatch();
-		return result;
+		return (int)SeldaFen.GitSccLib.GitSCC.SccBeginBatch();
 	}
 
 	internal static int SccEndBatchBridge()
 	{
-		int result = (int)SeldaFen.GitSccLib.GitSCC.SccEndBatch();
-		return result;
+		return (int)SeldaFen.GitSccLib.GitSCC.SccEndBatch();
 	}
 
 	/// <summary>
@@ -1355,8 +1330,7 @@ internal partial class Module1
 		{
 			gitSCC = null;
 		}
-		int result = (int)gitSCC.SccRename(new CWindowWrapper((HWND__*)((void*)hWnd)), new string(Module1.GetNativeStringData(sFileName), 0, (int)Module1.NativeStringSize(sFileName)), new string(Module1.GetNativeStringData(sNewName), 0, (int)Module1.NativeStringSize(sNewName)));
-		return result;
+		return (int)gitSCC.SccRename(new CWindowWrapper(hWnd), new string(Module1.GetNativeStringData(sFileName), 0, (int)Module1.NativeStringSize(sFileName)), new string(Module1.GetNativeStringData(sNewName), 0, (int)Module1.NativeStringSize(sNewName)));
 	}
 
 	/// <summary>
@@ -1392,8 +1366,7 @@ internal partial class Module1
 		}
 		// The dwFlags bits are cast straight to DiffOptions with no validation, so undefined bits
 		// are passed on as they are.
-		int result = (int)gitSCC.SccDiff(new CWindowWrapper((HWND__*)((void*)hWnd)), new string(Module1.GetNativeStringData(sFileName), 0, (int)Module1.NativeStringSize(sFileName)), (SeldaFen.GitSccLib.DiffOptions)dwFlags, target);
-		return result;
+		return (int)gitSCC.SccDiff(new CWindowWrapper(hWnd), new string(Module1.GetNativeStringData(sFileName), 0, (int)Module1.NativeStringSize(sFileName)), (SeldaFen.GitSccLib.DiffOptions)dwFlags, target);
 	}
 
 	/// <summary>
@@ -1424,8 +1397,7 @@ internal partial class Module1
 		{
 			gitSCC = null;
 		}
-		int result = (int)gitSCC.SccDirDiff(new CWindowWrapper((HWND__*)((void*)hWnd)), new string(Module1.GetNativeStringData(sDirName), 0, (int)Module1.NativeStringSize(sDirName)), (SeldaFen.GitSccLib.DiffOptions)dwFlags, target);
-		return result;
+		return (int)gitSCC.SccDirDiff(new CWindowWrapper(hWnd), new string(Module1.GetNativeStringData(sDirName), 0, (int)Module1.NativeStringSize(sDirName)), (SeldaFen.GitSccLib.DiffOptions)dwFlags, target);
 	}
 
 	internal unsafe static int SccPropertiesBridge(void* pContext, HWND__* hWnd, std.NativeBlock28* sFileName)
@@ -1441,8 +1413,7 @@ internal partial class Module1
 		{
 			gitSCC = null;
 		}
-		int result = (int)gitSCC.SccProperties(new CWindowWrapper((HWND__*)((void*)hWnd)), new string(Module1.GetNativeStringData(sFileName), 0, (int)Module1.NativeStringSize(sFileName)));
-		return result;
+		return (int)gitSCC.SccProperties(new CWindowWrapper(hWnd), new string(Module1.GetNativeStringData(sFileName), 0, (int)Module1.NativeStringSize(sFileName)));
 	}
 
 	/// <summary>
@@ -1452,8 +1423,8 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int SccGetEventsBridge(void* pContext, std.NativeBlock28* sFileName, int* lStatus, int* nEventsRemaining)
 	{
-		string text = null;
-		IntPtr intPtr;
+		string fileName = null;
+		IntPtr ansiFileName;
 		SeldaFen.GitSccLib.SccStatus status;
 		int eventsRemaining;
 		SeldaFen.GitSccLib.GitSCC gitSCC;
@@ -1467,12 +1438,12 @@ internal partial class Module1
 		{
 			gitSCC = null;
 		}
-		SeldaFen.GitSccLib.SccRtn result = gitSCC.SccGetEvents(out text, out status, out eventsRemaining);
-		// A null text becomes a null pointer from StringToHGlobalAnsi. The native string then
+		SeldaFen.GitSccLib.SccRtn result = gitSCC.SccGetEvents(out fileName, out status, out eventsRemaining);
+		// A null file name becomes a null pointer from StringToHGlobalAnsi. The native string then
 		// receives a null C-string, and the code gives no guard for that case.
-		intPtr = Marshal.StringToHGlobalAnsi(text);
-		Module1.CopyCStringAlt((std.NativeBlock28*)((void*)sFileName), (sbyte*)intPtr.ToPointer());
-		Marshal.FreeHGlobal(intPtr);
+		ansiFileName = Marshal.StringToHGlobalAnsi(fileName);
+		Module1.NativeStringAssign(sFileName, (sbyte*)ansiFileName.ToPointer());
+		Marshal.FreeHGlobal(ansiFileName);
 		*lStatus = (int)status;
 		*nEventsRemaining = eventsRemaining;
 		return (int)result;
@@ -1495,8 +1466,7 @@ internal partial class Module1
 		{
 			gitSCC = null;
 		}
-		int result = (int)gitSCC.SccCheckCommandOptions(new CWindowWrapper((HWND__*)((void*)hWnd)), nCommand);
-		return result;
+		return (int)gitSCC.SccCheckCommandOptions(new CWindowWrapper(hWnd), nCommand);
 	}
 
 	/// <summary>
@@ -1506,10 +1476,9 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int SccGetCommandOptionsBridge(void* pContext, HWND__* hWnd, SCCCOMMAND nCommand, void** pvOptions)
 	{
-		// obj starts as null and is passed by ref. The library therefore sees "no previous
+		// options starts as null and is passed by ref. The library therefore sees "no previous
 		// options" on every call, and it may set a new object or leave the value null.
-		object obj = null;
-		obj = null;
+		object options = null;
 		SeldaFen.GitSccLib.GitSCC gitSCC;
 		GCHandle gcHandle;
 		IntPtr intPtr;
@@ -1523,12 +1492,12 @@ internal partial class Module1
 		{
 			gitSCC = null;
 		}
-		SeldaFen.GitSccLib.SccRtn result = gitSCC.SccGetCommandOptions(new CWindowWrapper((HWND__*)((void*)hWnd)), nCommand, ref obj);
+		SeldaFen.GitSccLib.SccRtn result = gitSCC.SccGetCommandOptions(new CWindowWrapper(hWnd), nCommand, ref options);
 		// A null result from the library becomes a null native pointer, never a handle to null.
 		// This lets the diff bridges treat null pvOptions as "no options".
-		if (obj != null) 
+		if (options != null) 
 		{
-			gcHandle = GCHandle.Alloc(obj);
+			gcHandle = GCHandle.Alloc(options);
 			intPtr = (IntPtr)gcHandle;
 			*pvOptions = intPtr.ToPointer();
 		}
@@ -1545,7 +1514,6 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int SccGetUserOptionBridge(void* pContext, int nOption, int* lVal)
 	{
-		int result;
 		SeldaFen.GitSccLib.GitSCC gitSCC;
 		SeldaFen.GitSccLib.SccOptValues sccOptValues;
 		if (pContext != null) 
@@ -1560,8 +1528,7 @@ internal partial class Module1
 		}
 		SeldaFen.GitSccLib.SccRtn sccRtn = gitSCC.SccGetUserOption((SeldaFen.GitSccLib.SccOptions)nOption, out sccOptValues);
 		*lVal = (int)sccOptValues;
-		result = (int)sccRtn;
-		return result;
+		return (int)sccRtn;
 	}
 
 	/// <summary>
@@ -1581,8 +1548,7 @@ internal partial class Module1
 		{
 			gitSCC = null;
 		}
-		int result = (int)gitSCC.SccSetOption((SeldaFen.GitSccLib.SccOptions)nOption, (SeldaFen.GitSccLib.SccOptValues)dwVal);
-		return result;
+		return (int)gitSCC.SccSetOption((SeldaFen.GitSccLib.SccOptions)nOption, (SeldaFen.GitSccLib.SccOptValues)dwVal);
 	}
 
 	/// <summary>
@@ -1591,14 +1557,13 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int SccCreateSubProjectBridge(void* pContext, HWND__* hWnd, std.NativeBlock28* sUser, std.NativeBlock28* sParentProjPath, std.NativeBlock28* sSubProjName, std.NativeBlock28* sAuxProjPath, std.NativeBlock28* sSubProjPath)
 	{
-		string text = null;
-		string text2 = null;
-		text = null;
+		string auxProjPath = null;
+		string user = null;
 		string subProjPath = null;
 		// The input strings are copied into managed strings before the call. The native buffers
 		// are overwritten later, so reading them after the call would return the new values.
-		text2 = new string(Module1.GetNativeStringData(sUser), 0, (int)Module1.NativeStringSize(sUser));
-		text = new string(Module1.GetNativeStringData(sAuxProjPath), 0, (int)Module1.NativeStringSize(sAuxProjPath));
+		user = new string(Module1.GetNativeStringData(sUser), 0, (int)Module1.NativeStringSize(sUser));
+		auxProjPath = new string(Module1.GetNativeStringData(sAuxProjPath), 0, (int)Module1.NativeStringSize(sAuxProjPath));
 		SeldaFen.GitSccLib.GitSCC gitSCC;
 		if (pContext != null) 
 		{
@@ -1612,18 +1577,18 @@ internal partial class Module1
 		}
 		// The parent path and the sub-project name are read only. They are passed by value and
 		// never written back.
-		SeldaFen.GitSccLib.SccRtn sccRtn = gitSCC.SccCreateSubProject(new CWindowWrapper((HWND__*)((void*)hWnd)), ref text2, new string(Module1.GetNativeStringData(sParentProjPath), 0, (int)Module1.NativeStringSize(sParentProjPath)), new string(Module1.GetNativeStringData(sSubProjName), 0, (int)Module1.NativeStringSize(sSubProjName)), ref text, out subProjPath);
+		SeldaFen.GitSccLib.SccRtn sccRtn = gitSCC.SccCreateSubProject(new CWindowWrapper(hWnd), ref user, new string(Module1.GetNativeStringData(sParentProjPath), 0, (int)Module1.NativeStringSize(sParentProjPath)), new string(Module1.GetNativeStringData(sSubProjName), 0, (int)Module1.NativeStringSize(sSubProjName)), ref auxProjPath, out subProjPath);
 		// All three outputs are written back, even on a failure result, so the caller's buffers
 		// can change whatever the library returned.
-		IntPtr intPtr2 = Marshal.StringToHGlobalAnsi(text2);
-		Module1.CopyCStringAlt((std.NativeBlock28*)((void*)sUser), (sbyte*)intPtr2.ToPointer());
-		Marshal.FreeHGlobal(intPtr2);
-		IntPtr intPtr3 = Marshal.StringToHGlobalAnsi(text);
-		Module1.CopyCStringAlt((std.NativeBlock28*)((void*)sAuxProjPath), (sbyte*)intPtr3.ToPointer());
-		Marshal.FreeHGlobal(intPtr3);
-		IntPtr intPtr4 = Marshal.StringToHGlobalAnsi(subProjPath);
-		Module1.CopyCStringAlt((std.NativeBlock28*)((void*)sSubProjPath), (sbyte*)intPtr4.ToPointer());
-		Marshal.FreeHGlobal(intPtr4);
+		IntPtr ansiUser = Marshal.StringToHGlobalAnsi(user);
+		Module1.NativeStringAssign(sUser, (sbyte*)ansiUser.ToPointer());
+		Marshal.FreeHGlobal(ansiUser);
+		IntPtr ansiAuxProjPath = Marshal.StringToHGlobalAnsi(auxProjPath);
+		Module1.NativeStringAssign(sAuxProjPath, (sbyte*)ansiAuxProjPath.ToPointer());
+		Marshal.FreeHGlobal(ansiAuxProjPath);
+		IntPtr ansiSubProjPath = Marshal.StringToHGlobalAnsi(subProjPath);
+		Module1.NativeStringAssign(sSubProjPath, (sbyte*)ansiSubProjPath.ToPointer());
+		Marshal.FreeHGlobal(ansiSubProjPath);
 		return (int)sccRtn;
 	}
 
@@ -1633,12 +1598,11 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int SccGetParentProjectPathBridge(void* pContext, HWND__* hWnd, std.NativeBlock28* sUser, std.NativeBlock28* sProjPath, std.NativeBlock28* sAuxProjPath, std.NativeBlock28* sParentProjPath)
 	{
-		string text = null;
-		string text2 = null;
-		text = null;
+		string user = null;
+		string auxProjPath = null;
 		string parentProjPath = null;
-		text = new string(Module1.GetNativeStringData(sUser), 0, (int)Module1.NativeStringSize(sUser));
-		text2 = new string(Module1.GetNativeStringData(sAuxProjPath), 0, (int)Module1.NativeStringSize(sAuxProjPath));
+		user = new string(Module1.GetNativeStringData(sUser), 0, (int)Module1.NativeStringSize(sUser));
+		auxProjPath = new string(Module1.GetNativeStringData(sAuxProjPath), 0, (int)Module1.NativeStringSize(sAuxProjPath));
 		SeldaFen.GitSccLib.GitSCC gitSCC;
 		if (pContext != null) 
 		{
@@ -1652,16 +1616,16 @@ internal partial class Module1
 		}
 		// The order of ref arguments must match the library signature: user first, then the
 		// project path by value, then the auxiliary path by ref.
-		SeldaFen.GitSccLib.SccRtn sccRtn = gitSCC.SccGetParentProjectPath(new CWindowWrapper((HWND__*)((void*)hWnd)), ref text, new string(Module1.GetNativeStringData(sProjPath), 0, (int)Module1.NativeStringSize(sProjPath)), ref text2, out parentProjPath);
-		IntPtr intPtr2 = Marshal.StringToHGlobalAnsi(text);
-		Module1.CopyCStringAlt((std.NativeBlock28*)((void*)sUser), (sbyte*)intPtr2.ToPointer());
-		Marshal.FreeHGlobal(intPtr2);
-		IntPtr intPtr3 = Marshal.StringToHGlobalAnsi(text2);
-		Module1.CopyCStringAlt((std.NativeBlock28*)((void*)sAuxProjPath), (sbyte*)intPtr3.ToPointer());
-		Marshal.FreeHGlobal(intPtr3);
-		IntPtr intPtr4 = Marshal.StringToHGlobalAnsi(parentProjPath);
-		Module1.CopyCStringAlt((std.NativeBlock28*)((void*)sParentProjPath), (sbyte*)intPtr4.ToPointer());
-		Marshal.FreeHGlobal(intPtr4);
+		SeldaFen.GitSccLib.SccRtn sccRtn = gitSCC.SccGetParentProjectPath(new CWindowWrapper(hWnd), ref user, new string(Module1.GetNativeStringData(sProjPath), 0, (int)Module1.NativeStringSize(sProjPath)), ref auxProjPath, out parentProjPath);
+		IntPtr ansiUser = Marshal.StringToHGlobalAnsi(user);
+		Module1.NativeStringAssign(sUser, (sbyte*)ansiUser.ToPointer());
+		Marshal.FreeHGlobal(ansiUser);
+		IntPtr ansiAuxProjPath = Marshal.StringToHGlobalAnsi(auxProjPath);
+		Module1.NativeStringAssign(sAuxProjPath, (sbyte*)ansiAuxProjPath.ToPointer());
+		Marshal.FreeHGlobal(ansiAuxProjPath);
+		IntPtr ansiParentProjPath = Marshal.StringToHGlobalAnsi(parentProjPath);
+		Module1.NativeStringAssign(sParentProjPath, (sbyte*)ansiParentProjPath.ToPointer());
+		Marshal.FreeHGlobal(ansiParentProjPath);
 		return (int)sccRtn;
 	}
 
@@ -1671,12 +1635,12 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void SccInstallBridge(HWND__* hWnd, std.NativeBlock28* sPathToDll, [MarshalAs(UnmanagedType.U1)] bool bSetAsDefault)
 	{
-		SeldaFen.GitSccLib.GitSCC.Install(new CWindowWrapper((HWND__*)((void*)hWnd)), new string(Module1.GetNativeStringData(sPathToDll), 0, (int)Module1.NativeStringSize(sPathToDll)), bSetAsDefault);
+		SeldaFen.GitSccLib.GitSCC.Install(new CWindowWrapper(hWnd), new string(Module1.GetNativeStringData(sPathToDll), 0, (int)Module1.NativeStringSize(sPathToDll)), bSetAsDefault);
 	}
 
 	internal unsafe static void SccUninstallBridge(HWND__* hWnd)
 	{
-		SeldaFen.GitSccLib.GitSCC.Uninstall(new CWindowWrapper((HWND__*)((void*)hWnd)));
+		SeldaFen.GitSccLib.GitSCC.Uninstall(new CWindowWrapper(hWnd));
 	}
 
 	/// <summary>
@@ -1685,7 +1649,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void SccFrontendBridge(HWND__* hWnd)
 	{
-		SeldaFen.GitSccLib.GitSCC.Frontend(new CWindowWrapper((HWND__*)((void*)hWnd)), CApiHelper.Create());
+		SeldaFen.GitSccLib.GitSCC.Frontend(new CWindowWrapper(hWnd), CApiHelper.Create());
 	}
 
 	internal unsafe static void DestroyDqBase(std.dq* t)
