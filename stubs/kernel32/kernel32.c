@@ -1,6 +1,6 @@
 /*
  * A stand-in for the Windows kernel32 process API used by Process2
- * (001_SeldaFenGitSccLib/src/Process2.cs), for running under Mono on Linux.
+ * (SeldaFen.GitSccLib/src/Process2.cs), for running under Mono on Linux.
  * SeldaFen.GitSccLib.dll.config maps kernel32.dll to libkernel32.so, built next to
  * the library with: gcc -shared -fPIC -O2 -o libkernel32.so kernel32.c
  * Pipe handles are fds from Mono's own table (Mono's FileStream refuses others); a
