@@ -1,6 +1,6 @@
 /*
  * Stand-in for the three members of the MSVC C++ standard library's std::string that the bridges
- * in 002_part/src/Module1.cs reach through DllImport("< PseudoDll >"): get (the characters),
+ * in GitSccBridge/src/Module1.cs reach through DllImport("< PseudoDll >"): get (the characters),
  * length, and assign(const char *). Outside code (the native runtime of the provider DLL), so a
  * small replacement over the 28-byte block of the 32-bit MSVC std::string:
  *   +0  4-byte slot (unused here)

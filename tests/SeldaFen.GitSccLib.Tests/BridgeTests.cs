@@ -8,7 +8,7 @@ using Xunit;
 namespace SeldaFen.GitSccLib.Tests
 {
 	/// <summary>
-	/// The bridges of 002_part called as the IDE calls them: std::string blocks (made through the
+	/// The bridges of GitSccBridge called as the IDE calls them: std::string blocks (made through the
 	/// msvcstl stand-in) in, return code and out values back.
 	/// </summary>
 	public unsafe class BridgeTests : IDisposable
