@@ -20,22 +20,22 @@ internal partial class Module1
 	internal static int ExitInProgress;
 
 	[FixedAddressValueType]
-	internal static b.Progress.State ScanProgress;
+	internal static CrtImplementationDetails.Progress.State ScanProgress;
 
 	[FixedAddressValueType]
 	internal static bool ReadyFlag;
 
 	[FixedAddressValueType]
-	internal static b.Progress.State LoadProgress;
+	internal static CrtImplementationDetails.Progress.State LoadProgress;
 
 	[FixedAddressValueType]
 	internal static int AppDomainHookCount;
 
 	[FixedAddressValueType]
-	internal static b.Progress.State SaveProgress;
+	internal static CrtImplementationDetails.Progress.State SaveProgress;
 
 	[FixedAddressValueType]
-	internal static b.Progress.State IndexProgress;
+	internal static CrtImplementationDetails.Progress.State IndexProgress;
 
 	[FixedAddressValueType]
 	internal static uint __exit_list_size_app_domain;
@@ -655,29 +655,29 @@ internal partial class Module1
 
 	internal static void ResetSaveProgress()
 	{
-		Module1.SaveProgress = (b.Progress.State)0;
+		Module1.SaveProgress = (CrtImplementationDetails.Progress.State)0;
 	}
 
 	internal static void ResetLoadProgress()
 	{
-		Module1.LoadProgress = (b.Progress.State)0;
+		Module1.LoadProgress = (CrtImplementationDetails.Progress.State)0;
 	}
 
 	internal static void ResetIndexProgress()
 	{
-		Module1.IndexProgress = (b.Progress.State)0;
+		Module1.IndexProgress = (CrtImplementationDetails.Progress.State)0;
 	}
 
 	internal static void ResetScanProgress()
 	{
-		Module1.ScanProgress = (b.Progress.State)0;
+		Module1.ScanProgress = (CrtImplementationDetails.Progress.State)0;
 	}
 
 	/// <summary>
 	/// The message is set first so that any failure in the following step reports the
 	/// default-appdomain stage.
 	/// </summary>
-	internal unsafe static void FailAppDomainInit(b.LanguageSupport* support)
+	internal unsafe static void FailAppDomainInit(CrtImplementationDetails.LanguageSupport* support)
 	{
 		Module1.SetNativeHandleMessage((NativeHandle*)support, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
 		Module1.InitializeDefaultDomain();
@@ -688,7 +688,7 @@ internal partial class Module1
 	/// reported with this text.
 	/// </summary>
 	[DebuggerStepThrough]
-	internal unsafe static void RegisterUnloadEvents(b.LanguageSupport* support)
+	internal unsafe static void RegisterUnloadEvents(CrtImplementationDetails.LanguageSupport* support)
 	{
 		Module1.SetNativeHandleMessage((NativeHandle*)support, "The C++ module failed to load during registration for the unload events.\n");
 		Module1.RegisterUnloadHandler(new EventHandler(Module1.OnAppDomainUnload));
@@ -749,7 +749,7 @@ internal partial class Module1
 	/// </summary>
 	[DebuggerStepThrough]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-	internal unsafe static void ReleaseAppDomainAndReport(b.LanguageSupport* support, Exception innerException)
+	internal unsafe static void ReleaseAppDomainAndReport(CrtImplementationDetails.LanguageSupport* support, Exception innerException)
 	{
 		try 
 		{
@@ -779,7 +779,7 @@ internal partial class Module1
 	/// failure before the increment would decrement a count that was never raised.
 	/// </summary>
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success), DebuggerStepThrough]
-	internal unsafe static void RunManagedInitialization(b.LanguageSupport* support)
+	internal unsafe static void RunManagedInitialization(CrtImplementationDetails.LanguageSupport* support)
 	{
 		bool flag = false;
 		RuntimeHelpers.PrepareConstrainedRegions();
@@ -817,7 +817,7 @@ internal partial class Module1
 			{
 				Module1.ReleaseAppDomainAndReport(support, null);
 			}
-			Module1.ReportFatalError(Module1.GetNativeHandleMessage((NativeHandle*)support), (Exception)null);
+			Module1.ReportFatalError(Module1.GetNativeHandleMessage((NativeHandle*)support), null);
 		}
 	}
 
@@ -826,13 +826,13 @@ internal partial class Module1
 	/// code assumes a 32-bit process: the pointer is truncated to int. On 64-bit, any handle
 	/// address above 4 GB would be corrupted.
 	/// </summary>
-	internal unsafe static b.LanguageSupport* WrapNativeHandleAlloc(b.LanguageSupport* support)
+	internal unsafe static CrtImplementationDetails.LanguageSupport* WrapNativeHandleAlloc(CrtImplementationDetails.LanguageSupport* support)
 	{
 		Module1.AllocNativeHandle((NativeHandle*)support);
 		return support;
 	}
 
-	internal unsafe static void DisposeNativeHandle(b.LanguageSupport* support)
+	internal unsafe static void DisposeNativeHandle(CrtImplementationDetails.LanguageSupport* support)
 	{
 		Module1.ReleaseNativeHandle((NativeHandle*)support);
 	}
@@ -1187,7 +1187,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static ModuleHandle GetThisModuleHandle()
 	{
-		return typeof(b.ThisModule).Module.ModuleHandle;
+		return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
 	}
 
 	/// <summary>
@@ -1217,7 +1217,7 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Opens a session. The managed GitSCC object is pinned into a GCHandle, and the handle's
+	/// Opens a session. The managed GitSCC object is held by a GCHandle, and the handle's
 	/// address becomes the opaque context that the native caller passes back on every later call.
 	/// That handle stays allocated until SccUninitializeBridge frees it. Each SccInitializeBridge
 	/// therefore needs exactly one matching uninitialize call, or the GitSCC object is never
@@ -1235,8 +1235,8 @@ internal partial class Module1
 		// holds only the IntPtr, and the object may still move in memory. Only the handle value is
 		// stable, so native code must treat the context as opaque and never dereference it.
 		GCHandle gcHandle = GCHandle.Alloc(gitSCC);
-		IntPtr gcHGlobalHandle = (IntPtr)gcHandle;
-		*pContext = gcHGlobalHandle.ToPointer();
+		IntPtr contextHandle = (IntPtr)gcHandle;
+		*pContext = contextHandle.ToPointer();
 		// The window handle is wrapped so the library can parent its dialogs on the caller's
 		// window. The caller name is read by explicit length, like every other incoming native
 		// string in this file.

@@ -45,7 +45,7 @@ internal partial class Module1
 	}
 
 	// Nothing to do.
-	internal static unsafe void InitializeLanguageSupport(b.LanguageSupport* support)
+	internal static unsafe void InitializeLanguageSupport(CrtImplementationDetails.LanguageSupport* support)
 	{
 	}
 

@@ -1,8 +1,9 @@
-// Stand-in for the C++/CLI runtime's implementation details (namespace b of the runtime's
-// start-up code linked into every mixed-mode DLL): outside code, declared plain.
+// Stand-in for the C++/CLI runtime's implementation details (namespace <CrtImplementationDetails>
+// of the runtime's start-up code linked into every mixed-mode DLL, here without its angle
+// brackets): outside code, declared plain.
 using System.Runtime.CompilerServices;
 
-namespace b
+namespace CrtImplementationDetails
 {
 	/// <summary>The runtime's start-up helper; its first 4 bytes hold a GCHandle (NativeHandle).</summary>
 	[NativeCppClass]
