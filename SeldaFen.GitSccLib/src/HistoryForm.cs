@@ -778,7 +778,7 @@ namespace SeldaFen.GitSccLib
 
 		private void HistoryForm_VisibleChanged(object sender, EventArgs e)
 		{
-			if (this.Visible == false) return;
+			if (!this.Visible) return;
 			ReloadHistory();
 		}
 
@@ -895,7 +895,7 @@ namespace SeldaFen.GitSccLib
 			e.Graphics.SetClip(e.Bounds);
 			if (e.ItemIndex % 2 == 0) e.Graphics.FillRectangle(Brushes.WhiteSmoke, e.Bounds);
 			if (e.Item.Selected && lvHistory.ContainsFocus) e.Graphics.FillRectangle(SystemBrushes.ActiveCaption, e.Bounds);
-			if (e.Item.Selected && lvHistory.ContainsFocus == false) e.Graphics.FillRectangle(SystemBrushes.GradientInactiveCaption, e.Bounds);
+			if (e.Item.Selected && !lvHistory.ContainsFocus) e.Graphics.FillRectangle(SystemBrushes.GradientInactiveCaption, e.Bounds);
 			if (e.ColumnIndex > 1)
 			{
 				if (e.Item.Selected) e.Graphics.DrawString(e.SubItem.Text, SystemFonts.DefaultFont, SystemBrushes.ActiveCaptionText, e.Bounds, s);

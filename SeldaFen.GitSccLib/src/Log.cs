@@ -32,7 +32,7 @@ namespace SeldaFen.GitSccLib
 			if(level < Level)
 				return;
 
-			if(SysTrace == true)
+			if(SysTrace)
 				System.Diagnostics.Trace.WriteLine(String.Format(CultureInfo.InvariantCulture,
 					"TortoiseGit {0} {1}", level.ToString()[0], message));
 

@@ -44,7 +44,7 @@ namespace SeldaFen.GitSccLib
 			gitDir = SearchForGitDir(path);
 			if(gitDir == null)
 			{
-				if(create == true)
+				if(create)
 				{
 					GitCommand.Init(false, path);
 					IsNew = true;
@@ -80,7 +80,7 @@ namespace SeldaFen.GitSccLib
 				ListFilesResult result = GitCommand.ListFiles(WorkTree);
 				foreach(ListFilesItem item in result)
 				{
-					if(item.IsUnmerged == true)
+					if(item.IsUnmerged)
 						return true;
 				}
 				return false;

@@ -82,7 +82,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Publish
 		{
 			// Ctrl+A selects every item but does not check it. BeginUpdate holds repainting until
 			// all are set.
-			if(e.Control == true && e.KeyCode == Keys.A)
+			if(e.Control && e.KeyCode == Keys.A)
 			{
 				lbBranches.BeginUpdate();
 				foreach(ListViewItem item in lbBranches.Items)

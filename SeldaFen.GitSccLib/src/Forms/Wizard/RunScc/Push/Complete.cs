@@ -12,7 +12,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Push
 
 		protected override string GetResult()
 		{
-			if(data.Success == true)
+			if(data.Success)
 				return "You have successfully completed the Push Wizard.";
 			else
 				return "The Push Wizard completed with errors.";
@@ -23,7 +23,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Push
 		/// </summary>
 		protected override string[] GetTasks()
 		{
-			if(data.Success == false)
+			if(!data.Success)
 				return null;
 
 			return new string[]{
@@ -37,7 +37,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Push
 		/// </summary>
 		protected override bool CanSaveShortcut()
 		{
-			return data.Shortcut == false && data.Success == true;
+			return !data.Shortcut && data.Success;
 		}
 
 		void btnNext_Click(object sender, System.EventArgs e)

@@ -18,7 +18,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Push
 				wizard.Text = "Push changes Wizard";
 				wizard.Start(new PushSource(wizard, null));
 			}
-			if(data.Save == false)
+			if(!data.Save)
 				return null;
 			Shortcut sh = new Shortcut();
 			sh.Repo = repo;
