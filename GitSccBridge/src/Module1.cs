@@ -766,10 +766,6 @@ internal partial class Module1
 		{
 			Module1.ChainExceptions(innerException, ex);
 		}
-		catch
-		{
-			Module1.ChainExceptions(innerException, null);
-		}
 	}
 
 	/// <summary>
@@ -810,14 +806,6 @@ internal partial class Module1
 			// The exception is reported with the message of the stage that failed, as set through
 			// SetNativeHandleMessage.
 			Module1.ReportFatalError(Module1.GetNativeHandleMessage((NativeHandle*)support), ex);
-		}
-		catch
-		{
-			if (flag) 
-			{
-				Module1.ReleaseAppDomainAndReport(support, null);
-			}
-			Module1.ReportFatalError(Module1.GetNativeHandleMessage((NativeHandle*)support), null);
 		}
 	}
 
