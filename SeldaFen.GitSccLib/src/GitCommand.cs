@@ -275,8 +275,8 @@ namespace SeldaFen.GitSccLib
 			command.WorkingDirectory = path;
 			command.AppendArgument("tag");
 			command.Execute();
-			// The trailing newline of git's output leaves a final empty string in the array.
-			return command.StandardOutput.Split('\n');
+			// The trailing newline of git's output leaves no empty entry.
+			return command.StandardOutput.Split(new char[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
 		}
 		public static void NewTag(String path, String newTag, String parent, string annotate)
 		{

@@ -104,9 +104,7 @@ namespace SeldaFen.GitSccLib
                 TagList = GitCommand.GetTagList(m_GitDir);
                 for (i = 0; i < TagList.Length; i++)
                 {
-                    // Empty lines in the tag list are skipped.
-                    if (TagList[i] != "")
-                        comboTag.Items.Add(TagList[i]);
+                    comboTag.Items.Add(TagList[i]);
                 }
 
                 bi = GitCommand.GetBranchList(m_GitDir, false);

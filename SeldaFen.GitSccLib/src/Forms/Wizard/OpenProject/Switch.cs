@@ -87,9 +87,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.OpenProject
 
                 foreach (String tag in tags)
                 {
-                    // The empty entry a trailing newline gives is skipped.
-                    if (tag != "")
-                        cbTag.Items.Add(tag);
+                    cbTag.Items.Add(tag);
                 }
 
                 if (cbTag.Items.Count > 0)

@@ -21,9 +21,8 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Manage
 				string[] tg = GitCommand.GetTagList(Data.Repo.GitDir);
 				// The current branch is never offered for deletion.
 				foreach (BranchInfo b in bi) { if (!b.IsCurrent) { lbBranches.Items.Add(b.Name); } }
-				// Tags get a "tag/" prefix so btnNext_Click can sort them from branches. Empty tag
-				// names are skipped.
-				foreach (string t in tg) { if (t.Length != 0) { lbBranches.Items.Add("tag/" + t); } }
+				// Tags get a "tag/" prefix so btnNext_Click can sort them from branches.
+				foreach (string t in tg) { lbBranches.Items.Add("tag/" + t); }
 			}
 			catch (Exception ex) { GitSCC.ShowError(this, ex.Message); }
 			Enabled = true;

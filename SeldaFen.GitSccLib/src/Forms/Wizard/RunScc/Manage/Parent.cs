@@ -36,15 +36,14 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Manage
         public override void Init()
         {
             base.Init();
-            // Seeds Data.SwitchToNew from the checkbox, since the change handler only fires when the user
-            // toggles it.
+            // Seeds Data.SwitchToNew from the checkbox, since the change handler only fires when the
+            // user toggles it.
             Data.SwitchToNew = chbCurrent.Checked;
             btnBack.Enabled = false;
             btnCancel.Enabled = false;
             btnNext.Enabled = false;
 
-            // Refs equal to Branch means a branch; any other value means a tag, for which switching to
-            // it does not apply.
+            // Any Refs other than Branch means a tag, for which switching to it does not apply.
             if (Data.Refs == SlRefs.Branch)
             {
                 lblSelect.Text = "Select the start-point for the branch:";
@@ -71,8 +70,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Manage
                         continue;
                     if (one.IsCurrent)
                     {
-                        cmbTBList.Items.Add(one.Name + " (is current)");
-                        cmbTBList.SelectedIndex = cmbTBList.FindStringExact(one.Name + " (is current)");
+                        cmbTBList.SelectedIndex = cmbTBList.Items.Add(one.Name + " (is current)");
                     }
                     else
                     {
@@ -83,10 +81,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Manage
                 String[] tags = GitCommand.GetTagList(Data.Repo.GitDir);
                 foreach (String one in tags)
                 {
-                    // Empty names are skipped, which drops the blank entry a trailing newline in
-                    // the tag output can give.
-                    if (one != "")
-                        cmbTBList.Items.Add("tag/" + one);
+                    cmbTBList.Items.Add("tag/" + one);
                 }
             }
             catch (Exception ex)

@@ -169,8 +169,7 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Manage
                     if (item.IsCurrent) {
                         // The marker suffix is part of the item text; btnNext_Click strips it
                         // before using the name.
-                        cmbTBList.Items.Add(item.Name + " (is current)");
-                        cmbTBList.SelectedIndex = cmbTBList.FindStringExact(item.Name + " (is current)");
+                        cmbTBList.SelectedIndex = cmbTBList.Items.Add(item.Name + " (is current)");
                     } else {
                         cmbTBList.Items.Add(item.Name);
                     }
