@@ -47,8 +47,8 @@ namespace SeldaFen.GitSccLib
 		{
 			CompanyName = "SeldaFen Software";
 			ProductName = "GitSCC";
-			// This is the roaming per-user folder. The local,
-			// non-roaming folder is read separately below.
+			// This is the roaming per-user folder. The local, non-roaming folder is read separately
+			// below.
 			var roamingAppData = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
 			ApplicationData = Tools.PathCombine(roamingAppData, CompanyName, ProductName);
 			var localAppData = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);

@@ -218,8 +218,8 @@ namespace SeldaFen.GitSccLib
 
         private void SelectRevision(ComboBox cmbFile, ComboBox cmbRev)
         {
-            // A setting of 0 picks from the commit history, any other value from the revision
-            // constructor.
+            // The history dialog setting picks from the commit history, any other value from the
+            // revision constructor.
             if (Config.DefRevSel == DefaultRevSelect.HistDialog)
             {
                 using (HistoryForm frm = new HistoryForm(Repo))

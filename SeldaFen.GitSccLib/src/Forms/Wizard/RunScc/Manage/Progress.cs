@@ -54,8 +54,8 @@ namespace SeldaFen.GitSccLib.Forms.Wizard.RunScc.Manage
                     GitCommand.CreateBranch(data.OpName, data.Parent, data.Repo.GitDir);
                     ReportDetails(" OK" + Environment.NewLine);
 
-                    // After creating a branch, data.SwitchToNew decides whether to also switch to it. The
-                    // branch is created before the switch, so a failed switch leaves it in place.
+                    // After creating a branch, data.SwitchToNew decides whether to also switch to it.
+                    // The branch is created before the switch, so a failed switch leaves it in place.
                     if (data.SwitchToNew)
                     {
                         // Success is set before the switch and cleared again only if the switch
