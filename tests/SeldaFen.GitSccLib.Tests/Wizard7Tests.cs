@@ -481,10 +481,10 @@ namespace SeldaFen.GitSccLib.Tests
 		static string Open(S s, Action<WizardPage> branch, string local, string again = null)
 		{
 			string[] recent = { string.Join("|", Config.RecentRepositories), string.Join("|", Config.RecentPaths) };
-			string[] before = new string[1];
+			string before = null;
 			Action<WizardPage, string> pick = (p, name) =>
 			{
-				before[0] = Ui.Find<TextBox>(p, "tbFiles").Text;
+				before = Ui.Find<TextBox>(p, "tbFiles").Text;
 				Ui.When<LsFilesForm>(f =>
 				{
 					foreach (ListViewItem i in Ui.Find<ListView>(f, "lvFiles").Items)
@@ -502,7 +502,7 @@ namespace SeldaFen.GitSccLib.Tests
 				if (again != null)
 					s.On<WizardPage>("OpenProject.Complete", null, p => S.Click(p, "btnBack"))
 						.On<WizardPage>("OpenProject.Select", null, p => pick(p, again))
-						.On<WizardPage>("OpenProject.Select", p => Ui.Find<TextBox>(p, "tbFiles").Text != before[0], p => S.Click(p, "btnNext"));
+						.On<WizardPage>("OpenProject.Select", p => Ui.Find<TextBox>(p, "tbFiles").Text != before, p => S.Click(p, "btnNext"));
 				s.On<WizardPage>("OpenProject.Complete", null, p => openTasks = Ui.Find<Label>(p, "lblTasks").Text);
 				Finish(s, "OpenProject.Complete", false);
 				if (local == null)
